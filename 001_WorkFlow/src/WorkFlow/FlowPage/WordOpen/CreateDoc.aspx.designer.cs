@@ -1,0 +1,7 @@
+namespace WorkFlow.FlowPage.WordOpen
+{
+    public partial class CreateDoc
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

@@ -64,7 +64,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
                 User_WorkFlow_Order_ID.Value = Request.QueryString["User_WorkFlow_Order_ID"].ToString();
                 //绑定退回人
-                ddlTHUser.DataSource = UserInfoClass.UserInfoMethod.GetTH_User(User_WorkFlow_Order_ID.Value);
+                ddlTHUser.DataSource = WorkFlowDAL.UserInfoClass.UserInfoMethod.GetTH_User(User_WorkFlow_Order_ID.Value);
                 ddlTHUser.DataTextField = "Name";
                 ddlTHUser.DataValueField = "LoginAccount";
                 ddlTHUser.DataBind();
@@ -73,15 +73,15 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 ddlTHUser.SelectedValue = li.Text;
 
                 //绑定过堂对象
-                ddlGTDX.DataSource = UserInfoClass.UserInfoMethod.GetTH_User(User_WorkFlow_Order_ID.Value);
+                ddlGTDX.DataSource = WorkFlowDAL.UserInfoClass.UserInfoMethod.GetTH_User(User_WorkFlow_Order_ID.Value);
                 ddlGTDX.DataTextField = "Name";
                 ddlGTDX.DataValueField = "LoginAccount";
                 ddlGTDX.DataBind();
                 ListItem li2 = new ListItem("发起人", "发起人");
                 ddlGTDX.Items.Insert(0, li2.Text);
                 ddlGTDX.SelectedValue = li2.Text;
-                List<User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity> list = User_WorkFlow_View_LogClass.User_WorkFlow_View_LogMethod.Check_SP(Request.QueryString["Account"].ToString(), User_WorkFlow_Order_ID.Value);
-                foreach (User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity wfe in list)
+                List<WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity> list = WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogMethod.Check_SP(Request.QueryString["Account"].ToString(), User_WorkFlow_Order_ID.Value);
+                foreach (WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity wfe in list)
                 {
 
                     this.User_WorkFlow_View_TitleInfo.InnerHtml = wfe.User_WorkFlow_View_TitleInfo.ToString();
@@ -119,14 +119,14 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
         //绑定审批列表
         private void BindgrvSPList()
         {
-            grvSPList.DataSource = SPIsNoClass.SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
+            grvSPList.DataSource = WorkFlowDAL.SPIsNoClass.SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
             grvSPList.DataBind();
         }
 
         //绑定过堂列表
         private void BindgrvGTList()
         {
-            grvGTList.DataSource = SPIsNoClass.SPIsNoMethod.GetGTInfo(User_WorkFlow_Order_ID.Value);
+            grvGTList.DataSource = WorkFlowDAL.SPIsNoClass.SPIsNoMethod.GetGTInfo(User_WorkFlow_Order_ID.Value);
             grvGTList.DataBind();
         }
 
@@ -311,11 +311,11 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             }
             //ApprovedTime
             string DateDiff = "";
-            if (!User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Get(User_WorkFlow_Order_ID.Value))
+            if (!WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Get(User_WorkFlow_Order_ID.Value))
             {
                 DateTime dateend, datestart;
                 //开始时间
-                dateend = Convert.ToDateTime(User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate(User_WorkFlow_Order_ID.Value));
+                dateend = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate(User_WorkFlow_Order_ID.Value));
                 //结束时间
                 datestart = Convert.ToDateTime(DateTime.Now);
                 //两个时间相减
@@ -327,7 +327,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             {
                 DateTime dateend, datestart;
                 //开始时间
-                dateend = Convert.ToDateTime(User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate1(User_WorkFlow_Order_ID.Value,hifAccount.Value));
+                dateend = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate1(User_WorkFlow_Order_ID.Value,hifAccount.Value));
                 //结束时间
                 datestart = Convert.ToDateTime(DateTime.Now);
                 //两个时间相减
@@ -338,12 +338,12 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
             if (RadioButtonList1.Items[0].Selected)
             {
-                if (User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Add(CommonMather.SafetyStr(txtNotes.Text), this.hifAccount.Value, str, this.User_WorkFlow_Order_ID.Value, DateDiff) > 0)
+                if (WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Add(CommonMather.SafetyStr(txtNotes.Text), this.hifAccount.Value, str, this.User_WorkFlow_Order_ID.Value, DateDiff) > 0)
                 {
                     ////如果是批复最后一个人，就认为是办结
-                    if (User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Check_User_WorkFlow_View_LogInfo(this.User_WorkFlow_Order_ID.Value) && !User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Check_User_WorkFlow_View_LogStatues(User_WorkFlow_Order_ID.Value))
+                    if (WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Check_User_WorkFlow_View_LogInfo(this.User_WorkFlow_Order_ID.Value) && !WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Check_User_WorkFlow_View_LogStatues(User_WorkFlow_Order_ID.Value))
                     {
-                        User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.UpdateState("", this.User_WorkFlow_Order_ID.Value, "结束");
+                        WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.UpdateState("", this.User_WorkFlow_Order_ID.Value, "结束");
                     }
 
                     SP.Style.Add("display", "none");
@@ -437,9 +437,9 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 //判断上传附件是否为空并绑定附件列表
                 DataTable dt = new System.Data.DataTable("Datas");
                 dt.Columns.Add("UpLoadFiles", System.Type.GetType("System.String"));
-                List<SPIsNoClass.SPIsNoEntity> list = SPIsNoClass.SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
+                List<WorkFlowDAL.SPIsNoClass.SPIsNoEntity> list = WorkFlowDAL.SPIsNoClass.SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
 
-                foreach (SPIsNoClass.SPIsNoEntity wfe in list)
+                foreach (WorkFlowDAL.SPIsNoClass.SPIsNoEntity wfe in list)
                 {
                     if (wfe.UpLoadFiles.ToString() != "")
                     {
@@ -466,7 +466,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
         protected void btSaveGT_Click(object sender, EventArgs e)
         {
 
-            if (SPIsNoClass.SPIsNoMethod.Add(this.ddlGTDX.SelectedValue, CommonMather.SafetyStr(txtGTNotes.Text), this.hifAccount.Value, this.User_WorkFlow_Order_ID.Value) > 0)
+            if (WorkFlowDAL.SPIsNoClass.SPIsNoMethod.Add(this.ddlGTDX.SelectedValue, CommonMather.SafetyStr(txtGTNotes.Text), this.hifAccount.Value, this.User_WorkFlow_Order_ID.Value) > 0)
             {
                 BindgrvGTList();
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "onclick", "alert('保存成功！');", true);

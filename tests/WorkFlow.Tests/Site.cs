@@ -1,0 +1,163 @@
+using System.Diagnostics;
+using Microsoft.Data.Sqlite;
+using Xunit;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace WorkFlow.Tests;
+
+// Starts the program with the README's start script on free ports and a fresh database, once for all tests.
+public sealed class Site : IDisposable
+{
+    public static readonly string Root = FindRoot();
+    public readonly string Url;
+    readonly string runDir = Path.Combine(Path.GetTempPath(), "workflow-test-" + Guid.NewGuid().ToString("N"));
+    readonly Dictionary<string, string> env = new();
+
+    public Site()
+    {
+        env["RUN_DIR"] = runDir;
+        env["HTTP_PORT"] = FreePort().ToString();
+        env["FCGI_PORT"] = FreePort().ToString();
+        env["SQL_PORT"] = FreePort().ToString();
+        env["NO_BUILD"] = "1";
+        Run("start");
+        Url = "http://127.0.0.1:" + env["HTTP_PORT"];
+    }
+
+    public void Dispose()
+    {
+        Run("stop");
+        try { Directory.Delete(runDir, true); } catch (IOException) { }
+    }
+
+    // Runs SQL straight against the test database file that the SQL Server stand-in serves (rows a test needs as given).
+    public int Sql(string sql)
+    {
+        using var con = new SqliteConnection("Data Source=" + Path.Combine(runDir, "WorkFlow.db"));
+        con.Open();
+        using var cmd = con.CreateCommand();
+        cmd.CommandText = sql;
+        return cmd.ExecuteNonQuery();
+    }
+
+    void Run(string verb)
+    {
+        var psi = new ProcessStartInfo("bash", $"run.sh {verb}") { WorkingDirectory = Root, RedirectStandardOutput = true, RedirectStandardError = true };
+        foreach (var kv in env) psi.Environment[kv.Key] = kv.Value;
+        using var p = Process.Start(psi);
+        string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+        p.WaitForExit();
+        if (p.ExitCode != 0) throw new Exception($"run.sh {verb} failed: {output}");
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static string FindRoot()
+    {
+        var dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "run.sh"))) dir = Path.GetDirectoryName(dir);
+        return dir;
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<Site> { }
+
+// Drives pages as a browser does: GET, then POST the form with its fields and the event the Ext.Net stand-in's script would send.
+public sealed class Browser
+{
+    readonly HttpClient http;
+    readonly string root;
+    public string Html { get; private set; } = "";
+    public Uri Location { get; private set; }
+    public Dictionary<string, string> Fields { get; private set; } = new();
+
+    public Browser(Site site)
+    {
+        root = site.Url;
+        http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = true, UseCookies = true }) { Timeout = TimeSpan.FromMinutes(3) };
+    }
+
+    public string Get(string path)
+    {
+        var response = http.GetAsync(path.StartsWith("http") ? path : root + path).Result;
+        return Load(response);
+    }
+
+    public byte[] GetBytes(string path) => http.GetByteArrayAsync(root + path).Result;
+
+    // Posts the current form with `set` applied; `ext` is an event ("Button1:Click") or a DirectMethod ("LoginPage").
+    public string Post(string ext = null, Dictionary<string, string> set = null, string extraParams = null, string[] args = null, (string name, string file, byte[] data)? upload = null)
+    {
+        var form = new MultipartFormDataContent();
+        var values = new Dictionary<string, string>(Fields);
+        if (set != null) foreach (var kv in set) values[kv.Key] = kv.Value;
+        if (ext != null && ext.Contains(':')) values["__ExtEvent"] = ext;
+        else if (ext != null) { values["__ExtMethod"] = ext; values["__ExtArgs"] = "[" + string.Join(",", (args ?? new string[0]).Select(a => "\"" + a.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")) + "]"; }
+        if (extraParams != null) values["__ExtParams"] = extraParams;
+        foreach (var kv in values) form.Add(new StringContent(kv.Value ?? "", Encoding.UTF8), kv.Key);
+        if (upload is { } u) form.Add(new ByteArrayContent(u.data), u.name, u.file);
+        return Load(http.PostAsync(Location, form).Result);
+    }
+
+    string Load(HttpResponseMessage response)
+    {
+        Html = response.Content.ReadAsStringAsync().Result;
+        Location = response.RequestMessage.RequestUri;
+        if (!response.IsSuccessStatusCode) throw new Exception($"{(int)response.StatusCode} {Location}\n{Html}");
+        Fields = ReadForm(Html);
+        return Html;
+    }
+
+    // The text of the message box that X.Msg queued, or "".
+    public string Message
+    {
+        get
+        {
+            var m = Regex.Match(Html, "id=\"ext-msg\"[^>]*>(.*?)</div>\\s*</div>", RegexOptions.Singleline);
+            return m.Success ? Text(m.Groups[1].Value) : "";
+        }
+    }
+
+    public static string Text(string html) => WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")).Trim();
+
+    static Dictionary<string, string> ReadForm(string html)
+    {
+        var fields = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(html, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
+        {
+            string tag = m.Value, name = Attr(tag, "name"), type = (Attr(tag, "type") ?? "text").ToLower();
+            if (name == null || type == "submit" || type == "button" || type == "file" || type == "image") continue;
+            if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(tag, "\\bchecked\\b", RegexOptions.IgnoreCase)) continue;
+            fields[name] = Attr(tag, "value") ?? (type == "checkbox" ? "on" : "");
+        }
+        foreach (Match m in Regex.Matches(html, "<textarea\\b([^>]*)>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+        {
+            string name = Attr(m.Groups[1].Value, "name");
+            if (name != null) fields[name] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        }
+        foreach (Match m in Regex.Matches(html, "<select\\b([^>]*)>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+        {
+            string name = Attr(m.Groups[1].Value, "name");
+            var selected = Regex.Match(m.Groups[2].Value, "<option\\b[^>]*\\bselected\\b[^>]*>", RegexOptions.IgnoreCase);
+            if (name != null && selected.Success) fields[name] = Attr(selected.Value, "value") ?? "";
+        }
+        return fields;
+    }
+
+    static string Attr(string tag, string name)
+    {
+        var m = Regex.Match(tag, "\\b" + name + "\\s*=\\s*(\"([^\"]*)\"|'([^']*)')", RegexOptions.IgnoreCase);
+        return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success && m.Groups[2].Value != "" ? m.Groups[2].Value : m.Groups[3].Value) : null;
+    }
+}

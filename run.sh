@@ -36,7 +36,7 @@ start() {
   cp -r "$ROOT/001_WorkFlow/src/." "$RUN_DIR/site/"
   sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$SQL_PORT/" "$RUN_DIR/site/web.config"
 
-  dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$SQL_PORT" "$RUN_DIR/WorkFlow.db" "$ROOT/002_WorkFlowDAL/WorkFlow.sql" > "$RUN_DIR/sql.log" 2>&1 &
+  dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$SQL_PORT" "$RUN_DIR/WorkFlow.db" "$ROOT/002_WorkFlowDAL/WorkFlow.sql" > "$RUN_DIR/sql.log" 2>&1 &
   echo $! > "$RUN_DIR/sql.pid"
   wait_port "$SQL_PORT"
 

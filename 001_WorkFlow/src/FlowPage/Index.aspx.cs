@@ -7,28 +7,12 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using Ext.Net;
 using System.Xml;
-using WorkFlowDAL.UserBannerClass;
 using System.Collections.Generic;
 using WorkFlowDAL.WorkFlowGroupClass;
 using WorkFlowDAL.WorkFlowGroup_InfoClass;
 using WorkFlowDAL.WorkFlowClass;
-using WorkFlowDAL.WorkFlow_CWDFJLClass;
-using WorkFlowDAL.WorkFlow_RWJH_ZWClass;
-using WorkFlowDAL.WorkFlow_RWJH_JSRClass;
-using WorkFlowDAL.WorkFlow_Check_LogClass;
 using WorkFlowDAL;
-using WorkFlowDAL.WorkFlow_Return_LogClass;
 using WorkFlowDAL.User_WorkFlow_View_LogClass;
-using WorkFlowDAL.SPRole_JSClass;
-using WorkFlowDAL.SPRole_ZWClass;
-using WorkFlowDAL.SPGZ_RoleClass;
-using WorkFlowDAL.SPGZ_XQClass;
-using WorkFlowDAL.WorkFlow_SP_XQClass;
-using WorkFlowDAL.SPGZ_MESClass;
-using WorkFlowDAL.WorkFlowAfter_RoleClass;
-using WorkFlowDAL.WorkFlowAfter_XQClass;
-using WorkFlowDAL.WorkFlowAfter_MESClass;
-using WorkFlowDAL.WorkFlow_After_SP_XQClass;
 
 namespace WorkFlow.FlowPage
 {

@@ -9,7 +9,6 @@ using COADAL.Common;
 using System.Data.SqlClient;
 using System.Collections;
 using System.IO;
-using WorkFlowDAL.UpFilesClass;
 
 namespace WorkFlow.FlowPage
 {

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using Ext.Net;
 using COADAL.Common;
-using DAL;
 using WorkFlowDAL.Customer_LXRClass;
 using WorkFlowDAL.CustomerClass;
 using WorkFlowDAL.UserInfoClass;

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using Ext.Net;
 using COADAL.Common;
-using DAL;
 using System.Data.SqlClient;
 using WorkFlowDAL.DepartmentClass;
 using WorkFlowDAL.PostionClass;

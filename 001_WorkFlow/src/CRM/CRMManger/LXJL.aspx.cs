@@ -28,8 +28,6 @@ using WorkFlowDAL.Customer_LXJLClass;
 using WorkFlowDAL.FLClass;
 using System.Net.Mail;
 using WorkFlowDAL.Customer_LXRClass;
-using WorkFlowDAL.CustomerMessages_TypeClass;
-using WorkFlowDAL.Customer_LXJLModelClass;
 using WorkFlowDAL.Customer_GXClass;
 
 namespace WorkFlow.CRMManger

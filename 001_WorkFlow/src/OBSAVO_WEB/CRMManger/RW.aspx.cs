@@ -10,13 +10,9 @@ using System.Collections.Generic;
 using WorkFlowDAL;
 using WorkFlowDAL.Customer_KHRWJHClass;
 using WorkFlowDAL.Customer_KHRWJH_KH_ZYClass;
-using WorkFlowDAL.ClientWorkingClass;
 using WorkFlowDAL.UserInfoClass;
-using WorkFlowDAL.Customer_KHZMIdAttachClass;
-using WorkFlowDAL.Customer_KHClass;
 using WorkFlowDAL.MenuClass;
 using COADAL.Common;
-using WorkFlowDAL.ConstVSClientClass;
 using System.Web.Services.Protocols;
 
 namespace WorkFlow.CRMManger

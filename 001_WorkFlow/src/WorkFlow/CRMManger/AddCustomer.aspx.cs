@@ -22,7 +22,6 @@ using System.Xml;
 using WorkFlowDAL.DepartmentClass;
 using WorkFlowDAL.PostionClass;
 using WorkFlowDAL.DQClass;
-using WorkFlowDAL.WJClass;
 using WorkFlowDAL.UserInfoClass;
 namespace WorkFlow.CRMManger
 {

@@ -11,7 +11,6 @@ using WorkFlowDAL.UserInfoClass;
 using WorkFlowDAL.FLClass;
 using Ext.Net;
 using COADAL.Common;
-using WorkFlowDAL.ContractClass;
 
 using WorkFlowDAL.Customer_LXRClass;
 using WorkFlowDAL.Customer_LXJLClass;

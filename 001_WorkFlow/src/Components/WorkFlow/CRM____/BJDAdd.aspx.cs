@@ -7,12 +7,10 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using WorkFlowDAL.CustomerClass;
 using WorkFlowDAL.UserInfoClass;
-using WorkFlowDAL.TenderClass;
 using WorkFlowDAL.Customer_LXRClass;
 using WorkFlowDAL.FLClass;
 using Ext.Net;
 using COADAL;
-using WorkFlowDAL.Bidd_JLClass;
 
 
 namespace WorkFlow.XSManagement

@@ -6,11 +6,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Ext.Net;
-using WorkFlowDAL.ContractClass;
 using WorkFlowDAL.FLClass;
 using WorkFlowDAL.UserInfoClass;
 using WorkFlowDAL.CustomerClass;
-using WorkFlowDAL.Bidd_JLClass;
 
 
 namespace WorkFlow.XSManagement

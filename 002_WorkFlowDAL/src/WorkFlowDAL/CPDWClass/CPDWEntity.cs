@@ -1,0 +1,21 @@
+namespace WorkFlowDAL.CPDWClass
+{
+    public class CPDWEntity
+    {
+        private string id;
+
+        public string Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        private string name;
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace WorkFlowDAL.DQClass
+{
+    public class DQEntity
+    {
+        private string id;
+
+        public string Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+        private string name;
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+    }
+}

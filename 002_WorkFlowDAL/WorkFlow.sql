@@ -214,3 +214,247 @@ INSERT INTO Menu(MenuName, MenuPath, IconInfo, WindowId) VALUES(N'转移客户�
 INSERT INTO Menu(MenuName, MenuPath, IconInfo, WindowId) VALUES(N'销售管理', '~/XSManagement/Index.aspx', 'xsgl', 'Window10')
 INSERT INTO Menu(MenuName, MenuPath, IconInfo, WindowId) VALUES(N'产品管理', '~/CPManager/Index.aspx', 'cpgl', 'Window11')
 GO
+
+-- CRM, sales and products
+CREATE TABLE Customer (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    KHMC nvarchar(100) NULL,
+    KHBH nvarchar(50) NULL,
+    WZ nvarchar(200) NULL,
+    SJDW nvarchar(50) NULL,
+    YGRS nvarchar(50) NULL,
+    KHLY nvarchar(50) NULL,
+    KHJB nvarchar(50) NULL,
+    KHZT nvarchar(50) NULL,
+    HY nvarchar(50) NULL,
+    GSXZ nvarchar(50) NULL,
+    LX nvarchar(50) NULL,
+    FZR nvarchar(50) NULL,
+    RDKH nvarchar(50) NULL,
+    RD nvarchar(50) NULL,
+    RDFL nvarchar(50) NULL,
+    RDSM nvarchar(500) NULL,
+    WW nvarchar(100) NULL,
+    SYLXR nvarchar(50) NULL,
+    SJ nvarchar(50) NULL,
+    DH nvarchar(50) NULL,
+    QQ nvarchar(50) NULL,
+    CZ nvarchar(50) NULL,
+    QTDH nvarchar(50) NULL,
+    Email nvarchar(100) NULL,
+    GJ nvarchar(50) NULL,
+    SF nvarchar(50) NULL,
+    CS nvarchar(50) NULL,
+    DZ nvarchar(200) NULL,
+    YX nvarchar(100) NULL,
+    ZFFS nvarchar(50) NULL,
+    KHYH nvarchar(100) NULL,
+    BZ nvarchar(max) NULL,
+    YYE nvarchar(50) NULL,
+    KHCP nvarchar(50) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE Customer_LXR (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    XM nvarchar(50) NULL,
+    CH nvarchar(10) NULL,
+    YWM nvarchar(50) NULL,
+    ZWBM nvarchar(100) NULL,
+    KHMC nvarchar(50) NULL,
+    BGDH nvarchar(50) NULL,
+    SJ nvarchar(50) NULL,
+    CZ nvarchar(50) NULL,
+    Email nvarchar(100) NULL,
+    KHLY nvarchar(50) NULL,
+    SYLXR nvarchar(10) NULL,
+    FZR nvarchar(50) NULL,
+    JTDH nvarchar(50) NULL,
+    QQ nvarchar(50) NULL,
+    MS nvarchar(max) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE FL (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    FLName nvarchar(100) NULL,
+    FLType nvarchar(50) NULL
+)
+GO
+CREATE TABLE CustomerJNR (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    ZT nvarchar(200) NULL,
+    FZR nvarchar(50) NULL,
+    KH nvarchar(50) NULL,
+    LXR nvarchar(50) NULL,
+    JNRLX nvarchar(50) NULL,
+    RLLX nvarchar(20) NULL,
+    JNR nvarchar(50) NULL,
+    BZ nvarchar(max) NULL,
+    TXRQ datetime NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE Customer_GX (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    CustomerId nvarchar(50) NULL,
+    GXR nvarchar(50) NULL,
+    CreateUser nvarchar(50) NULL,
+    Type nvarchar(50) NULL
+)
+GO
+CREATE TABLE Customer_KHRWJH (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Rows nvarchar(50) NULL,
+    BH nvarchar(50) NULL,
+    ZT nvarchar(200) NULL,
+    NR nvarchar(max) NULL,
+    FZR nvarchar(50) NULL,
+    CreateUser nvarchar(50) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE Customer_KHRWJH_KH (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    KH nvarchar(50) NULL,
+    Rows nvarchar(50) NULL,
+    Statues nvarchar(20) NULL,
+    JD nvarchar(max) NULL
+)
+GO
+CREATE TABLE Customer_KHRWJH_KH_ZY (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    KH nvarchar(50) NULL,
+    Rows nvarchar(50) NULL,
+    Statues nvarchar(20) NULL,
+    JD nvarchar(max) NULL,
+    ZYTo nvarchar(50) NULL,
+    ZYUser nvarchar(50) NULL
+)
+GO
+CREATE TABLE GJ (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(50) NULL
+)
+GO
+CREATE TABLE GJ_SF (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(50) NULL,
+    GJId nvarchar(50) NULL
+)
+GO
+CREATE TABLE GJ_SF_SQ (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(50) NULL,
+    GJ_SFId nvarchar(50) NULL
+)
+GO
+CREATE TABLE Customer_LXJL (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    KH nvarchar(50) NULL,
+    LXR nvarchar(50) NULL,
+    ZT nvarchar(200) NULL,
+    LXLX nvarchar(50) NULL,
+    LXSJ datetime NULL,
+    FZR nvarchar(50) NULL,
+    XSJD nvarchar(50) NULL,
+    KHZT nvarchar(50) NULL,
+    XCHFRQ datetime NULL,
+    XSJH nvarchar(200) NULL,
+    NR nvarchar(max) NULL,
+    CreateUser nvarchar(50) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE Customer_GH (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    GHZT nvarchar(200) NULL,
+    GHRQ datetime NULL,
+    KH nvarchar(50) NULL,
+    LXR nvarchar(50) NULL,
+    ZXR nvarchar(50) NULL,
+    GHLX nvarchar(50) NULL,
+    GHNR nvarchar(max) NULL,
+    KHFK nvarchar(max) NULL,
+    MSXX nvarchar(max) NULL,
+    CreateUser nvarchar(50) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE XSJH (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    XSJHMC nvarchar(200) NULL,
+    KHMC nvarchar(50) NULL,
+    LXR nvarchar(50) NULL,
+    YJCJRQ datetime NULL,
+    LX nvarchar(50) NULL,
+    XYB nvarchar(200) NULL,
+    KHLY nvarchar(50) NULL,
+    XSJD nvarchar(50) NULL,
+    FZR nvarchar(50) NULL,
+    KNX nvarchar(50) NULL,
+    JE nvarchar(50) NULL,
+    YXHD nvarchar(200) NULL,
+    JDMS nvarchar(max) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+CREATE TABLE CPFL (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(100) NULL
+)
+GO
+CREATE TABLE CPDW (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(50) NULL
+)
+GO
+CREATE TABLE GYS (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    GYSMC nvarchar(100) NULL
+)
+GO
+CREATE TABLE CP (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    CPFL nvarchar(50) NULL,
+    CPMC nvarchar(100) NULL,
+    CPBM nvarchar(50) NULL,
+    XH nvarchar(100) NULL,
+    DW nvarchar(50) NULL,
+    AQKCL nvarchar(50) NULL,
+    GYSMC nvarchar(50) NULL,
+    ZL nvarchar(50) NULL,
+    DJ nvarchar(50) NULL,
+    JYCJJ nvarchar(50) NULL,
+    CBJ nvarchar(50) NULL,
+    MS nvarchar(max) NULL,
+    CreateDate datetime NULL DEFAULT getdate()
+)
+GO
+INSERT INTO GJ(Name) VALUES(N'中国')
+INSERT INTO GJ(Name) VALUES(N'美国')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'北京市','1')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'上海市','1')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'广东省','1')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'江苏省','1')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'浙江省','1')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'加利福尼亚州','2')
+INSERT INTO GJ_SF(Name,GJId) VALUES(N'纽约州','2')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'北京市','1')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'上海市','2')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'广州市','3')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'深圳市','3')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'南京市','4')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'苏州市','4')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'杭州市','5')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'宁波市','5')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'洛杉矶','6')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'旧金山','6')
+INSERT INTO GJ_SF_SQ(Name,GJ_SFId) VALUES(N'纽约','7')
+INSERT INTO CPFL(Name) VALUES(N'办公设备')
+INSERT INTO CPFL(Name) VALUES(N'电子产品')
+INSERT INTO CPFL(Name) VALUES(N'软件服务')
+INSERT INTO GYS(GYSMC) VALUES(N'北京华信科技有限公司')
+INSERT INTO GYS(GYSMC) VALUES(N'上海同达贸易有限公司')
+INSERT INTO GYS(GYSMC) VALUES(N'深圳新源电子有限公司')
+GO

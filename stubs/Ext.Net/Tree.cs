@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 
 namespace Ext.Net
@@ -140,7 +141,11 @@ namespace Ext.Net
         protected override void Render(HtmlTextWriter w)
         {
             Open(w, "div", "desktop");
-            foreach (DesktopShortcut s in shortcuts) w.Write("<a href=\"#\" class=\"x-shortcut " + A(s.IconCls) + "\"" + On("onclick", OpenJs(s.ModuleID)) + ">" + s.Text + "</a>");
+            foreach (DesktopShortcut s in shortcuts)
+            {
+                int open = Regex.Matches(s.Text ?? "", "<div").Count - Regex.Matches(s.Text ?? "", "</div>").Count;
+                w.Write("<a href=\"#\" class=\"x-shortcut " + A(s.IconCls) + "\"" + On("onclick", OpenJs(s.ModuleID)) + ">" + s.Text + string.Concat(Enumerable.Repeat("</div>", Math.Max(open, 0))) + "</a>");
+            }
             w.Write("<div class=\"x-taskbar\">");
             foreach (DesktopModule m in modules) w.Write("<a href=\"#\"" + On("onclick", OpenJs(m.ModuleID)) + ">" + H(m.Launcher.Text) + "</a> ");
             w.Write("</div></div>");

@@ -130,6 +130,6 @@ var DirectMethod = Ext.net.DirectMethods = {};
         '.x-strip a{display:inline-block;padding:3px 8px;border:1px solid #99bbe8;margin-right:2px}.x-strip a.x-on{background:#dfe8f6}' +
         '.x-msg{position:fixed;left:50%;top:30%;transform:translateX(-50%);background:#fff;border:1px solid #99bbe8;padding:8px;z-index:9999}' +
         '.x-menu{position:absolute;background:#fff;border:1px solid #99bbe8;z-index:9500}.x-menu a{display:block;padding:2px 8px}' +
-        '.x-shortcut{display:inline-block;margin:10px;vertical-align:top}.x-taskbar{position:fixed;bottom:0;left:0;right:0;background:#dfe8f6;padding:4px}'));
+        '.x-desktop{background:#3a6ea5;min-height:80vh}.x-shortcut{display:inline-block;margin:10px;vertical-align:top}.x-taskbar{position:fixed;bottom:0;left:0;right:0;background:#dfe8f6;padding:4px}'));
     (d.head || d.documentElement).appendChild(css);
 })(Ext.net, document);

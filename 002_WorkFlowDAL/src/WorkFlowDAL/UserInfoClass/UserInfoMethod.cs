@@ -152,7 +152,7 @@ namespace WorkFlowDAL.UserInfoClass
             string sql = "select Department.Name as DepartmentName,UserInfo.Name,UserInfo.Id,UserInfo.LoginAccount,Postion.Name as PostionName from dbo.Department ,dbo.UserInfo,Postion where Postion.Id=UserInfo.Postion and  dbo.UserInfo.DepartmentId=Department.id and UserInfo.state='是'";
             if (XM != "")
             {
-                sql = sql + "  and UserInfo.XM like '%" + SqlStr(XM) + "%'";
+                sql = sql + "  and UserInfo.Name like '%" + SqlStr(XM) + "%'";
             }
             if (DepartmentId != "")
             {

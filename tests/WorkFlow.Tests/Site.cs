@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using Microsoft.Data.Sqlite;
+using System.Data.SqlClient;
 using Xunit;
 using System.Net;
 using System.Net.Sockets;
@@ -33,14 +33,17 @@ public sealed class Site : IDisposable
         try { Directory.Delete(runDir, true); } catch (IOException) { }
     }
 
-    // Runs SQL straight against the test database file that the SQL Server stand-in serves (rows a test needs as given).
-    public int Sql(string sql)
+    // Runs SQL through the program's own database server (the SQL Server stand-in), for rows a test needs as given.
+    public int Sql(string sql) => Query(sql, c => c.ExecuteNonQuery());
+
+    public string Scalar(string sql) => Query(sql, c => Convert.ToString(c.ExecuteScalar()));
+
+    T Query<T>(string sql, Func<SqlCommand, T> run)
     {
-        using var con = new SqliteConnection("Data Source=" + Path.Combine(runDir, "WorkFlow.db"));
+        using var con = new SqlConnection($"Data Source=127.0.0.1,{env["SQL_PORT"]};Initial Catalog=WorkFlow;User ID=sa;Password=x");
         con.Open();
-        using var cmd = con.CreateCommand();
-        cmd.CommandText = sql;
-        return cmd.ExecuteNonQuery();
+        using var cmd = new SqlCommand(sql, con);
+        return run(cmd);
     }
 
     void Run(string verb)

@@ -16,7 +16,8 @@ namespace Ext.Net
     /// <summary>Title, top bar, body (Html, Content, Items, or an iframe for AutoLoad), bottom bar and buttons.</summary>
     public class Panel : Component
     {
-        public string Title { get { return (string)ViewState["Title"]; } set { ViewState["Title"] = value; } }
+        /// <summary>Not kept across requests: code reads the markup title, as in Ext.Net, where the client holds what a DirectEvent set.</summary>
+        public string Title { get; set; }
         public string Html { get; set; }
 
         ControlList<Component> items, topBar, bottomBar, buttons, plugins;

@@ -13,8 +13,9 @@
 // Posted state, each under the control's UniqueID: fields their text; ComboBox the selected value ("" = none);
 // RadioGroup the index of the checked Radio; TabPanel the active tab index; Window "1" shown, "0" hidden;
 // FileUploadField the file; a grid's selection model one value per selected row, the record id.
-// Rendering: grid rows and DataView items are <... class="x-rec" data-id="record id" data-r="record JSON">;
-// an X.Msg box is <div id="ext-msg"> holding .x-msg-title, .x-msg-text and its buttons.
+// Rendering: grid rows and DataView items are <... class="x-rec" data-id="record id" data-r="record JSON">; ExtraParams
+// written record.data.Field, record.id, rowIndex, command or node.id (Mode="Raw") are filled in from the row, command
+// or tree node as it is rendered. An X.Msg box is <div id="ext-msg"> holding .x-msg-title, .x-msg-text and .x-msg-btns.
 // #{ID} in handler strings becomes Ext.getCmp('clientid'); TreeNodes without NodeID get ids xnode-12, xnode-13, ...
 using System;
 using System.Collections.Generic;
@@ -100,10 +101,10 @@ namespace Ext.Net
 
         internal string Html(Control c)
         {
-            StringBuilder s = new StringBuilder("<div id=\"ext-msg\" class=\"x-msg\"><div class=\"x-msg-title\">" + title + "</div><div class=\"x-msg-text\">" + text + "</div>");
+            StringBuilder s = new StringBuilder("<div id=\"ext-msg\" class=\"x-msg\"><div class=\"x-msg-title\">" + title + "</div><div class=\"x-msg-text\">" + text + "</div><div class=\"x-msg-btns\">");
             foreach (MessageBoxButtonConfig b in buttons)
                 s.Append("<button type=\"button\" onclick=\"Ext.net.msg(this)\" data-h=\"" + Component.A(Component.Resolve(c, b.Handler)) + "\">" + b.Text + "</button>");
-            return s.Append("</div>").ToString();
+            return s.Append("</div></div>").ToString();
         }
     }
     #endregion
@@ -196,6 +197,7 @@ namespace Ext.Net
         public T TabChange { get { return Get("TabChange"); } }
         public T Hide { get { return Get("Hide"); } }
         public T Update { get { return Get("Update"); } }
+        public T FileSelected { get { return Get("FileSelected"); } }
     }
 
     public class DirectEvents : EventSet<ComponentDirectEvent> { }
@@ -219,7 +221,7 @@ namespace Ext.Net
     /// Collection whose items added in code are kept in the owner's ViewState. Items restored from ViewState
     /// are dropped as soon as code adds an item again in a later request (the server rebuilt the list).
     /// </summary>
-    public class StateManagedCollection<T> : Collection<T>
+    public class StateManagedCollection<T> : Collection<T>, IStateList
     {
         int fixedCount, restored;
 
@@ -229,16 +231,23 @@ namespace Ext.Net
             base.InsertItem(Math.Min(index, Count), item);
         }
 
-        internal void Mark() { fixedCount = Count; }
+        void IStateList.Mark() { fixedCount = Count; }
 
-        internal string Save() { return Count > fixedCount ? JsonConvert.SerializeObject(this.Skip(fixedCount)) : null; }
+        string IStateList.Save() { return Count > fixedCount ? JsonConvert.SerializeObject(this.Skip(fixedCount)) : null; }
 
-        internal void Load(object state)
+        void IStateList.Load(object state)
         {
             if (state == null) return;
             foreach (T item in JsonConvert.DeserializeObject<List<T>>((string)state)) base.InsertItem(Count, item);
             restored = Count - fixedCount;
         }
+    }
+
+    interface IStateList
+    {
+        void Mark();
+        string Save();
+        void Load(object state);
     }
     #endregion
 
@@ -267,6 +276,25 @@ namespace Ext.Net
         public void UpdateContent() { }
 
         internal StateBag State { get { return ViewState; } }
+
+        /// <summary>The collections built in code that this control keeps in its ViewState.</summary>
+        internal virtual IStateList[] Lists { get { return new IStateList[0]; } }
+
+        protected override void OnInit(EventArgs e) { base.OnInit(e); foreach (IStateList l in Lists) l.Mark(); }
+
+        protected override object SaveViewState()
+        {
+            IStateList[] l = Lists;
+            for (int i = 0; i < l.Length; i++) ViewState["List" + i] = l[i].Save();
+            return base.SaveViewState();
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            base.LoadViewState(savedState);
+            IStateList[] l = Lists;
+            for (int i = 0; i < l.Length; i++) l[i].Load(ViewState["List" + i]);
+        }
 
         internal virtual void FireEvent(string name, DirectEventArgs e)
         {
@@ -315,7 +343,7 @@ namespace Ext.Net
         internal static string Q(string s) { return JsonConvert.ToString(s ?? ""); }
         internal static string A(string s) { return HttpUtility.HtmlAttributeEncode(s ?? ""); }
         internal static string H(string s) { return HttpUtility.HtmlEncode(s ?? ""); }
-        static string Px(string v) { return Regex.IsMatch(v, @"^\d+$") ? v + "px" : v; }
+        internal static string Px(string v) { return Regex.IsMatch(v, @"^\d+$") ? v + "px" : v; }
 
         internal Store FindStore(string id) { return id == null ? null : Page.FindControl(id) as Store; }
 

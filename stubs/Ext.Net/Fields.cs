@@ -66,7 +66,7 @@ namespace Ext.Net
 
     public class TextArea : TextField
     {
-        protected override void Input(HtmlTextWriter w) { w.Write("<textarea name=\"" + UniqueID + "\"" + FieldEvents + ">\n" + H(Text) + "</textarea>"); }
+        protected override void Input(HtmlTextWriter w) { w.Write("<textarea name=\"" + UniqueID + "\"" + FieldEvents + ">" + (Text.StartsWith("\n") || Text.StartsWith("\r") ? "\n" : "") + H(Text) + "</textarea>"); }
     }
 
     public class HtmlEditor : TextArea { }
@@ -97,7 +97,7 @@ namespace Ext.Net
 
         public void Clear() { }
 
-        protected override void Input(HtmlTextWriter w) { w.Write("<input type=\"file\" name=\"" + UniqueID + "\"" + FieldEvents + " />"); }
+        protected override void Input(HtmlTextWriter w) { w.Write("<input type=\"file\" name=\"" + UniqueID + "\"" + On("onchange", Js("Change"), Js("FileSelected")) + " />"); }
     }
 
     #region 下拉框
@@ -141,11 +141,7 @@ namespace Ext.Net
         SelectedListItem selectedItem;
         public SelectedListItem SelectedItem { get { return selectedItem ?? (selectedItem = new SelectedListItem(this)); } }
 
-        public int SelectedIndex
-        {
-            get { return Options().ToList().FindIndex(x => x.Value == SelectedItem.Value); }
-            set { ListItem i = Options().ElementAtOrDefault(value); SelectedItem.Value = i == null ? null : i.Value; }
-        }
+        public int SelectedIndex { set { ListItem i = Options().ElementAtOrDefault(value); SelectedItem.Value = i == null ? null : i.Value; } }
 
         public override string Text { get { return SelectedItem.Text; } }
 
@@ -164,9 +160,7 @@ namespace Ext.Net
             return false;
         }
 
-        protected override void OnInit(EventArgs e) { base.OnInit(e); items.Mark(); }
-        protected override object SaveViewState() { ViewState["Items"] = items.Save(); return base.SaveViewState(); }
-        protected override void LoadViewState(object s) { base.LoadViewState(s); items.Load(ViewState["Items"]); }
+        internal override IStateList[] Lists { get { return new IStateList[] { items }; } }
 
         protected override void Input(HtmlTextWriter w)
         {

@@ -32,6 +32,15 @@ namespace Ext.Net
         public List<JsonReader> Reader { get { return reader; } }
         public event StoreRefreshDataEventHandler RefreshData;
 
+        /// <summary>With AutoLoad="true" the first GET runs RefreshData after Page_Load, as the client's first load of the store would.</summary>
+        public bool AutoLoad { get; set; }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (AutoLoad && RefreshData != null && !Page.IsPostBack) RefreshData(this, new StoreRefreshDataEventArgs());
+        }
+
         List<Dictionary<string, string>> rows;
         internal List<Dictionary<string, string>> Rows
         {
@@ -213,6 +222,9 @@ namespace Ext.Net
         ControlList<Store> store;
         public ControlList<Store> Store { get { return store ?? (store = new ControlList<Store>(this) { Fallback = () => FindStore(StoreID) }); } }
 
+        readonly Sink loadMask = new Sink();
+        public Sink LoadMask { get { return loadMask; } }
+
         readonly ColumnModel columnModel = new ColumnModel();
         public ColumnModel ColumnModel { get { return columnModel; } }
 
@@ -238,7 +250,7 @@ namespace Ext.Net
             List<ColumnBase> cols = columnModel.Columns.Where(c => !c.Hidden).ToList();
             if (store != null) store.RenderAll(w);
             w.Write("<table class=\"x-grid-t\"><tr><th" + check + "></th>");
-            foreach (ColumnBase c in cols) w.Write("<th" + (c.Width == null ? "" : " style=\"width:" + c.Width + "px\"") + ">" + c.Header + "</th>");
+            foreach (ColumnBase c in cols) w.Write("<th" + (c.Width == null ? "" : " style=\"width:" + Px(c.Width) + "\"") + ">" + c.Header + "</th>");
             w.Write("</tr>");
             for (int i = 0; s != null && i < s.Rows.Count; i++)
             {

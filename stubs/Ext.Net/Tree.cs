@@ -30,9 +30,7 @@ namespace Ext.Net
         public TreeNodeCollection Root { get { return root; } }
         int autoId;
 
-        protected override void OnInit(EventArgs e) { base.OnInit(e); root.Mark(); }
-        protected override object SaveViewState() { ViewState["Root"] = root.Save(); return base.SaveViewState(); }
-        protected override void LoadViewState(object s) { base.LoadViewState(s); root.Load(ViewState["Root"]); }
+        internal override IStateList[] Lists { get { return new IStateList[] { root }; } }
 
         protected override string Kind { get { return "tree"; } }
 
@@ -73,9 +71,7 @@ namespace Ext.Net
         readonly StateManagedCollection<MenuItem> items = new StateManagedCollection<MenuItem>();
         public StateManagedCollection<MenuItem> Items { get { return items; } }
 
-        protected override void OnInit(EventArgs e) { base.OnInit(e); items.Mark(); }
-        protected override object SaveViewState() { ViewState["Items"] = items.Save(); return base.SaveViewState(); }
-        protected override void LoadViewState(object s) { base.LoadViewState(s); items.Load(ViewState["Items"]); }
+        internal override IStateList[] Lists { get { return new IStateList[] { items }; } }
 
         protected override void Render(HtmlTextWriter w)
         {
@@ -116,21 +112,7 @@ namespace Ext.Net
         readonly StateManagedCollection<DesktopModule> modules = new StateManagedCollection<DesktopModule>();
         public StateManagedCollection<DesktopModule> Modules { get { return modules; } }
 
-        protected override void OnInit(EventArgs e) { base.OnInit(e); shortcuts.Mark(); modules.Mark(); }
-
-        protected override object SaveViewState()
-        {
-            ViewState["Shortcuts"] = shortcuts.Save();
-            ViewState["Modules"] = modules.Save();
-            return base.SaveViewState();
-        }
-
-        protected override void LoadViewState(object s)
-        {
-            base.LoadViewState(s);
-            shortcuts.Load(ViewState["Shortcuts"]);
-            modules.Load(ViewState["Modules"]);
-        }
+        internal override IStateList[] Lists { get { return new IStateList[] { shortcuts, modules }; } }
 
         string OpenJs(string moduleId)
         {

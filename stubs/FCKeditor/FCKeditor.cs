@@ -25,7 +25,7 @@ namespace FredCK.FCKeditorV2
 
         protected override void Render(HtmlTextWriter w)
         {
-            w.Write("<textarea id=\"" + ClientID + "\" name=\"" + UniqueID + "\" style=\"width:" + (Width.IsEmpty ? "100%" : Width.ToString()) + ";height:" + (Height.IsEmpty ? "200px" : Height.ToString()) + "\">\n" + HttpUtility.HtmlEncode(Value) + "</textarea>");
+            w.Write("<textarea id=\"" + ClientID + "\" name=\"" + UniqueID + "\" style=\"width:" + (Width.IsEmpty ? "100%" : Width.ToString()) + ";height:" + (Height.IsEmpty ? "200px" : Height.ToString()) + "\">" + (Value.StartsWith("\n") || Value.StartsWith("\r") ? "\n" : "") + HttpUtility.HtmlEncode(Value) + "</textarea>");
         }
     }
 }

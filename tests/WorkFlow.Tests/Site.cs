@@ -99,8 +99,9 @@ public sealed class Browser
 
     public byte[] GetBytes(string path) => http.GetByteArrayAsync(root + path).Result;
 
-    // Posts the current form with `set` applied; `ext` is an event ("Button1:Click") or a DirectMethod ("LoginPage").
-    public string Post(string ext = null, Dictionary<string, string> set = null, string extraParams = null, string[] args = null, (string name, string file, byte[] data)? upload = null)
+    // Posts the current form with `set` applied; `ext` is an event ("Button1:Click") or a DirectMethod ("LoginPage");
+    // `select` posts a grid selection model's selected record ids.
+    public string Post(string ext = null, Dictionary<string, string> set = null, string extraParams = null, string[] args = null, (string name, string file, byte[] data)? upload = null, (string name, string[] ids)? select = null)
     {
         var form = new MultipartFormDataContent();
         var values = new Dictionary<string, string>(Fields);
@@ -108,6 +109,7 @@ public sealed class Browser
         if (ext != null && ext.Contains(':')) values["__ExtEvent"] = ext;
         else if (ext != null) { values["__ExtMethod"] = ext; values["__ExtArgs"] = "[" + string.Join(",", (args ?? new string[0]).Select(a => "\"" + a.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")) + "]"; }
         if (extraParams != null) values["__ExtParams"] = extraParams;
+        if (select is { } sel) { values.Remove(sel.name); foreach (var id in sel.ids) form.Add(new StringContent(id, Encoding.UTF8), sel.name); }
         foreach (var kv in values) form.Add(new StringContent(kv.Value ?? "", Encoding.UTF8), kv.Key);
         if (upload is { } u) form.Add(new ByteArrayContent(u.data), u.name, u.file);
         return Load(http.PostAsync(Location, form).Result);

@@ -197,6 +197,7 @@ namespace Ext.Net
         public T TabChange { get { return Get("TabChange"); } }
         public T Hide { get { return Get("Hide"); } }
         public T Update { get { return Get("Update"); } }
+        public T ContextMenu { get { return Get("ContextMenu"); } }
         public T FileSelected { get { return Get("FileSelected"); } }
     }
 
@@ -351,7 +352,7 @@ namespace Ext.Net
         protected void Open(HtmlTextWriter w, string tag, string kind, string extra = "")
         {
             string style = (Hidden ? "display:none;" : "") + (Width != null ? "width:" + Px(Width) + ";" : "") + (Height != null ? "height:" + Px(Height) + ";overflow:auto;" : "")
-                + ("west".Equals(Region, StringComparison.OrdinalIgnoreCase) ? "float:left;" : "east".Equals(Region, StringComparison.OrdinalIgnoreCase) ? "float:right;" : "") + StyleSpec;
+                + ("west".Equals(Region, StringComparison.OrdinalIgnoreCase) ? "float:left;" : "east".Equals(Region, StringComparison.OrdinalIgnoreCase) ? "float:right;" : "center".Equals(Region, StringComparison.OrdinalIgnoreCase) ? "overflow:auto;" : "") + StyleSpec;
             w.Write("<" + tag + " id=\"" + ClientID + "\" class=\"x-" + kind + (Cls == null ? "" : " " + Cls) + "\"" + (style == "" ? "" : " style=\"" + style + "\"") + On("data-hide", Js("Hide")) + extra + ">");
         }
     }

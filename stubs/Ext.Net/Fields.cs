@@ -167,6 +167,8 @@ namespace Ext.Net
             w.Write("<select name=\"" + UniqueID + "\"" + (Disabled ? " disabled" : "") + FieldEvents + "><option value=\"\">" + H(EmptyText) + "</option>");
             foreach (ListItem i in Options())
                 w.Write("<option value=\"" + A(i.Value) + "\"" + (i.Value == SelectedItem.Value ? " selected" : "") + ">" + H(i.Text) + "</option>");
+            if (SelectedItem.Value != null && !Options().Any(i => i.Value == SelectedItem.Value))
+                w.Write("<option value=\"" + A(SelectedItem.Value) + "\" selected>" + H(SelectedItem.Value) + "</option>");
             w.Write("</select>");
         }
     }

@@ -249,7 +249,7 @@ namespace Ext.Net
             string check = sm is CheckboxSelectionModel ? "" : " style=\"display:none\"";
             List<ColumnBase> cols = columnModel.Columns.Where(c => !c.Hidden).ToList();
             if (store != null) store.RenderAll(w);
-            w.Write("<table class=\"x-grid-t\"><tr><th" + check + "></th>");
+            w.Write("<table class=\"x-grid-t\"><tr><th" + (check == "" ? " style=\"width:20px\"" : check) + "></th>");
             foreach (ColumnBase c in cols) w.Write("<th" + (c.Width == null ? "" : " style=\"width:" + Px(c.Width) + "\"") + ">" + c.Header + "</th>");
             w.Write("</tr>");
             for (int i = 0; s != null && i < s.Rows.Count; i++)

@@ -23,7 +23,8 @@ namespace Ext.Net
 
     public class TreeNodeCollection : StateManagedCollection<TreeNode> { }
 
-    /// <summary>Nested lists of links; a node click runs the node's and the tree's Click code with node.id and node.text known.</summary>
+    /// <summary>Nested lists of links; a node click runs the node's and the tree's Click code with node.id and node.text known,
+    /// a right click the tree's ContextMenu code with node and e.getXY() known.</summary>
     public class TreePanel : Panel
     {
         readonly TreeNodeCollection root = new TreeNodeCollection();
@@ -49,7 +50,9 @@ namespace Ext.Net
                 string id = string.IsNullOrEmpty(n.NodeID) ? "xnode-" + autoId++ : n.NodeID;
                 ComponentListener l = n.Listeners.Find("Click");
                 string code = (l == null || l.Handler == null ? "" : Resolve(this, l.Handler) + ";") + Js("Click", new Dictionary<string, string> { { "node.id", id }, { "node.text", n.Text } });
-                w.Write("<li><a href=\"#\" class=\"" + A(n.Cls) + "\" data-id=\"" + A(id) + "\"" + On("onclick", code == "" ? "" : "var node={id:" + Q(id) + ",text:" + Q(n.Text) + "};" + code + ";return false;") + ">" + n.Text + "</a>");
+                string menu = Js("ContextMenu", new Dictionary<string, string> { { "node.id", id }, { "node.text", n.Text } });
+                w.Write("<li><a href=\"#\" class=\"" + A(n.Cls) + "\" data-id=\"" + A(id) + "\"" + On("onclick", code == "" ? "" : "var node={id:" + Q(id) + ",text:" + Q(n.Text) + "};" + code + ";return false;")
+                    + On("oncontextmenu", menu == null ? "" : "var node={id:" + Q(id) + ",text:" + Q(n.Text) + "},e={getXY:function(){return [event.pageX,event.pageY];}};" + menu + ";return false;") + ">" + n.Text + "</a>");
                 if (n.Nodes.Count > 0) Nodes(w, n.Nodes);
                 w.Write("</li>");
             }

@@ -87,6 +87,7 @@ var DirectMethod = Ext.net.DirectMethods = {};
             getValue: function () { var i = input(); return i ? i.value : ''; },
             setValue: function (v) { var i = input(); if (i) i.value = v; return c; },
             reload: function () { run(el, 'data-reload', c); },
+            loadContent: function (u) { var b = el.querySelector('.x-body'), f = b.querySelector('iframe.x-frame'); if (!f) { f = d.createElement('iframe'); f.className = 'x-frame'; b.appendChild(f); } f.src = u.url || u; return c.show(); },
             getRowsValues: function (o) { return rows(el, o && o.selectedOnly); },
             getSelectedRecords: function () { return rows(el, true); },
             getComponent: function (tid) { var t = d.getElementById(tid); return t && tabs().contains(t) ? Ext.getCmp(tid) : null; },

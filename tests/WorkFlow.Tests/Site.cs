@@ -13,12 +13,12 @@ public sealed class Site : IDisposable
 {
     public static readonly string Root = FindRoot();
     public readonly string Url;
-    readonly string runDir = Path.Combine(Path.GetTempPath(), "workflow-test-" + Guid.NewGuid().ToString("N"));
+    public readonly string RunDir = Path.Combine(Path.GetTempPath(), "workflow-test-" + Guid.NewGuid().ToString("N"));
     readonly Dictionary<string, string> env = new();
 
     public Site()
     {
-        env["RUN_DIR"] = runDir;
+        env["RUN_DIR"] = RunDir;
         env["HTTP_PORT"] = FreePort().ToString();
         env["FCGI_PORT"] = FreePort().ToString();
         env["SQL_PORT"] = FreePort().ToString();
@@ -30,7 +30,7 @@ public sealed class Site : IDisposable
     public void Dispose()
     {
         Run("stop");
-        try { Directory.Delete(runDir, true); } catch (IOException) { }
+        try { Directory.Delete(RunDir, true); } catch (IOException) { }
     }
 
     // Runs SQL through the program's own database server (the SQL Server stand-in), for rows a test needs as given.

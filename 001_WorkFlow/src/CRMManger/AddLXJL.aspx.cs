@@ -204,7 +204,7 @@ public class AddLXJL : System.Web.UI.Page
         string KHId = "";//客户id
         try
         {
-            KHId = this.KH.SelectedItem.Value;
+            KHId = this.KH.SelectedItem.Value.ToString();
         }
         catch (Exception)
         {
@@ -245,7 +245,7 @@ public class AddLXJL : System.Web.UI.Page
         string FZRId = "";
         try
         {
-            FZRId = this.FZR.SelectedItem.Value;
+            FZRId = this.FZR.SelectedItem.Value.ToString();
         }
         catch (Exception)
         {

@@ -146,6 +146,8 @@ namespace WorkFlow.CRMManger
                     this.KHZT.Hidden = true;
                     break;
                 case "负责人":
+                    this.Store5.DataSource = UserInfoMethod.Get("", "");
+                    this.Store5.DataBind();
                     this.ZT.Hidden = true;
                     this.KH.Hidden = true;
                     this.LXR.Hidden = true;

@@ -443,7 +443,7 @@ namespace WorkFlow.CRMManger
                 #region 判断是否选择导出数据
                 if (ca.Trim() == "[]")
                 {
-                    Response.Redirect("LXR.aspx");
+                    Response.Redirect("LXR.aspx?Account=" + hidAccount.Value.ToString());
                     MessageBoxButtonsConfig but = new MessageBoxButtonsConfig();
                     but.Ok = new MessageBoxButtonConfig
                     {

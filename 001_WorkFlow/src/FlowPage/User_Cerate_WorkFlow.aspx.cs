@@ -166,11 +166,11 @@ namespace WorkFlow.FlowPage
             string FileAddress = string.Empty;
             for (int i = 0; i < ddlFilesView.Items.Count; i++)
             {
-                FileAddress += ddlFilesView.Items[i].Text.Trim() + ",";
+                FileAddress += ddlFilesView.Items[i].Text.Trim() + "↑";
             }
             try
             {
-                FileAddress = FileAddress.Substring(0, FileAddress.LastIndexOf(','));
+                FileAddress = FileAddress.Substring(0, FileAddress.LastIndexOf('↑') + 1);
             }
             catch (Exception ex)
             {

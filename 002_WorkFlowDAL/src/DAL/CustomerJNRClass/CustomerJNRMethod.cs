@@ -58,11 +58,11 @@ namespace WorkFlowDAL.CustomerJNRClass
        public static List<CustomerJNREntity> GetJNRTX(string Date, string LoginAccount)
        {
            List<CustomerJNREntity> list = new List<CustomerJNREntity>();   
-           string sql = "select c.ZT,(select top 1 name from dbo.UserInfo as u where c.fzr=u.loginaccount)as FZR, (select top 1 KHMC from dbo.Customer as cu where cu.id=c.KH)as KH, (select top 1 XM from dbo.Customer_LXR as cl where cl.id=c.LXR)as LXR, (select top 1 FLName from dbo.FL  where FL.id=c.JNRLX)as JNRLX,c.JNR,c.TXRQ,c.bz,c.LXR as LXRId,c.KH as KHId  from CustomerJNR as c where c.FZR='" + SqlValue(LoginAccount) + "'  and c.TXRQ='" + SqlValue(Date) + "'";
+           string sql = "select c.Id,c.ZT,(select top 1 name from dbo.UserInfo as u where c.fzr=u.loginaccount)as FZR, (select top 1 KHMC from dbo.Customer as cu where cu.id=c.KH)as KH, (select top 1 XM from dbo.Customer_LXR as cl where cl.id=c.LXR)as LXR, (select top 1 FLName from dbo.FL  where FL.id=c.JNRLX)as JNRLX,c.JNR,c.TXRQ,c.bz,c.LXR as LXRId,c.KH as KHId  from CustomerJNR as c where c.FZR='" + SqlValue(LoginAccount) + "'  and c.TXRQ='" + SqlValue(Date) + "'";
            System.Data.SqlClient.SqlDataReader dr = DBHelper.GetMultipleObject(sql);
            while (dr.Read())
            {
-               CustomerJNREntity en = new CustomerJNREntity { KHId=dr["KHId"].ToString(),LXRId=dr["LXRId"].ToString(),JNR = dr["JNR"].ToString(), BZ = dr["BZ"].ToString(), ZT = dr["ZT"].ToString(), FZR = dr["FZR"].ToString(), KH = dr["KH"].ToString(), LXR = dr["LXR"].ToString(), JNRLX = dr["JNRLX"].ToString(), TXRQ = dr["TXRQ"].ToString() };
+               CustomerJNREntity en = new CustomerJNREntity { Id = dr["Id"].ToString(), KHId=dr["KHId"].ToString(),LXRId=dr["LXRId"].ToString(),JNR = dr["JNR"].ToString(), BZ = dr["BZ"].ToString(), ZT = dr["ZT"].ToString(), FZR = dr["FZR"].ToString(), KH = dr["KH"].ToString(), LXR = dr["LXR"].ToString(), JNRLX = dr["JNRLX"].ToString(), TXRQ = dr["TXRQ"].ToString() };
                list.Add(en);
            }
            dr.Close();
@@ -156,10 +156,10 @@ namespace WorkFlowDAL.CustomerJNRClass
        public static List<CustomerJNREntity> GetGX(string LoginAccount, string BY, string JR, string BZ, string MR, string ZT, string FZR, string KH, string LXR, string JNRLX, string RLLX, string JNR, string XCTXStart, string XCTXEnd)
        {
            List<CustomerJNREntity> list = new List<CustomerJNREntity>();
-           string sql = "select cj.Id,cj.ZT,u.Name as FZR,(select Customer.KHMC from dbo.Customer where Customer.Id=cj.KH) as KH, (select Customer_LXR.XM from dbo.Customer_LXR where Customer_LXR.Id=cj.LXR)as LXR, (select FL.FLName from dbo.FL where FL.Id=cj.JNRLX) as JNRLX,cj.RLLX,cj.JNR,cj.TXRQ, isnull((select top 1 GXR from dbo.Customer_GX where cj.id=Customer_GX.CustomerId),'')as GX  from CustomerJNR as cj,UserInfo as u ,Customer_GX as cg  where cj.FZR=u.LoginAccount   and cg.CustomerId=cj.id and cg.Type='纪念日'";
+           string sql = "select distinct cj.Id,cj.ZT,u.Name as FZR,(select Customer.KHMC from dbo.Customer where Customer.Id=cj.KH) as KH, (select Customer_LXR.XM from dbo.Customer_LXR where Customer_LXR.Id=cj.LXR)as LXR, (select FL.FLName from dbo.FL where FL.Id=cj.JNRLX) as JNRLX,cj.RLLX,cj.JNR,cj.TXRQ, isnull((select top 1 GXR from dbo.Customer_GX where cj.id=Customer_GX.CustomerId),'')as GX  from CustomerJNR as cj,UserInfo as u ,Customer_GX as cg  where cj.FZR=u.LoginAccount   and cg.CustomerId=cj.id and cg.Type='纪念日'";
            if (LoginAccount != "")
            {
-               sql = sql + " and cj.FZR='" + SqlValue(LoginAccount) + "'";
+               sql = sql + " and (cj.FZR='" + SqlValue(LoginAccount) + "' or cg.GXR='" + SqlValue(LoginAccount) + "')";
            }
            if (XCTXStart != "" && XCTXEnd != "")
            {

@@ -145,7 +145,12 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
 
             if (BH != "")
             {
-                sql = sql + "  and ck.BH like '%" + Escape(BH) + "%'";
+                sql = sql + "  and ck.Rows like '%" + Escape(BH) + "%'";
+            }
+
+            if (!string.IsNullOrEmpty(FZR))
+            {
+                sql = sql + "  and ck.FZR='" + Escape(FZR) + "'";
             }
 
             if (CJSJStart != "" && CJSJEnd != "")
@@ -204,7 +209,12 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
 
             if (BH != "")
             {
-                sql = sql + "  and ck.BH like '%" + Escape(BH) + "%'";
+                sql = sql + "  and ck.Rows like '%" + Escape(BH) + "%'";
+            }
+
+            if (!string.IsNullOrEmpty(FZR))
+            {
+                sql = sql + "  and ck.FZR='" + Escape(FZR) + "'";
             }
 
             if (CJSJStart != "" && CJSJEnd != "")
@@ -257,7 +267,12 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
 
             if (BH != "")
             {
-                sql = sql + "  and ck.BH like '%" + Escape(BH) + "%'";
+                sql = sql + "  and ck.Rows like '%" + Escape(BH) + "%'";
+            }
+
+            if (!string.IsNullOrEmpty(FZR))
+            {
+                sql = sql + "  and ck.FZR='" + Escape(FZR) + "'";
             }
 
             if (CJSJStart != "" && CJSJEnd != "")
@@ -298,7 +313,7 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
             string sql = "select  ck.Id,ck.Rows,ck.ZT,(select u.Name from dbo.UserInfo as u where ck.FZR=u.LoginAccount ) as FZR,(select u.Name from dbo.UserInfo as u where ck.CreateUser=u.LoginAccount ) as CreateUser,ck.CreateDate  from Customer_KHRWJH as ck,Customer_GX as cg  where cg.CustomerId=ck.Rows and cg.Type='客户任务计划'";
             if (LoginAccount != "")
             {
-                sql = sql + "  and ck.CreateUser='" + Escape(LoginAccount) + "'";
+                sql = sql + "  and cg.GXR='" + Escape(LoginAccount) + "'";
             }
 
             if (ZT != "")
@@ -308,7 +323,12 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
 
             if (BH != "")
             {
-                sql = sql + "  and ck.BH like '%" + Escape(BH) + "%'";
+                sql = sql + "  and ck.Rows like '%" + Escape(BH) + "%'";
+            }
+
+            if (!string.IsNullOrEmpty(FZR))
+            {
+                sql = sql + "  and ck.FZR='" + Escape(FZR) + "'";
             }
 
             if (CJSJStart != "" && CJSJEnd != "")

@@ -83,11 +83,11 @@ namespace WorkFlowDAL.EmployeeClass
             {
                 sql = sql + "  and Employee.XM like '%" + SqlStr(XM) + "%'";
             }
-            if (BM != "")
+            if (!string.IsNullOrEmpty(BM))
             {
                 sql = sql + "  and Employee.BM='" + SqlStr(BM) + "'";
             }
-            if (ZW != "")
+            if (!string.IsNullOrEmpty(ZW))
             {
                 sql = sql + "  and Employee.ZW='" + SqlStr(ZW) + "'";
             }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="WorkFlow.FlowPage.GetUser_Cerate_WorkFlowNew" %>

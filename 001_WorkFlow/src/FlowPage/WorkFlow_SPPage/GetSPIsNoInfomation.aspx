@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="WorkFlow.FlowPage.WorkFlow_SPPage.GetSPIsNoInfomation" %>

@@ -104,7 +104,9 @@
             </ext:Panel>
         </Items>
     </ext:Viewport>
-    <ext:Window ID="Window1" runat="server" Title="修改流程" Width="900" Height="540" Hidden="true" />
+    <ext:Window ID="Window1" runat="server" Title="修改流程" Width="900" Height="540" Hidden="true">
+        <Listeners><Hide Handler="#{Store2}.reload();" /></Listeners>
+    </ext:Window>
     <ext:Window ID="Window2" runat="server" Title="查看流程" Width="900" Height="540" Hidden="true" />
     <ext:Window ID="Window3" runat="server" Title="选择分支" Width="320" Hidden="true">
         <Items>

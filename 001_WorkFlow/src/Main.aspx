@@ -92,8 +92,9 @@
                 <Store>
                     <ext:Store ID="Store2" runat="server">
                         <Reader>
-                            <ext:JsonReader>
+                            <ext:JsonReader IDProperty="Id">
                                 <Fields>
+                                    <ext:RecordField Name="Id" />
                                     <ext:RecordField Name="ZT" />
                                     <ext:RecordField Name="KH" />
                                     <ext:RecordField Name="LXR" />
@@ -120,8 +121,12 @@
                         <ext:Column Header="提醒日期" DataIndex="TXRQ" Width="90" />
                         <ext:Column Header="负责人" DataIndex="FZR" Width="80" />
                         <ext:Column Header="备注" DataIndex="BZ" Width="160" />
+                        <ext:CommandColumn>
+                            <Commands><ext:GridCommand CommandName="Look" Text="查看" /></Commands>
+                        </ext:CommandColumn>
                     </Columns>
                 </ColumnModel>
+                <Listeners><Command Handler="window.open('CRMManger/LookJNR.aspx?Id='+record.id);" /></Listeners>
                 <View><ext:GridView ID="GridView2" runat="server" ForceFit="true" /></View>
             </ext:GridPanel>
         </Items>

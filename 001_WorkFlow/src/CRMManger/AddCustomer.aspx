@@ -124,67 +124,67 @@
                                     </ext:Toolbar>
                                 </TopBar>
                                 <Items>
-                            <ext:GridPanel ID="GridPanel1" runat="server">
-                                <Store><ext:Store ID="Store1" runat="server" OnRefreshData="Store1_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="DH" /><ext:RecordField Name="City" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="KHJB" /><ext:RecordField Name="KHZT" /><ext:RecordField Name="HY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="CreateDate" /><ext:RecordField Name="LXCS" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
-                                <ColumnModel>
-                                    <Columns>
-                                        <ext:RowNumbererColumn />
-                                        <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
-                                        <ext:Column Header="电话" DataIndex="DH" Width="100" />
-                                        <ext:Column Header="城市" DataIndex="City" Width="70" />
-                                        <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
-                                        <ext:Column Header="客户级别" DataIndex="KHJB" Width="70" />
-                                        <ext:Column Header="客户状态" DataIndex="KHZT" Width="70" />
-                                        <ext:Column Header="行业" DataIndex="HY" Width="80" />
-                                        <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
-                                        <ext:Column Header="创建时间" DataIndex="CreateDate" Width="130" />
-                                        <ext:Column Header="联系次数" DataIndex="LXCS" Width="60" />
-                                        <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
-                                        <ext:CommandColumn Header="操作" Width="220">
-                                            <Commands>
-                                                <ext:GridCommand CommandName="Edit" Text="修改" />
-                                                <ext:GridCommand CommandName="CJLXJL" Text="新建联系记录" />
-                                                <ext:GridCommand CommandName="CJLXR" Text="新建联系人" />
-                                            </Commands>
-                                        </ext:CommandColumn>
-                                    </Columns>
-                                </ColumnModel>
-                                <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel2" runat="server" /></SelectionModel>
-                                <DirectEvents>
-                                    <Command OnEvent="Command">
-                                        <ExtraParams>
-                                            <ext:Parameter Name="command" Value="command" Mode="Raw" />
-                                            <ext:Parameter Name="Id" Value="record.data.Id" Mode="Raw" />
-                                        </ExtraParams>
-                                    </Command>
-                                </DirectEvents>
-                                <BottomBar><ext:PagingToolbar ID="PagingToolbar1" runat="server" /></BottomBar>
-                            </ext:GridPanel>
+                                    <ext:GridPanel ID="GridPanel1" runat="server">
+                                        <Store><ext:Store ID="Store1" runat="server" OnRefreshData="Store1_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="DH" /><ext:RecordField Name="City" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="KHJB" /><ext:RecordField Name="KHZT" /><ext:RecordField Name="HY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="CreateDate" /><ext:RecordField Name="LXCS" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
+                                        <ColumnModel>
+                                            <Columns>
+                                                <ext:RowNumbererColumn />
+                                                <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
+                                                <ext:Column Header="电话" DataIndex="DH" Width="100" />
+                                                <ext:Column Header="城市" DataIndex="City" Width="70" />
+                                                <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
+                                                <ext:Column Header="客户级别" DataIndex="KHJB" Width="70" />
+                                                <ext:Column Header="客户状态" DataIndex="KHZT" Width="70" />
+                                                <ext:Column Header="行业" DataIndex="HY" Width="80" />
+                                                <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
+                                                <ext:Column Header="创建时间" DataIndex="CreateDate" Width="130" />
+                                                <ext:Column Header="联系次数" DataIndex="LXCS" Width="60" />
+                                                <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
+                                                <ext:CommandColumn Header="操作" Width="220">
+                                                    <Commands>
+                                                        <ext:GridCommand CommandName="Edit" Text="修改" />
+                                                        <ext:GridCommand CommandName="CJLXJL" Text="新建联系记录" />
+                                                        <ext:GridCommand CommandName="CJLXR" Text="新建联系人" />
+                                                    </Commands>
+                                                </ext:CommandColumn>
+                                            </Columns>
+                                        </ColumnModel>
+                                        <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel2" runat="server" /></SelectionModel>
+                                        <DirectEvents>
+                                            <Command OnEvent="Command">
+                                                <ExtraParams>
+                                                    <ext:Parameter Name="command" Value="command" Mode="Raw" />
+                                                    <ext:Parameter Name="Id" Value="record.data.Id" Mode="Raw" />
+                                                </ExtraParams>
+                                            </Command>
+                                        </DirectEvents>
+                                        <BottomBar><ext:PagingToolbar ID="PagingToolbar1" runat="server" /></BottomBar>
+                                    </ext:GridPanel>
                                 </Items>
                             </ext:Panel>
                             <ext:Panel ID="Panel11" runat="server" Title="共享客户">
                                 <Items>
-                            <ext:GridPanel ID="GridPanel3" runat="server">
-                                <Store><ext:Store ID="Store4" runat="server" OnRefreshData="Store4_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="DH" /><ext:RecordField Name="City" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="KHJB" /><ext:RecordField Name="KHZT" /><ext:RecordField Name="HY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="CreateDate" /><ext:RecordField Name="LXCS" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
-                                <ColumnModel>
-                                    <Columns>
-                                        <ext:RowNumbererColumn />
-                                        <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
-                                        <ext:Column Header="电话" DataIndex="DH" Width="100" />
-                                        <ext:Column Header="城市" DataIndex="City" Width="70" />
-                                        <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
-                                        <ext:Column Header="客户级别" DataIndex="KHJB" Width="70" />
-                                        <ext:Column Header="客户状态" DataIndex="KHZT" Width="70" />
-                                        <ext:Column Header="行业" DataIndex="HY" Width="80" />
-                                        <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
-                                        <ext:Column Header="创建时间" DataIndex="CreateDate" Width="130" />
-                                        <ext:Column Header="联系次数" DataIndex="LXCS" Width="60" />
-                                        <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
-                                    </Columns>
-                                </ColumnModel>
-                                <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel3" runat="server" /></SelectionModel>
-                                <BottomBar><ext:PagingToolbar ID="PagingToolbar3" runat="server" /></BottomBar>
-                            </ext:GridPanel>
+                                    <ext:GridPanel ID="GridPanel3" runat="server">
+                                        <Store><ext:Store ID="Store4" runat="server" OnRefreshData="Store4_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="DH" /><ext:RecordField Name="City" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="KHJB" /><ext:RecordField Name="KHZT" /><ext:RecordField Name="HY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="CreateDate" /><ext:RecordField Name="LXCS" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
+                                        <ColumnModel>
+                                            <Columns>
+                                                <ext:RowNumbererColumn />
+                                                <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
+                                                <ext:Column Header="电话" DataIndex="DH" Width="100" />
+                                                <ext:Column Header="城市" DataIndex="City" Width="70" />
+                                                <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
+                                                <ext:Column Header="客户级别" DataIndex="KHJB" Width="70" />
+                                                <ext:Column Header="客户状态" DataIndex="KHZT" Width="70" />
+                                                <ext:Column Header="行业" DataIndex="HY" Width="80" />
+                                                <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
+                                                <ext:Column Header="创建时间" DataIndex="CreateDate" Width="130" />
+                                                <ext:Column Header="联系次数" DataIndex="LXCS" Width="60" />
+                                                <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
+                                            </Columns>
+                                        </ColumnModel>
+                                        <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel3" runat="server" /></SelectionModel>
+                                        <BottomBar><ext:PagingToolbar ID="PagingToolbar3" runat="server" /></BottomBar>
+                                    </ext:GridPanel>
                                 </Items>
                             </ext:Panel>
                         </Items>
@@ -194,11 +194,11 @@
             </ext:Panel>
         </Items>
     </ext:Viewport>
-    <ext:Window ID="Window5" runat="server" Title="客户信息" Width="860" Height="520" Hidden="true">
+    <ext:Window ID="Window5" runat="server" Title="客户信息" Width="740" Height="440" Hidden="true">
         <Listeners><Hide Handler="DirectMethod.Window5Close();" /></Listeners>
     </ext:Window>
-    <ext:Window ID="WCJLXR" runat="server" Title="新建联系人" Width="760" Height="480" Hidden="true" />
-    <ext:Window ID="CJLXJL" runat="server" Title="新建联系记录" Width="760" Height="480" Hidden="true" />
+    <ext:Window ID="WCJLXR" runat="server" Title="新建联系人" Width="740" Height="440" Hidden="true" />
+    <ext:Window ID="CJLXJL" runat="server" Title="新建联系记录" Width="740" Height="440" Hidden="true" />
     <ext:Window ID="Window2" runat="server" Title="导入客户" Width="420" Hidden="true">
         <Items>
             <ext:Panel ID="Panel3" runat="server">

@@ -118,64 +118,64 @@
                                     </ext:Toolbar>
                                 </TopBar>
                                 <Items>
-                            <ext:GridPanel ID="GridPanel1" runat="server">
-                                <Store><ext:Store ID="Store1" runat="server" OnRefreshData="Store1_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="XM" /><ext:RecordField Name="ZWBM" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="Email" /><ext:RecordField Name="BGDH" /><ext:RecordField Name="SJ" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
-                                <ColumnModel>
-                                    <Columns>
-                                        <ext:RowNumbererColumn />
-                                        <ext:Column Header="姓名" DataIndex="XM" Width="80" />
-                                        <ext:Column Header="职位/部门" DataIndex="ZWBM" Width="100" />
-                                        <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
-                                        <ext:Column Header="Email" DataIndex="Email" Width="130" />
-                                        <ext:Column Header="办公电话" DataIndex="BGDH" Width="100" />
-                                        <ext:Column Header="手机" DataIndex="SJ" Width="100" />
-                                        <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
-                                        <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
-                                        <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
-                                        <ext:CommandColumn Header="操作" Width="220">
-                                            <Commands>
-                                                <ext:GridCommand CommandName="Look" Text="查看" />
-                                                <ext:GridCommand CommandName="Edit" Text="修改" />
-                                                <ext:GridCommand CommandName="CJLXJL" Text="新建联系记录" />
-                                            </Commands>
-                                        </ext:CommandColumn>
-                                    </Columns>
-                                </ColumnModel>
-                                <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel2" runat="server" /></SelectionModel>
-                                <DirectEvents>
-                                    <Command OnEvent="Command">
-                                        <ExtraParams>
-                                            <ext:Parameter Name="command" Value="command" Mode="Raw" />
-                                            <ext:Parameter Name="Id" Value="record.data.Id" Mode="Raw" />
-                                        </ExtraParams>
-                                    </Command>
-                                </DirectEvents>
-                                <Listeners><Command Handler="if (command == 'Look') { window.open('LookContacts.aspx?Id=' + record.id); return false; }" /></Listeners>
-                                <BottomBar><ext:PagingToolbar ID="PagingToolbar1" runat="server" /></BottomBar>
-                            </ext:GridPanel>
+                                    <ext:GridPanel ID="GridPanel1" runat="server">
+                                        <Store><ext:Store ID="Store1" runat="server" OnRefreshData="Store1_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="XM" /><ext:RecordField Name="ZWBM" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="Email" /><ext:RecordField Name="BGDH" /><ext:RecordField Name="SJ" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
+                                        <ColumnModel>
+                                            <Columns>
+                                                <ext:RowNumbererColumn />
+                                                <ext:Column Header="姓名" DataIndex="XM" Width="80" />
+                                                <ext:Column Header="职位/部门" DataIndex="ZWBM" Width="100" />
+                                                <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
+                                                <ext:Column Header="Email" DataIndex="Email" Width="130" />
+                                                <ext:Column Header="办公电话" DataIndex="BGDH" Width="100" />
+                                                <ext:Column Header="手机" DataIndex="SJ" Width="100" />
+                                                <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
+                                                <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
+                                                <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
+                                                <ext:CommandColumn Header="操作" Width="220">
+                                                    <Commands>
+                                                        <ext:GridCommand CommandName="Look" Text="查看" />
+                                                        <ext:GridCommand CommandName="Edit" Text="修改" />
+                                                        <ext:GridCommand CommandName="CJLXJL" Text="新建联系记录" />
+                                                    </Commands>
+                                                </ext:CommandColumn>
+                                            </Columns>
+                                        </ColumnModel>
+                                        <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel2" runat="server" /></SelectionModel>
+                                        <DirectEvents>
+                                            <Command OnEvent="Command">
+                                                <ExtraParams>
+                                                    <ext:Parameter Name="command" Value="command" Mode="Raw" />
+                                                    <ext:Parameter Name="Id" Value="record.data.Id" Mode="Raw" />
+                                                </ExtraParams>
+                                            </Command>
+                                        </DirectEvents>
+                                        <Listeners><Command Handler="if (command == 'Look') { window.open('LookContacts.aspx?Id=' + record.id); return false; }" /></Listeners>
+                                        <BottomBar><ext:PagingToolbar ID="PagingToolbar1" runat="server" /></BottomBar>
+                                    </ext:GridPanel>
                                 </Items>
                             </ext:Panel>
                             <ext:Panel ID="Panel11" runat="server" Title="共享联系人">
                                 <Items>
-                            <ext:GridPanel ID="GridPanel3" runat="server">
-                                <Store><ext:Store ID="Store4" runat="server" OnRefreshData="Store4_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="XM" /><ext:RecordField Name="ZWBM" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="Email" /><ext:RecordField Name="BGDH" /><ext:RecordField Name="SJ" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
-                                <ColumnModel>
-                                    <Columns>
-                                        <ext:RowNumbererColumn />
-                                        <ext:Column Header="姓名" DataIndex="XM" Width="80" />
-                                        <ext:Column Header="职位/部门" DataIndex="ZWBM" Width="100" />
-                                        <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
-                                        <ext:Column Header="Email" DataIndex="Email" Width="130" />
-                                        <ext:Column Header="办公电话" DataIndex="BGDH" Width="100" />
-                                        <ext:Column Header="手机" DataIndex="SJ" Width="100" />
-                                        <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
-                                        <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
-                                        <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
-                                    </Columns>
-                                </ColumnModel>
-                                <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel3" runat="server" /></SelectionModel>
-                                <BottomBar><ext:PagingToolbar ID="PagingToolbar3" runat="server" /></BottomBar>
-                            </ext:GridPanel>
+                                    <ext:GridPanel ID="GridPanel3" runat="server">
+                                        <Store><ext:Store ID="Store4" runat="server" OnRefreshData="Store4_RefreshData"><Reader><ext:JsonReader IDProperty="Id"><Fields><ext:RecordField Name="Id" /><ext:RecordField Name="XM" /><ext:RecordField Name="ZWBM" /><ext:RecordField Name="KHMC" /><ext:RecordField Name="Email" /><ext:RecordField Name="BGDH" /><ext:RecordField Name="SJ" /><ext:RecordField Name="KHLY" /><ext:RecordField Name="FZR" /><ext:RecordField Name="GX" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
+                                        <ColumnModel>
+                                            <Columns>
+                                                <ext:RowNumbererColumn />
+                                                <ext:Column Header="姓名" DataIndex="XM" Width="80" />
+                                                <ext:Column Header="职位/部门" DataIndex="ZWBM" Width="100" />
+                                                <ext:Column Header="客户名称" DataIndex="KHMC" Width="140" />
+                                                <ext:Column Header="Email" DataIndex="Email" Width="130" />
+                                                <ext:Column Header="办公电话" DataIndex="BGDH" Width="100" />
+                                                <ext:Column Header="手机" DataIndex="SJ" Width="100" />
+                                                <ext:Column Header="客户来源" DataIndex="KHLY" Width="80" />
+                                                <ext:Column Header="负责人" DataIndex="FZR" Width="70" />
+                                                <ext:Column Header="是否共享" DataIndex="GX" Width="60" />
+                                            </Columns>
+                                        </ColumnModel>
+                                        <SelectionModel><ext:CheckboxSelectionModel ID="CheckboxSelectionModel3" runat="server" /></SelectionModel>
+                                        <BottomBar><ext:PagingToolbar ID="PagingToolbar3" runat="server" /></BottomBar>
+                                    </ext:GridPanel>
                                 </Items>
                             </ext:Panel>
                         </Items>
@@ -185,10 +185,10 @@
             </ext:Panel>
         </Items>
     </ext:Viewport>
-    <ext:Window ID="Window5" runat="server" Title="联系人信息" Width="860" Height="520" Hidden="true">
+    <ext:Window ID="Window5" runat="server" Title="联系人信息" Width="740" Height="440" Hidden="true">
         <Listeners><Hide Handler="DirectMethod.Window5Close();" /></Listeners>
     </ext:Window>
-    <ext:Window ID="CJLXJL" runat="server" Title="新建联系记录" Width="760" Height="480" Hidden="true" />
+    <ext:Window ID="CJLXJL" runat="server" Title="新建联系记录" Width="740" Height="440" Hidden="true" />
     <ext:Window ID="Window2" runat="server" Title="导入联系人" Width="420" Hidden="true">
         <Items>
             <ext:Panel ID="Panel3" runat="server">

@@ -298,7 +298,7 @@ namespace WorkFlow.SystemPage
             {
                 System.IO.FileInfo FI = new System.IO.FileInfo(System.Web.HttpContext.Current.Server.MapPath(FilePathName).ToString());
                 FI.Delete();
-                Session["FJ"] = "";
+                if (FilePathName.StartsWith("~/UpLoadFile/")) Session["FJ"] = "";
             }
             catch (Exception)
             {

@@ -38,7 +38,7 @@
                     </ext:TreePanel>
                 </Items>
             </ext:Panel>
-            <ext:Panel ID="PList" runat="server" Title="分类内容">
+            <ext:Panel ID="PList" runat="server" Title="分类内容" StyleSpec="overflow:hidden;">
                 <TopBar>
                     <ext:Toolbar ID="Info" runat="server">
                         <Items>
@@ -94,5 +94,9 @@
         </Items>
     </ext:Viewport>
     </form>
+    <script type="text/javascript">
+        var node = document.querySelector('#TreePanel1 a[data-id="' + document.getElementById('Hidden1').value + '"]');
+        if (node) node.style.fontWeight = 'bold';
+    </script>
 </body>
 </html>

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -45,8 +46,22 @@ public class CustomerTests
         return new HttpClient().PostAsync(b.Location, form).Result;
     }
 
-    // CustomerImport.xls and ContactsImport.xls are the DRMBFile templates with rows filled in.
-    static byte[] Fixture(string name) => File.ReadAllBytes(Path.Combine(Site.Root, "tests", "WorkFlow.Tests", name));
+    // A downloaded template with rows filled in, through the NPOI the web project ships; the template's header row comes back with it.
+    static byte[] Fill(byte[] template, out string[] header, params string[][] rows)
+    {
+        dynamic wb = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(Site.Root, "001_WorkFlow/src/bin/NPOI.dll")).GetType("NPOI.HSSF.UserModel.HSSFWorkbook"), new MemoryStream(template));
+        dynamic sheet = wb.GetSheetAt(0), first = sheet.GetRow(0);
+        header = new string[(int)first.LastCellNum];
+        for (int c = 0; c < header.Length; c++) header[c] = first.GetCell(c).StringCellValue;
+        for (int r = 0; r < rows.Length; r++)
+        {
+            dynamic row = sheet.CreateRow(r + 1);
+            for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+        }
+        var m = new MemoryStream();
+        wb.Write(m);
+        return m.ToArray();
+    }
 
     // Export posts the grid's rows as JSON in GridData; the answer is an Excel 2003 XML workbook.
     static List<string[]> Export(HttpResponseMessage r)
@@ -261,7 +276,12 @@ public class CustomerTests
         Assert.Contains("只能导入Excel格式的文件", list.Message);
         list.Post("Button2:Click", upload: ("FileUploadField1", "Customer.xls", template.Content.ReadAsByteArrayAsync().Result));
         Assert.Contains("没有数据", list.Message);
-        list.Post("Button2:Click", upload: ("FileUploadField1", "CustomerImport.xls", Fixture("CustomerImport.xls")));
+        var xls = Fill(template.Content.ReadAsByteArrayAsync().Result, out var header,
+            new[] { "六号导入甲", "LD-001", "www.a6.com", "", "", "六号来源", "", "", "", "", "", "客户六", "", "", "", "", "", "王六", "13600000006", "020-6666", "", "", "", "a6@x.com", "中国", "广东省", "深圳市", "深南路6号", "518006", "六号支付", "导入" },
+            new[] { "六号导入乙", "LD-002", "", "", "", "", "", "", "", "", "", "客户六", "", "", "", "", "", "", "", "", "", "", "", "", "中国", "浙江省", "杭州市", "", "", "", "" });
+        Assert.Equal(31, header.Length);
+        Assert.Equal(new[] { "客户名称", "客户编号", "负责人", "国家", "省份", "市区", "支付方式", "备注" }, new[] { 0, 1, 11, 24, 25, 26, 29, 30 }.Select(i => header[i]));
+        list.Post("Button2:Click", upload: ("FileUploadField1", "customers.xls", xls));
         Assert.Contains("导入成功", list.Message);
         Assert.Contains(">六号导入甲<", list.Html);
         Assert.Contains(">六号导入乙<", list.Html);
@@ -271,7 +291,7 @@ public class CustomerTests
             site.Scalar("select KHBH+'|'+WZ+'|'+KHLY+'|'+FZR+'|'+SYLXR+'|'+SJ+'|'+DH+'|'+Email+'|'+DZ+'|'+YX+'|'+ZFFS+'|'+BZ from Customer where KHMC='六号导入甲'"));
         Assert.Equal(site.Scalar("select Id from GJ_SF_SQ where Name='深圳市'"), site.Scalar("select CS from Customer where KHMC='六号导入甲'"));
 
-        list.Post("Button2:Click", upload: ("FileUploadField1", "CustomerImport.xls", Fixture("CustomerImport.xls")));
+        list.Post("Button2:Click", upload: ("FileUploadField1", "customers.xls", xls));
         Assert.Contains("导入失败", list.Message);
         Assert.Equal("1", site.Scalar("select count(*) from Customer where KHMC='六号导入乙'"));
     }
@@ -354,8 +374,12 @@ public class CustomerTests
         var template = Send(list, new() { ["__ExtEvent"] = "Button32:Click" });
         Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow", "src", "CRMManger", "DRMBFile", "Contacts.xls")), template.Content.ReadAsByteArrayAsync().Result);
 
+        var xls = Fill(template.Content.ReadAsByteArrayAsync().Result, out var header,
+            new[] { "六号联系人", "先生", "Liu", "经理", "六号联系客户", "020-6001", "13700000006", "", "c6@x.com", "六号来源", "是", "客户六", "", "606", "导入的联系人" },
+            new[] { "六号无客户", "", "", "", "不存在的公司", "", "", "", "", "六号来源", "", "客户六", "", "", "" });
+        Assert.Equal(new[] { "姓名", "称呼", "英文名", "职位/部门", "客户名称", "办公电话", "手机", "传真", "Email", "客户来源", "首要联系人", "负责人", "家庭电话", "QQ", "描述" }, header);
         list.Post("Button33:Click");
-        list.Post("Button2:Click", upload: ("FileUploadField1", "ContactsImport.xls", Fixture("ContactsImport.xls")));
+        list.Post("Button2:Click", upload: ("FileUploadField1", "contacts.xls", xls));
         Assert.Contains("导入成功", list.Message);
         Assert.Equal("先生|Liu|经理|020-6001|13700000006|是|crm6|606|导入的联系人",
             site.Scalar("select CH+'|'+YWM+'|'+ZWBM+'|'+BGDH+'|'+SJ+'|'+SYLXR+'|'+FZR+'|'+QQ+'|'+MS from Customer_LXR where XM='六号联系人'"));

@@ -155,6 +155,7 @@ public sealed class Browser
         {
             string name = Attr(m.Groups[1].Value, "name");
             var selected = Regex.Match(m.Groups[2].Value, "<option\\b[^>]*\\bselected\\b[^>]*>", RegexOptions.IgnoreCase);
+            if (!selected.Success) selected = Regex.Match(m.Groups[2].Value, "<option\\b[^>]*>", RegexOptions.IgnoreCase);
             if (name != null && selected.Success) fields[name] = Attr(selected.Value, "value") ?? "";
         }
         return fields;

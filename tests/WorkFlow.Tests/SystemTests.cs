@@ -142,7 +142,7 @@ public class SystemTests(Site site)
 
         var s = Open("Employee.aspx");
         s.Post("RowSelectionModel1:RowSelect", extraParams: "{\"Number\":\"E301\"}", select: ("RowSelectionModel1", new[] { "E301" }));
-        foreach (var f in fields.Where(f => f.Key != "JJLXR")) Assert.True(f.Value == s.Fields[f.Key], f.Key + ": " + s.Fields[f.Key]);
+        foreach (var f in fields) Assert.True(f.Value == s.Fields[f.Key], f.Key + ": " + s.Fields[f.Key]);
         Assert.Equal("E301", s.Fields["hidUpdateId"]);
 
         s.Post("Button3:Click", new() { ["LXDH"] = "13700000000", ["XL"] = "硕士", ["LDHTQD"] = "1" });
@@ -175,9 +175,9 @@ public class SystemTests(Site site)
     public void Employees_are_listed_by_state_name_department_and_position()
     {
         string bm = AddRow("Department", "筛选部"), zw = AddRow("Postion", "筛选职务");
-        AddEmployee("F1", "甲筛选", bm, zw);
-        AddEmployee("F2", "乙筛选", bm, AdminPostion, "离职");
-        AddEmployee("F3", "丙筛选", AdminDepartment, zw);
+        AddEmployee("S3F1", "甲筛选", bm, zw);
+        AddEmployee("S3F2", "乙筛选", bm, AdminPostion, "离职");
+        AddEmployee("S3F3", "丙筛选", AdminDepartment, zw);
 
         var b = Open("Employee.aspx");
         Assert.Contains("甲筛选", b.Html);
@@ -199,7 +199,7 @@ public class SystemTests(Site site)
     }
 
     [Fact]
-    public void Photo_and_attachment_are_uploaded_stored_with_the_employee_and_deleted()
+    public void Photo_and_attachment_are_uploaded_stored_with_their_employee_only_and_deleted()
     {
         byte[] jpg = { 0xFF, 0xD8, 0xFF, 0xE0, 0x00, 0x10, 0xFF, 0xD9 }, txt = Encoding.UTF8.GetBytes("合同内容");
         var b = Open("Employee.aspx");
@@ -232,24 +232,31 @@ public class SystemTests(Site site)
         b.Post("Button2:Click");
         Assert.Contains("删除成功", b.Message);
         Assert.ThrowsAny<Exception>(() => b.GetBytes("/UpLoadFile/" + Uri.EscapeDataString(fj)));
+
+        AddEmployee("S3P1", "无附件", AdminDepartment, AdminPostion);
+        b.Post("RowSelectionModel1:RowSelect", extraParams: "{\"Number\":\"E303\"}", select: ("RowSelectionModel1", new[] { "E303" }));
+        b.Post("RowSelectionModel1:RowSelect", extraParams: "{\"Number\":\"S3P1\"}", select: ("RowSelectionModel1", new[] { "S3P1" }));
+        b.Post("Button3:Click", new() { ["SFZH"] = "1", ["LXDH"] = "1" });
+        Assert.Contains("保存成功", b.Message);
+        Assert.Equal("", site.Scalar("select FJ from Employee where Number='S3P1'"));
     }
 
     [Fact]
     public void Deleting_an_employee_is_refused_while_they_have_a_user_account()
     {
-        AddEmployee("D1", "待删员工", AdminDepartment, AdminPostion);
-        site.Sql("insert into UserInfo(LoginAccount, Name) values('D1', N'待删员工')");
+        AddEmployee("S3D1", "待删员工", AdminDepartment, AdminPostion);
+        site.Sql("insert into UserInfo(LoginAccount, Name) values('S3D1', N'待删员工')");
         var b = Open("Employee.aspx");
         b.Post("Button4:Click");
         Assert.Contains("请先选择要删除的数据", b.Message);
-        b.Post("Button4:Click", select: ("RowSelectionModel1", new[] { "D1" }));
-        Assert.Contains("员工：D1", b.Message);
+        b.Post("Button4:Click", select: ("RowSelectionModel1", new[] { "S3D1" }));
+        Assert.Contains("员工：S3D1", b.Message);
         Assert.Contains("已在用户表中存在", b.Message);
 
-        site.Sql("delete from UserInfo where LoginAccount='D1'");
-        b.Post("Button4:Click", select: ("RowSelectionModel1", new[] { "D1" }));
+        site.Sql("delete from UserInfo where LoginAccount='S3D1'");
+        b.Post("Button4:Click", select: ("RowSelectionModel1", new[] { "S3D1" }));
         Assert.Contains("删除成功", b.Message);
-        Assert.Equal("0", site.Scalar("select count(*) from Employee where Number='D1'"));
+        Assert.Equal("0", site.Scalar("select count(*) from Employee where Number='S3D1'"));
         Assert.DoesNotContain("待删员工", b.Html);
         Assert.Contains("data-id=\"admin\"", b.Html);
     }
@@ -258,57 +265,57 @@ public class SystemTests(Site site)
     public void A_department_or_position_change_is_refused_while_the_employee_is_an_approver()
     {
         string bm = AddRow("Department", "审批部");
-        AddEmployee("A1", "审批人", AdminDepartment, AdminPostion);
-        site.Sql("insert into UserInfo(LoginAccount, Name) values('A1', N'审批人')");
-        site.Sql("insert into WorkFlowQZGroup(WorkFlowViewXMLId, UserId) select 1, Id from UserInfo where LoginAccount='A1'");
+        AddEmployee("S3A1", "审批人", AdminDepartment, AdminPostion);
+        site.Sql("insert into UserInfo(LoginAccount, Name) values('S3A1', N'审批人')");
+        site.Sql("insert into WorkFlowQZGroup(WorkFlowViewXMLId, UserId) select 1, Id from UserInfo where LoginAccount='S3A1'");
 
         var b = Open("Employee.aspx");
-        b.Post("RowSelectionModel1:RowSelect", extraParams: "{\"Number\":\"A1\"}", select: ("RowSelectionModel1", new[] { "A1" }));
+        b.Post("RowSelectionModel1:RowSelect", extraParams: "{\"Number\":\"S3A1\"}", select: ("RowSelectionModel1", new[] { "S3A1" }));
         b.Post("Button3:Click", new() { ["BM"] = bm, ["SFZH"] = "1", ["LXDH"] = "1" });
         Assert.Contains("该员工已在审批人员中,请先去除后再修改", b.Message);
-        Assert.Equal(AdminDepartment, site.Scalar("select BM from Employee where Number='A1'"));
+        Assert.Equal(AdminDepartment, site.Scalar("select BM from Employee where Number='S3A1'"));
 
         b.Post("Button3:Click", new() { ["BM"] = AdminDepartment, ["MZ"] = "汉" });
         Assert.Contains("保存成功", b.Message);
-        Assert.Equal("汉", site.Scalar("select MZ from Employee where Number='A1'"));
+        Assert.Equal("汉", site.Scalar("select MZ from Employee where Number='S3A1'"));
     }
 
     [Fact]
     public void Access_granted_to_an_employee_lets_them_log_in_and_is_reset_and_revoked()
     {
-        AddEmployee("U1", "王五", AdminDepartment, AdminPostion);
-        Assert.Contains("登录失败", LogIn("U1").Message);
+        AddEmployee("S3U1", "王五", AdminDepartment, AdminPostion);
+        Assert.Contains("登录失败", LogIn("S3U1").Message);
 
         var b = Open("UserManger.aspx");
         RowId(b, "王五");
-        b.Post("Add", select: ("CheckboxSelectionModel2", new[] { "U1" }));
+        b.Post("Add", select: ("CheckboxSelectionModel2", new[] { "S3U1" }));
         Assert.Contains("设置成功", b.Message);
         Assert.Matches("data-r=\"[^\"]*王五[^\"]*State&quot;:&quot;是", b.Html);
-        Assert.Equal("王五", site.Scalar($"select Name from UserInfo where LoginAccount='U1' and DepartmentId={AdminDepartment} and Postion={AdminPostion}"));
-        var u = LogIn("U1");
+        Assert.Equal("王五", site.Scalar($"select Name from UserInfo where LoginAccount='S3U1' and DepartmentId={AdminDepartment} and Postion={AdminPostion}"));
+        var u = LogIn("S3U1");
         Assert.Equal("/Main.aspx", u.Location.AbsolutePath);
         Assert.Contains(">系统设置<", u.Html);
 
-        b.Post("Add", select: ("CheckboxSelectionModel2", new[] { "U1" }));
+        b.Post("Add", select: ("CheckboxSelectionModel2", new[] { "S3U1" }));
         Assert.Contains("设置失败,所选员工在用户表中已存在", b.Message);
 
-        site.Sql("update UserInfo set PSW='x' where LoginAccount='U1'");
-        b.Post("Reset", select: ("CheckboxSelectionModel2", new[] { "U1" }));
+        site.Sql("update UserInfo set PSW='x' where LoginAccount='S3U1'");
+        b.Post("Reset", select: ("CheckboxSelectionModel2", new[] { "S3U1" }));
         Assert.Contains("密码重置成功,初始密码为 111", b.Message);
-        Assert.Equal("698d51a19d8a121ce581499d7b701668", site.Scalar("select PSW from UserInfo where LoginAccount='U1'"));
+        Assert.Equal("698d51a19d8a121ce581499d7b701668", site.Scalar("select PSW from UserInfo where LoginAccount='S3U1'"));
 
-        b.Post("Drop", select: ("CheckboxSelectionModel2", new[] { "U1" }));
+        b.Post("Drop", select: ("CheckboxSelectionModel2", new[] { "S3U1" }));
         Assert.Contains("取消成功", b.Message);
-        Assert.Equal("0", site.Scalar("select count(*) from UserInfo where LoginAccount='U1'"));
-        Assert.Contains("登录失败", LogIn("U1").Message);
+        Assert.Equal("0", site.Scalar("select count(*) from UserInfo where LoginAccount='S3U1'"));
+        Assert.Contains("登录失败", LogIn("S3U1").Message);
     }
 
     [Fact]
     public void User_accounts_are_listed_by_name_department_and_position()
     {
         string bm = AddRow("Department", "账号部"), zw = AddRow("Postion", "账号职务");
-        AddEmployee("L1", "账号甲", bm, AdminPostion);
-        AddEmployee("L2", "账号乙", AdminDepartment, zw);
+        AddEmployee("S3L1", "账号甲", bm, AdminPostion);
+        AddEmployee("S3L2", "账号乙", AdminDepartment, zw);
 
         var b = Open("UserManger.aspx");
         Assert.Contains("账号甲", b.Html);

@@ -75,8 +75,10 @@ namespace WorkFlow.SystemPage
                 LXDH.Text = str.LXDH;
                 XL.SelectedItem.Value = str.XL;
                 BYYX.Text = str.BYYX;
+                JJLXR.Text = str.JJLXD;
                 JJLXDH.Text = str.JJLXDH;
                 BZ.Text = str.BZ;
+                Session["FJ"] = str.FJ;
                 if (str.FJ != "")
                 {
                     Session["FJ"] = str.FJ;

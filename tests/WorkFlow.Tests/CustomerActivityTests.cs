@@ -1,5 +1,4 @@
 using System.Net;
-using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -56,10 +55,10 @@ public class CustomerActivityTests
     // The page a list loaded into its Window5 (iframe), opened as the user's browser does.
     Browser Frame(Browser list)
     {
-        var m = Regex.Match(list.Html, "id=\"Window5\"[^>]*>.*?<iframe class=\"x-frame\" src=\"([^\"]+)\"", RegexOptions.Singleline);
-        Assert.True(m.Success, "Window5 is not shown");
+        string src = Browser.Frame(list.Html, "Window5");
+        Assert.NotEqual("", src);
         var f = new Browser(site);
-        f.Get(WebUtility.HtmlDecode(m.Groups[1].Value));
+        f.Get(src);
         return f;
     }
 
@@ -70,34 +69,6 @@ public class CustomerActivityTests
 
     string Id(string table, string where) => site.Scalar($"select max(Id) from {table} where {where}");
 
-    // A fully posted download (DirectEvent answering with a file), as the browser receives it.
-    static byte[] Download(Browser b, string ext)
-    {
-        var form = new MultipartFormDataContent();
-        foreach (var kv in b.Fields) form.Add(new StringContent(kv.Key == "__ExtEvent" ? ext : kv.Value ?? ""), kv.Key);
-        return new HttpClient().PostAsync(b.Location, form).Result.Content.ReadAsByteArrayAsync().Result;
-    }
-
-    // A gzipped .xls in the template's layout: a row for 七号客户/王七 and a row for a customer that does not exist.
-    static byte[] ImportXls()
-    {
-        var m = new MemoryStream();
-        new GZipStream(new MemoryStream(Convert.FromBase64String(
-        "H4sICD3OGmsCA2ltcG9ydC54bHMA7VhrTFxFFD5z790nr91l6YMqLGyxsCy4INVGRKihaUx02wJtTailYNdCoMXQ7Y9GEtcHv7akmFptmiYNxpg0JlhjrLEaa3/pjxqNpjE1aqiJ/q5aH43Ies65c4" +
-        "e7KxgwjYmVWebxnTlz5rvzOPdcPv3EPz35RulVyEnNoMNsxgNOm0zYFXwALimbzWQyJHJjziyn/1TqgGH8JSEEm+AA1iNwGJaSVoBDWLa0RY6hM9OWZ7Z34uwjMAh9zGMQlpoCoAn78yx23EmPWTug" +
-        "Ew7Bfvz18rM/iKvwOHMiSRIGsH3gb+xU4/z0PLo8+4uZex3mLrDmb8cZHmMOCd6BpfHZ8A+evwbzNdn2uPEiOx3wue+SayNiuu9XQYOzxkWg/fwW8y54AgyAkeHhZOjfSg8wh15BHFq4PIWSQljNrA" +
-        "JcFnP5Ove+Z2piT78oFLvufT+8QZ61R7Q21hvnspLLQiwFvM1jvmRJA5TAR7SHT00Ia2c2jgz0Dt3EjjKjFJslSGJtZTgaDsd6apqrrXZNmVGOq1+a1dvdkdj7qF0lhE53zZxKfSzLBkLUqUJHHMrV" +
-        "ybZkKkYhQmexpzoSsiakdrU5Gbcr6ypZ2taD+uvx5MRIH83YhzCcG8Uwa2ALRPGgZg00WWWNJVK24a2tcwaaoBbutDG1RucMzRk3DUFe/p8zIdvp/yBEcmHJry9Ori1RDv9DuYD51rnW1P8tV16zgD" +
-        "y6gDyygNzzF/kxzQBfSs9Q7U85uQ6kDK6LUy6uIQVcB1OOzB72A2PoFQY43HFCZ38ikWw4gl5P4G9KcG2sxItlxUAzoIsKrFdjxt6Xu+/pK+i6dlgH0ZX6ffR8HP1Lc/zECcPET46md8rmL4nrx1Gr" +
-        "fDw8fj5Odo/Xb7/7xbcGpZFzI2KPE0RevGLwmx0X0t8lyvdJpcl0oAOtjm17pxslevzXTtJHSfqgHkeLM92Jbdz4qu9CWo97ARpjjU11sbvqYg26aYK7W/a7j3CjqNffZdPDvwY0nNz96m6aCpvrD3" +
-        "2dPj1UOoF8Joc8+64cjcRpShz60/iHR/U4+Th0qG5odwDkI3rBQS8LgO+xnsL6PlxOA1fMq140Pni34JLronzR5GlBdVx0WW/GF3MBu+d8LPdCEbf9fNF8ONfMmR8+e7hva2sPyyMsr+XyGZakOAw1" +
-        "UxVtNHJ8GnsMQXOh84VnWfs5LieRv8BZBP80iIqo3OHpVqsWsB170KpWaGNK8Ytb88m2fO+KIpaJeWRajuwPXhXA56NkIoFIKKTxs1tIR6QrZCAyFHIgcijkRORUyIXIpZAbkVshDyKPQl5EXokEM8" +
-        "tTiJjlK0TMChQiZoUKEbMihYiZTyFi5leImAUUImbFChGzoELErEQijZmtUMjOTGNmKxWyM9OymGlZzLQsZloWM42ZrVLIk4W8En2BLa9G4eBJ/N2vBeAcu5I2m0O8Xe6g7Uuqzx3EPKcS5ONqXpjF" +
-        "xe+zqG54tXlj7Omx0z/e2NLve+15N9Sue/MKvrthrewLmJ9wUM7HByAOW2ELRpuwxG+4heYniXb548un6tf4jr2E80dvTLXTXDmyh+R3I6VX+GBbcbXJMyltjcqLN2HZlqu0maPmBMbHFB1TnGzqBe" +
-        "btC8EOxgdVHE12zhrzr0O5dFONUA9NmBtuwe9bIddAl2vvkM/skvviketMroCuWQFHz6bbovPjl2tdLE9vCX8TAl/CVfL9iDEtBa1wG18CgDK5thQtVHBMDhCWZ7MK8x3yfwrVso6wiweMDEy8nG5e" +
-        "mpXf7bn7Pyv7ltf71k5/AiVVzbwAFAAA")), CompressionMode.Decompress).CopyTo(m);
-        return m.ToArray();
-    }
 
     void Lxjl(string zt, string lxsj, string kh) =>
         site.Sql($"insert into Customer_LXJL(KH, LXR, ZT, LXLX, LXSJ, FZR, XSJD, KHZT, CreateUser) values('{kh}', '{lxr1}', '{zt}', '{lxlx}', '{lxsj}', 'u7', '{xsjd}', '{khzt}', 'u7')");
@@ -193,7 +164,7 @@ public class CustomerActivityTests
     public void Contact_record_template_is_downloaded_and_an_import_adds_its_rows()
     {
         var b = Open("LXJL");
-        byte[] xls = Download(b, "Button32:Click");
+        byte[] xls = b.Download("Button32:Click");
         Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow/src/CRMManger/DRMBFile/Notes.xls")), xls);
         string hex = Convert.ToHexString(xls);
         int at = 0;
@@ -203,7 +174,9 @@ public class CustomerActivityTests
         b.Post("Button1:Click");
         b.Post("Button2:Click", upload: ("FileUploadField1", "notes.txt", new byte[] { 1 }));
         Assert.Contains("只能导入Excel格式的文件", b.Message);
-        b.Post("Button2:Click", upload: ("FileUploadField1", "notes.xls", ImportXls()));
+        b.Post("Button2:Click", upload: ("FileUploadField1", "notes.xls", Xls.Fill(xls,
+            new[] { "七号客户", "王七", "导入七", "拜访七", "2024-03-01", "销售七", "洽谈七", "意向七", "2024-04-01", "年度计划", "电话沟通" },
+            new[] { "没有这个客户", "王七", "跳过七", "拜访七", "2024-03-01", "销售七", "洽谈七", "意向七" })));
         Assert.Contains("导入成功", b.Message);
         Assert.True(Row(b, "导入七"));
         Assert.Equal($"{kh1}|{lxr1}|{lxlx}|u7|{xsjd}|{khzt}|2024-03-01|u7", site.Scalar("select KH+'|'+LXR+'|'+LXLX+'|'+FZR+'|'+XSJD+'|'+KHZT+'|'+convert(varchar(10),LXSJ,120)+'|'+CreateUser from Customer_LXJL where ZT='导入七'"));

@@ -41,10 +41,10 @@ public class CustomerTaskTests(Site site)
     {
         list.Post("Button4:Click");
         var add = new Browser(site);
-        add.Get(Frame(list.Html, "Window5"));
+        add.Get(Browser.Frame(list.Html, "Window5"));
         add.Post("Button3:Click");
         add.Post("Button2:Click", select: ("CheckboxSelectionModel2", customerIds));
-        add.Post("Save", new() { ["ZT"] = subject, ["NR"] = "<p>逐一回访</p>" }, args: [Records(add.Html, "GridPanel2")]);
+        add.Post("Save", new() { ["ZT"] = subject, ["NR"] = "<p>逐一回访</p>" }, args: [Browser.Records(add.Html, "GridPanel2")]);
         Assert.Contains("保存成功", add.Message);
         list.Post("Window5Close", new() { ["Window5"] = "0" });
         return site.Scalar($"select Rows from Customer_KHRWJH where ZT=N'{subject}'");
@@ -67,7 +67,7 @@ public class CustomerTaskTests(Site site)
         zhang.Post("Task1:Update");
         Assert.Contains("客户任务:2", zhang.Html);
         zhang.Post("LinkButton3:Click");
-        zhang.Get(Frame(zhang.Html, "Window7"));
+        zhang.Get(Browser.Frame(zhang.Html, "Window7"));
         Assert.Contains("未处理：2", zhang.Html);
         Assert.Contains("images/color6.png", zhang.Html);
         zhang.Post("GridPanel1:Command", extraParams: Task(zhang.Html, "GridPanel1", "任务甲公司"));
@@ -88,7 +88,7 @@ public class CustomerTaskTests(Site site)
         li.Post("Task1:Update");
         Assert.Contains("转移客户任务:1", li.Html);
         li.Post("LinkButton4:Click");
-        li.Get(Frame(li.Html, "Window8"));
+        li.Get(Browser.Frame(li.Html, "Window8"));
         Assert.Contains("任务乙公司", Grid(li.Html, "GridPanel2"));
         li.Post("GridPanel2:Command", extraParams: Task(li.Html, "GridPanel2", "任务乙公司"));
         Assert.Equal("转给李任务", li.Fields["JD"]);
@@ -141,12 +141,12 @@ public class CustomerTaskTests(Site site)
 
         admin.Post("GridPanel1:Command", extraParams: $"{{\"command\":\"Edit\",\"Rows\":\"{plan}\"}}");
         var edit = new Browser(site);
-        edit.Get(Frame(admin.Html, "Window5"));
+        edit.Get(Browser.Frame(admin.Html, "Window5"));
         Assert.Equal("编辑前的计划", edit.Fields["ZT"]);
         Assert.Contains("编辑甲公司", Grid(edit.Html, "GridPanel2"));
         edit.Post("Button3:Click");
         edit.Post("Button2:Click", select: ("CheckboxSelectionModel2", [a, b]));
-        edit.Post("Save", new() { ["ZT"] = "编辑后的计划", ["FZR"] = "t8e_wang" }, args: [Records(edit.Html, "GridPanel2")]);
+        edit.Post("Save", new() { ["ZT"] = "编辑后的计划", ["FZR"] = "t8e_wang" }, args: [Browser.Records(edit.Html, "GridPanel2")]);
         Assert.Contains("保存成功", edit.Message);
         Assert.Equal("t8e_wang", site.Scalar($"select FZR from Customer_KHRWJH where Rows='{plan}' and ZT=N'编辑后的计划'"));
         Assert.Equal("2", site.Scalar($"select count(*) from Customer_KHRWJH_KH where Rows='{plan}'"));
@@ -179,7 +179,7 @@ public class CustomerTaskTests(Site site)
         Assert.Contains("请选择共享的客户任务计划", admin.Message);
         admin.Post("Button34:Click", select: ("CheckboxSelectionModel2", [plan]));
         Assert.Contains("赵共享", Grid(admin.Html, "GridPanel2"));
-        Assert.DoesNotContain("\"admin\"", Records(admin.Html, "GridPanel2"));
+        Assert.DoesNotContain("\"admin\"", Browser.Records(admin.Html, "GridPanel2"));
         admin.Post("Button36:Click", select: ("CheckboxSelectionModel2", [plan]));
         Assert.Contains("请选择共享人员", admin.Message);
         admin.Post("Button36:Click", new() { ["CheckboxSelectionModel2"] = plan, ["CheckboxSelectionModel1"] = "t8s_zhao" });
@@ -241,9 +241,6 @@ public class CustomerTaskTests(Site site)
         Assert.Contains(plan, Grid(sun.Html, "GridPanel1"));
     }
 
-    // The src of the iframe a Window loaded.
-    static string Frame(string html, string window) =>
-        WebUtility.HtmlDecode(Regex.Match(html, "id=\"" + window + "\".*?<iframe[^>]*src=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value);
 
     static string Region(string html, string grid)
     {
@@ -253,14 +250,10 @@ public class CustomerTaskTests(Site site)
 
     static string Grid(string html, string grid) => Regex.Replace(Browser.Text(Regex.Replace(Region(html, grid), "<[^>]+>", " ")), "\\s+", " ");
 
-    // What #{GridPanel}.getRowsValues() sends: the records of the grid's rows.
-    static string Records(string html, string grid) =>
-        "[" + string.Join(",", Regex.Matches(Region(html, grid), "data-r=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value))) + "]";
-
     // The ExtraParams of a task row's 处理 command.
     static string Task(string html, string grid, string customer)
     {
-        var rows = JsonSerializer.Deserialize<List<Dictionary<string, string>>>(Records(html, grid));
+        var rows = JsonSerializer.Deserialize<List<Dictionary<string, string>>>(Browser.Records(html, grid));
         var r = rows.Single(x => x["KH"] == customer);
         return JsonSerializer.Serialize(new[] { "KHId", "Rows", "KH", "ZT", "NR" }.ToDictionary(k => k, k => r[k]));
     }

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -38,31 +37,6 @@ public class CustomerTests
 
     string Id(string table, string where) => site.Scalar($"select max(Id) from {table} where {where}");
 
-    // The raw answer to posting the page's form, for downloads.
-    HttpResponseMessage Send(Browser b, Dictionary<string, string> set)
-    {
-        var form = new MultipartFormDataContent();
-        foreach (var kv in b.Fields.Concat(set).GroupBy(kv => kv.Key)) form.Add(new StringContent(kv.Last().Value ?? "", Encoding.UTF8), kv.Key);
-        return new HttpClient().PostAsync(b.Location, form).Result;
-    }
-
-    // A downloaded template with rows filled in, through the NPOI the web project ships; the template's header row comes back with it.
-    static byte[] Fill(byte[] template, out string[] header, params string[][] rows)
-    {
-        dynamic wb = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(Site.Root, "001_WorkFlow/src/bin/NPOI.dll")).GetType("NPOI.HSSF.UserModel.HSSFWorkbook"), new MemoryStream(template));
-        dynamic sheet = wb.GetSheetAt(0), first = sheet.GetRow(0);
-        header = new string[(int)first.LastCellNum];
-        for (int c = 0; c < header.Length; c++) header[c] = first.GetCell(c).StringCellValue;
-        for (int r = 0; r < rows.Length; r++)
-        {
-            dynamic row = sheet.CreateRow(r + 1);
-            for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
-        }
-        var m = new MemoryStream();
-        wb.Write(m);
-        return m.ToArray();
-    }
-
     // Export posts the grid's rows as JSON in GridData; the answer is an Excel 2003 XML workbook.
     static List<string[]> Export(HttpResponseMessage r)
     {
@@ -70,13 +44,6 @@ public class CustomerTests
         XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
         var xml = XDocument.Parse(r.Content.ReadAsStringAsync().Result.TrimStart('\uFEFF'));
         return xml.Root.Descendants(ss + "Row").Select(row => row.Elements(ss + "Cell").Select(c => c.Value).ToArray()).ToList();
-    }
-
-    // The grid's rows as the export button's listener puts them into GridData.
-    static string GridJson(Browser b, string grid)
-    {
-        var table = Regex.Match(b.Html, "id=\"" + grid + "\".*?</table>", RegexOptions.Singleline).Value;
-        return "[" + string.Join(",", Regex.Matches(table, "data-r=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value))) + "]";
     }
 
     [Fact]
@@ -256,7 +223,7 @@ public class CustomerTests
     {
         site.Sql("insert into Customer(KHMC, DH, FZR) values('六号导出<&>', '020-6', 'crm6')");
         var list = Open("/CRMManger/AddCustomer.aspx?Account=crm6");
-        var rows = Export(Send(list, new() { ["__EVENTTARGET"] = "Button1", ["GridData"] = GridJson(list, "GridPanel1") }));
+        var rows = Export(list.Send(set: new() { ["__EVENTTARGET"] = "Button1", ["GridData"] = Browser.Records(list.Html, "GridPanel1") }));
         Assert.Contains("客户名称", rows[0]);
         Assert.Contains("电话", rows[0]);
         var row = rows.Single(r => r.Contains("六号导出<&>"));
@@ -267,16 +234,17 @@ public class CustomerTests
     public void Customers_are_imported_from_the_filled_in_template()
     {
         var list = Open("/CRMManger/AddCustomer.aspx?Account=crm6");
-        var template = Send(list, new() { ["__ExtEvent"] = "Button32:Click" });
-        Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow", "src", "CRMManger", "DRMBFile", "Customer.xls")), template.Content.ReadAsByteArrayAsync().Result);
+        var template = list.Download("Button32:Click");
+        Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow", "src", "CRMManger", "DRMBFile", "Customer.xls")), template);
 
         list.Post("Button33:Click");
         Assert.Equal("1", list.Fields["Window2"]);
         list.Post("Button2:Click", upload: ("FileUploadField1", "customers.txt", Encoding.UTF8.GetBytes("x")));
         Assert.Contains("只能导入Excel格式的文件", list.Message);
-        list.Post("Button2:Click", upload: ("FileUploadField1", "Customer.xls", template.Content.ReadAsByteArrayAsync().Result));
+        list.Post("Button2:Click", upload: ("FileUploadField1", "Customer.xls", template));
         Assert.Contains("没有数据", list.Message);
-        var xls = Fill(template.Content.ReadAsByteArrayAsync().Result, out var header,
+        var header = Xls.Header(template);
+        var xls = Xls.Fill(template,
             new[] { "六号导入甲", "LD-001", "www.a6.com", "", "", "六号来源", "", "", "", "", "", "客户六", "", "", "", "", "", "王六", "13600000006", "020-6666", "", "", "", "a6@x.com", "中国", "广东省", "深圳市", "深南路6号", "518006", "六号支付", "导入" },
             new[] { "六号导入乙", "LD-002", "", "", "", "", "", "", "", "", "", "客户六", "", "", "", "", "", "", "", "", "", "", "", "", "中国", "浙江省", "杭州市", "", "", "", "" });
         Assert.Equal(31, header.Length);
@@ -371,10 +339,11 @@ public class CustomerTests
         if (site.Scalar("select count(*) from Customer where KHMC='六号联系客户'") == "0")
             site.Sql("insert into Customer(KHMC, FZR) values('六号联系客户', 'crm6')");
         var list = Open("/CRMManger/LXR.aspx?Account=crm6");
-        var template = Send(list, new() { ["__ExtEvent"] = "Button32:Click" });
-        Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow", "src", "CRMManger", "DRMBFile", "Contacts.xls")), template.Content.ReadAsByteArrayAsync().Result);
+        var template = list.Download("Button32:Click");
+        Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow", "src", "CRMManger", "DRMBFile", "Contacts.xls")), template);
 
-        var xls = Fill(template.Content.ReadAsByteArrayAsync().Result, out var header,
+        var header = Xls.Header(template);
+        var xls = Xls.Fill(template,
             new[] { "六号联系人", "先生", "Liu", "经理", "六号联系客户", "020-6001", "13700000006", "", "c6@x.com", "六号来源", "是", "客户六", "", "606", "导入的联系人" },
             new[] { "六号无客户", "", "", "", "不存在的公司", "", "", "", "", "六号来源", "", "客户六", "", "", "" });
         Assert.Equal(new[] { "姓名", "称呼", "英文名", "职位/部门", "客户名称", "办公电话", "手机", "传真", "Email", "客户来源", "首要联系人", "负责人", "家庭电话", "QQ", "描述" }, header);
@@ -385,7 +354,7 @@ public class CustomerTests
             site.Scalar("select CH+'|'+YWM+'|'+ZWBM+'|'+BGDH+'|'+SJ+'|'+SYLXR+'|'+FZR+'|'+QQ+'|'+MS from Customer_LXR where XM='六号联系人'"));
         Assert.Equal("0", site.Scalar("select count(*) from Customer_LXR where XM='六号无客户'"));
 
-        var rows = Export(Send(list, new() { ["__EVENTTARGET"] = "Button1", ["GridData"] = GridJson(list, "GridPanel1") }));
+        var rows = Export(list.Send(set: new() { ["__EVENTTARGET"] = "Button1", ["GridData"] = Browser.Records(list.Html, "GridPanel1") }));
         Assert.Contains("姓名", rows[0]);
         var row = rows.Single(r => r.Contains("六号联系人"));
         Assert.Equal("六号联系客户", row[Array.IndexOf(rows[0], "客户名称")]);

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -47,9 +46,9 @@ public class SalesProductTests
     // The page a list loaded into its Window5 (iframe), opened as the browser does.
     Browser Frame(Browser list)
     {
-        var m = Regex.Match(list.Html, "id=\"Window5\"[^>]*>.*?<iframe class=\"x-frame\" src=\"([^\"]+)\"", RegexOptions.Singleline);
-        Assert.True(m.Success, "Window5 is not shown");
-        return Open(WebUtility.HtmlDecode(m.Groups[1].Value));
+        string src = Browser.Frame(list.Html, "Window5");
+        Assert.NotEqual("", src);
+        return Open(src);
     }
 
     static bool Row(Browser b, string text) => b.Html.Contains("<td>" + text + "</td>");
@@ -57,43 +56,6 @@ public class SalesProductTests
     static bool Rec(Browser b, string field, string value) => b.Html.Contains($"&quot;{field}&quot;:&quot;{value}&quot;");
 
     static bool Shown(Browser b, string id) => Regex.IsMatch(b.Html, $"id=\"{id}\" class=\"x-[a-z]+\"(?! style=\"display:none)");
-
-    // The grid's records as the export button's client code puts them into GridData.
-    static string Records(Browser b, string grid) =>
-        "[" + string.Join(",", Regex.Matches(b.Html.Substring(b.Html.IndexOf($"id=\"{grid}\"")), "data-r=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value))) + "]";
-
-    // A DirectEvent answered with a file, as the browser receives it.
-    static byte[] Download(Browser b, string ext)
-    {
-        var form = new MultipartFormDataContent();
-        foreach (var kv in b.Fields) form.Add(new StringContent(kv.Key == "__ExtEvent" ? ext : kv.Value ?? ""), kv.Key);
-        return new HttpClient().PostAsync(b.Location, form).Result.Content.ReadAsByteArrayAsync().Result;
-    }
-
-    // .xls files through the NPOI the web project ships.
-    static readonly Assembly Npoi = Assembly.LoadFrom(Path.Combine(Site.Root, "001_WorkFlow/src/bin/NPOI.dll"));
-
-    static byte[] Xls(params string[][] rows)
-    {
-        dynamic wb = Activator.CreateInstance(Npoi.GetType("NPOI.HSSF.UserModel.HSSFWorkbook"));
-        dynamic sheet = wb.CreateSheet("Sheet1");
-        for (int r = 0; r < rows.Length; r++)
-        {
-            dynamic row = sheet.CreateRow(r);
-            for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
-        }
-        var m = new MemoryStream();
-        wb.Write(m);
-        return m.ToArray();
-    }
-
-    static string[] Header(byte[] xls)
-    {
-        dynamic row = ((dynamic)Activator.CreateInstance(Npoi.GetType("NPOI.HSSF.UserModel.HSSFWorkbook"), new MemoryStream(xls))).GetSheetAt(0).GetRow(0);
-        var names = new List<string>();
-        for (int i = 0; i < (int)row.LastCellNum; i++) names.Add((string)row.GetCell(i).StringCellValue);
-        return names.ToArray();
-    }
 
     string Xsjh(string name, string jd = null, string date = "2025-06-30", string fzr = "s9")
     {
@@ -231,20 +193,20 @@ public class SalesProductTests
     {
         Xsjh("导出九");
         var list = Open("/XSManagement/XSJHList.aspx?Account=s9");
-        list.Post(set: new() { ["__EVENTTARGET"] = "Button35", ["GridData"] = Records(list, "GridPanel1") });
+        list.Post(set: new() { ["__EVENTTARGET"] = "Button35", ["GridData"] = Browser.Records(list.Html, "GridPanel1") });
         Assert.Contains("urn:schemas-microsoft-com:office:spreadsheet", list.Html);
         Assert.Contains("<Data ss:Type=\"String\">销售机会名称</Data>", list.Html);
         Assert.Contains("<Data ss:Type=\"String\">导出九</Data>", list.Html);
 
         list = Open("/XSManagement/XSJHList.aspx?Account=s9");
-        string[] header = Header(Download(list, "Button34:Click"));
+        string[] header = Xls.Header(list.Download("Button34:Click"));
         Assert.Equal(new[] { "销售机会名称", "金额", "客户名称", "联系人", "预计成交日期", "类型", "下一步", "客户来源", "销售阶段", "负责人", "可能性", "营销活动", "阶段描述" }, header);
 
         list.Post("Button33:Click");
         Assert.True(Shown(list, "Window2"));
         list.Post("Button2:Click", upload: ("FileUploadField1", "potentials.txt", new byte[] { 1 }));
         Assert.Contains("只能导入Excel格式的文件", list.Message);
-        var xls = Xls(header, new[] { "导入九", "3000", "九号客户", "王九", "2025-09-01", "新业务", "演示", "网络九", "成交九", "销售九", "80", "网络推广", "已报价" },
+        var xls = Xls.Make(header, new[] { "导入九", "3000", "九号客户", "王九", "2025-09-01", "新业务", "演示", "网络九", "成交九", "销售九", "80", "网络推广", "已报价" },
             new[] { "跳过九", "1", "没有这个客户", "王九", "2025-09-01", "", "", "", "", "销售九", "", "", "" });
         list.Post("Button2:Click", upload: ("FileUploadField1", "potentials.xls", xls));
         Assert.Contains("导入成功", list.Message);
@@ -339,12 +301,12 @@ public class SalesProductTests
     {
         Cp("导出产品九");
         var list = Open("/CPManager/CPList.aspx");
-        list.Post(set: new() { ["__EVENTTARGET"] = "Button33", ["GridData"] = Records(list, "GridPanel2") });
+        list.Post(set: new() { ["__EVENTTARGET"] = "Button33", ["GridData"] = Browser.Records(list.Html, "GridPanel2") });
         Assert.Contains("产品名称", list.Html);
         Assert.Contains("导出产品九", list.Html);
 
         list = Open("/CPManager/CPList.aspx");
-        string[] header = Header(Download(list, "Button32:Click"));
+        string[] header = Xls.Header(list.Download("Button32:Click"));
         Assert.Equal(new[] { "产品名称", "产品编码", "产品类别", "型号", "单位", "安全库存量", "供应商名称", "重量", "单价", "建议成交价", "成本价", "描述" }, header);
 
         site.Sql("insert into CPDW(Name) values('箱九')");
@@ -352,7 +314,7 @@ public class SalesProductTests
         list.Post("Button1:Click");
         list.Post("Button2:Click", upload: ("FileUploadField1", "products.txt", new byte[] { 1 }));
         Assert.Contains("只能导入Excel格式的文件", list.Message);
-        var xls = Xls(header, new[] { "导入产品九", "IM-9", "电子产品", "M9", "箱九", "5", "深圳新源电子有限公司", "2kg", "120", "110", "90", "说明" },
+        var xls = Xls.Make(header, new[] { "导入产品九", "IM-9", "电子产品", "M9", "箱九", "5", "深圳新源电子有限公司", "2kg", "120", "110", "90", "说明" },
             new[] { "", "IM-0", "电子产品", "", "", "", "", "", "", "", "", "" });
         list.Post("Button2:Click", upload: ("FileUploadField1", "products.xls", xls));
         Assert.Contains("导入成功", list.Message);

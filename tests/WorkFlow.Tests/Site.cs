@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Data.SqlClient;
+using NPOI.HSSF.UserModel;
 using Xunit;
 using System.Net;
 using System.Net.Sockets;
@@ -102,6 +103,10 @@ public sealed class Browser
     // Posts the current form with `set` applied; `ext` is an event ("Button1:Click") or a DirectMethod ("LoginPage");
     // `select` posts a grid selection model's selected record ids.
     public string Post(string ext = null, Dictionary<string, string> set = null, string extraParams = null, string[] args = null, (string name, string file, byte[] data)? upload = null, (string name, string[] ids)? select = null)
+        => Load(Send(ext, set, extraParams, args, upload, select));
+
+    // Posts the same way and hands back the answer as it is (a file download), leaving the page where it was.
+    public HttpResponseMessage Send(string ext = null, Dictionary<string, string> set = null, string extraParams = null, string[] args = null, (string name, string file, byte[] data)? upload = null, (string name, string[] ids)? select = null)
     {
         var form = new MultipartFormDataContent();
         var values = new Dictionary<string, string>(Fields);
@@ -112,8 +117,10 @@ public sealed class Browser
         if (select is { } sel) { values.Remove(sel.name); foreach (var id in sel.ids) form.Add(new StringContent(id, Encoding.UTF8), sel.name); }
         foreach (var kv in values) form.Add(new StringContent(kv.Value ?? "", Encoding.UTF8), kv.Key);
         if (upload is { } u) form.Add(new ByteArrayContent(u.data), u.name, u.file);
-        return Load(http.PostAsync(Location, form).Result);
+        return http.PostAsync(Location, form).Result;
     }
+
+    public byte[] Download(string ext) => Send(ext).Content.ReadAsByteArrayAsync().Result;
 
     string Load(HttpResponseMessage response)
     {
@@ -132,6 +139,17 @@ public sealed class Browser
             var m = Regex.Match(Html, "id=\"ext-msg\"[^>]*>(.*?)</div>\\s*</div>", RegexOptions.Singleline);
             return m.Success ? Text(m.Groups[1].Value) : "";
         }
+    }
+
+    // The src of the iframe that a Window loaded, or "".
+    public static string Frame(string html, string window) =>
+        WebUtility.HtmlDecode(Regex.Match(html, "id=\"" + window + "\".*?<iframe[^>]*src=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value);
+
+    // The records of a grid's rows, as the client sends them (getRowsValues, the export's GridData).
+    public static string Records(string html, string grid)
+    {
+        var table = Regex.Match(html, "id=\"" + grid + "\".*?</table>", RegexOptions.Singleline).Value;
+        return "[" + string.Join(",", Regex.Matches(table, "data-r=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value))) + "]";
     }
 
     public static string Text(string html) => WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")).Trim();
@@ -165,5 +183,33 @@ public sealed class Browser
     {
         var m = Regex.Match(tag, "\\b" + name + "\\s*=\\s*(\"([^\"]*)\"|'([^']*)')", RegexOptions.IgnoreCase);
         return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success && m.Groups[2].Value != "" ? m.Groups[2].Value : m.Groups[3].Value) : null;
+    }
+}
+
+// .xls workbooks as a user fills them in for an import.
+public static class Xls
+{
+    public static byte[] Make(params string[][] rows) => Fill(null, rows);
+
+    // The workbook (a downloaded template, or a new one) with `rows` written from its second row on (from the first for a new one).
+    public static byte[] Fill(byte[] template, params string[][] rows)
+    {
+        var wb = template == null ? new HSSFWorkbook() : new HSSFWorkbook(new MemoryStream(template));
+        var sheet = template == null ? wb.CreateSheet("Sheet1") : wb.GetSheetAt(0);
+        int first = template == null ? 0 : 1;
+        for (int r = 0; r < rows.Length; r++)
+        {
+            var row = sheet.CreateRow(first + r);
+            for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+        }
+        var m = new MemoryStream();
+        wb.Write(m);
+        return m.ToArray();
+    }
+
+    public static string[] Header(byte[] xls)
+    {
+        var row = new HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(0);
+        return Enumerable.Range(0, row.LastCellNum).Select(i => row.GetCell(i).StringCellValue).ToArray();
     }
 }

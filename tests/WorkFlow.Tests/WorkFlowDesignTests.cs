@@ -56,7 +56,6 @@ public class WorkFlowDesignTests(Site site)
     }
 
     // The page an iframe window holds, as a path the Browser can GET.
-    static string Frame(string html, string window) => System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(Part(html, $"id=\"{window}\"", "</iframe>"), "src=\"([^\"]*)\"").Groups[1].Value);
 
     static string Part(string html, string from, string to) { int i = html.IndexOf(from); return html.Substring(i, html.IndexOf(to, i) - i); }
 
@@ -69,7 +68,7 @@ public class WorkFlowDesignTests(Site site)
         var page = Open();
         page.Post("Button5:Click");
         Assert.Equal("1", page.Fields["Window4"]);
-        Assert.Equal("/FlowPage/index.html", Frame(page.Html, "Window4"));
+        Assert.Equal("/FlowPage/index.html", Browser.Frame(page.Html, "Window4"));
         Assert.Contains("GetDepartment.ashx", new Browser(site).Get("/FlowPage/index.html"));
         Assert.Contains($"财务{n}-{a},", new Browser(site).Get("/FlowPage/GetDepartment.ashx"));
 
@@ -98,7 +97,7 @@ public class WorkFlowDesignTests(Site site)
 
         var page = Open();
         page.Post("GridPanel2:Command", extraParams: Params(old, "EditWorkFlow"));
-        Assert.Equal($"/FlowPage/index.html?id={old}", Frame(page.Html, "Window4"));
+        Assert.Equal($"/FlowPage/index.html?id={old}", Browser.Frame(page.Html, "Window4"));
         Assert.Contains("Name=\"报销", new Browser(site).Get("/FlowPage/GetXMLInfo.ashx?NameInfo=" + old));
 
         string id = Design($"报销{n}", "新", [(b, ""), (a, "")], old);
@@ -211,10 +210,10 @@ public class WorkFlowDesignTests(Site site)
         var page = Open();
         page.Post("GridPanel2:Command", extraParams: Params(flow, "EditInfo", $"合同{n}"));
         Assert.Equal("1", page.Fields["Window5"]);
-        Assert.DoesNotContain("UpdateInfo", Frame(page.Html, "Window5"));
+        Assert.DoesNotContain("UpdateInfo", Browser.Frame(page.Html, "Window5"));
 
         var doc = new Browser(site);
-        doc.Get(Frame(page.Html, "Window5"));
+        doc.Get(Browser.Frame(page.Html, "Window5"));
         Assert.Contains($">合同{n}<", doc.Html);
         Assert.Contains($"GetDoc.aspx?WorkFlowViewXMLId={flow}", doc.Html);
         var fields = new Dictionary<string, string>(doc.Fields);
@@ -225,7 +224,7 @@ public class WorkFlowDesignTests(Site site)
         page.Post("Window5Close");
         Assert.Contains("已设置", page.Html);
         page.Post("GridPanel2:Command", extraParams: Params(flow, "EditInfo", $"合同{n}"));
-        doc.Get(Frame(page.Html, "Window5"));
+        doc.Get(Browser.Frame(page.Html, "Window5"));
         Assert.Equal("update", doc.Fields["UpdateType"]);
         Assert.Equal("succeed", Upload(new Dictionary<string, string>(doc.Fields), [7, 8]));
         Assert.Equal(new byte[] { 7, 8 }, doc.GetBytes($"/FlowPage/GetDoc.aspx?WorkFlowViewXMLId={flow}"));

@@ -52,7 +52,7 @@ public class WorkFlowUseTests(Site site)
         string record = WebUtility.HtmlDecode(Regex.Match(b.Html, $"data-id=\"{flow}\" data-r=\"([^\"]*)\"").Groups[1].Value);
         b.Post("ImageView:Click", extraParams: "{\"Values\":" + JsonString("[" + record + "]") + "}");
         b.Post("btAdd:Click");
-        b.Get(Frame(b.Html, "Window1"));
+        b.Get(Browser.Frame(b.Html, "Window1"));
         return b;
     }
 
@@ -100,7 +100,7 @@ public class WorkFlowUseTests(Site site)
     {
         var b = Main(acc);
         b.Post("LinkButton1:Click");
-        b.Get(Frame(b.Html, "Window4"));
+        b.Get(Browser.Frame(b.Html, "Window4"));
         string href = Regex.Match(b.Html, $"href=\"(SPIsNo.aspx[^\"]*{order})\"").Groups[1].Value;
         Assert.NotEqual("", href);
         b.Get(new Uri(b.Location, WebUtility.HtmlDecode(href)).ToString());
@@ -115,7 +115,6 @@ public class WorkFlowUseTests(Site site)
         b.Post(set: new() { ["txtNotes"] = notes, ["btSaveSP"] = "提交" });
     }
 
-    static string Frame(string html, string window) => WebUtility.HtmlDecode(Regex.Match(html, $"id=\"{window}\".*?<iframe[^>]*src=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value);
 
     static string JsonString(string s) => "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 
@@ -184,7 +183,7 @@ public class WorkFlowUseTests(Site site)
 
         b.Post("GridPanel2:Command", extraParams: $"{{\"Id\":\"{draftId}\",\"User_WorkFlow_Order_ID1\":\"{draft}\",\"command\":\"EditWorkFlow\"}}");
         var edit = new Browser(site);
-        edit.Get(new Uri(b.Location, Frame(b.Html, "Window1")).ToString());
+        edit.Get(new Uri(b.Location, Browser.Frame(b.Html, "Window1")).ToString());
         Assert.Equal("报销5bc-报销5b", edit.Fields["TitleInfo"]);
         Assert.Contains("GetUser_Cerate_WorkFlowNew.aspx?UpdateId=" + draftId, edit.Html);
         Assert.Contains("保存成功", Save(edit, "开始", [], "改为三天"));
@@ -316,7 +315,7 @@ public class WorkFlowUseTests(Site site)
 
         var b = MyList("培训5hc");
         b.Post("GridPanel2:Command", extraParams: $"{{\"Id\":\"0\",\"User_WorkFlow_Order_ID1\":\"{order}\",\"command\":\"LookWorkFlow\"}}");
-        b.Get(new Uri(b.Location, Frame(b.Html, "Window2")).ToString());
+        b.Get(new Uri(b.Location, Browser.Frame(b.Html, "Window2")).ToString());
         Assert.Contains("培训5hc-培训5h", b.Html);
         Assert.Contains("h5s1名", b.Html);
         Assert.Equal(Doc, b.GetBytes("/FlowPage/WorkFlow_SPPage/GetSPIsNoInfomation.aspx?User_WorkFlow_Order_ID=" + order));

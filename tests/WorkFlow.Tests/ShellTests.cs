@@ -87,4 +87,16 @@ public class ShellTests(Site site)
         b.Post("btLogout:Click");
         Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
     }
+
+    [Fact]
+    public void Pages_keep_working_after_downloads_that_end_the_response()
+    {
+        var b = new Browser(site);
+        b.Get("/CRMManger/LXJL.aspx?Account=admin");
+        for (int i = 0; i < 20; i++)
+        {
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Site.Root, "001_WorkFlow/src/CRMManger/DRMBFile/Notes.xls")), b.Download("Button32:Click"));
+            new Browser(site).Get("/CRMManger/AddJNR.aspx?Account=admin");
+        }
+    }
 }

@@ -59,22 +59,7 @@ namespace WorkFlowDAL.WorkFlowClass
 
         public static List<WorkFlowViewXMLEntity> Get_list(string Id)
         {
-            List<WorkFlowViewXMLEntity> list = new List<WorkFlowViewXMLEntity>();
-            string sql = "select Id,Name,MS,StatuesInfo,(case when exists(select DocID from Doc where Doc.WorkFlowViewXMLId=WorkFlowViewXML.Id) then '已设置' else '未设置' end) as TheFrom from WorkFlowViewXML where 1=1";
-            if (Id != "")
-            {
-                sql = sql + "  and Id='" + SqlStr(Id) + "'";
-            }
-            sql += "  order by Id desc";
-            SqlDataReader dr = DBHelper.GetMultipleObject(sql);
-            while (dr.Read())
-            {
-                WorkFlowViewXMLEntity en = new WorkFlowViewXMLEntity { Id = dr["Id"].ToString(), Name = dr["Name"].ToString(), MS = dr["MS"].ToString(), StatuesInfo = dr["StatuesInfo"].ToString(), TheFrom = dr["TheFrom"].ToString() };
-                list.Add(en);
-            }
-            dr.Close();
-            dr.Dispose();
-            return list;
+            return Get(Id);
         }
 
         public static List<WorkFlowViewXMLEntity> GetViewXML(string Id)

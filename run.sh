@@ -58,6 +58,7 @@ http {
     uwsgi_temp_path $RUN_DIR/nginx/uwsgi;
     scgi_temp_path $RUN_DIR/nginx/scgi;
     client_max_body_size 50m;
+    client_body_buffer_size 50m;
     include /etc/nginx/mime.types;
     server {
         listen 127.0.0.1:$HTTP_PORT;

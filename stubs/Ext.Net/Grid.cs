@@ -263,6 +263,8 @@ namespace Ext.Net
                 w.Write("</tr>");
             }
             w.Write("</table>");
+            // A multi-select model keeps the selected ids that no rendered row holds (set before its store is bound).
+            if (check == "") foreach (SelectedRow x in sm.SelectedRows) if (s == null || !s.Rows.Select(s.IdOf).Contains(x.RecordID)) w.Write("<input type=\"hidden\" name=\"" + sm.UniqueID + "\" value=\"" + A(x.RecordID) + "\" />");
             base.RenderBody(w);
         }
     }

@@ -135,21 +135,22 @@ public class CustomerTaskTests(Site site)
     public void A_plan_is_edited_or_deleted_only_while_every_task_is_untouched()
     {
         User("t8e_wang", "王编辑");
-        string a = Customer("编辑甲公司", "t8e_wang"), b = Customer("编辑乙公司", "t8e_wang");
+        string a = Customer("编辑甲公司", "t8e_wang"), b = Customer("编辑乙公司", "t8e_wang"), c = Customer("编辑丙公司", "t8e_wang");
         var admin = Plans();
-        string plan = CreatePlan(admin, "编辑前的计划", a);
+        string plan = CreatePlan(admin, "编辑前的计划", a, b);
 
         admin.Post("GridPanel1:Command", extraParams: $"{{\"command\":\"Edit\",\"Rows\":\"{plan}\"}}");
         var edit = new Browser(site);
         edit.Get(Browser.Frame(admin.Html, "Window5"));
         Assert.Equal("编辑前的计划", edit.Fields["ZT"]);
         Assert.Contains("编辑甲公司", Grid(edit.Html, "GridPanel2"));
-        edit.Post("Button3:Click");
-        edit.Post("Button2:Click", select: ("CheckboxSelectionModel2", [a, b]));
+        edit.Post("Button3:Click", select: ("CheckboxSelectionModel2", Browser.Selected(edit.Html, "CheckboxSelectionModel2")));
+        Assert.Equivalent(new[] { a, b }, Browser.Selected(edit.Html, "CheckboxSelectionModel2"));
+        edit.Post("Button2:Click", select: ("CheckboxSelectionModel2", [.. Browser.Selected(edit.Html, "CheckboxSelectionModel2"), c]));
         edit.Post("Save", new() { ["ZT"] = "编辑后的计划", ["FZR"] = "t8e_wang" }, args: [Browser.Records(edit.Html, "GridPanel2")]);
         Assert.Contains("保存成功", edit.Message);
         Assert.Equal("t8e_wang", site.Scalar($"select FZR from Customer_KHRWJH where Rows='{plan}' and ZT=N'编辑后的计划'"));
-        Assert.Equal("2", site.Scalar($"select count(*) from Customer_KHRWJH_KH where Rows='{plan}'"));
+        Assert.Equal("3", site.Scalar($"select count(*) from Customer_KHRWJH_KH where Rows='{plan}'"));
 
         site.Sql($"update Customer_KHRWJH_KH set Statues=N'跟进中' where Rows='{plan}' and KH='{a}'");
         admin.Post("GridPanel1:Command", extraParams: $"{{\"command\":\"Edit\",\"Rows\":\"{plan}\"}}");

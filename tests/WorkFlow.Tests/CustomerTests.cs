@@ -295,8 +295,13 @@ public class CustomerTests
         Assert.Equal("2", edit.Fields["CH"]);
         edit.Post("Button3:Click", new() { ["ZWBM"] = "六号经理" });
         Assert.Contains("保存成功", edit.Message);
+        site.Sql($"insert into Customer_LXJL(Id, KH, ZT) values({id}, '0', '六号旧记录')");
         list.Post("GridPanel1:Command", extraParams: Cmd("CJLXJL", id));
-        Assert.Equal("/CRMManger/AddLXJL.aspx?Account=crm6&Id=" + id, Frame(list, "AddLXJL.aspx"));
+        var record = Open(Frame(list, "AddLXJL.aspx"));
+        Assert.Equal(kh + "|" + id, record.Fields["KH"] + "|" + record.Fields["LXR"]);
+        record.Post("Button3:Click", new() { ["ZT"] = "六号新记录", ["LXSJ"] = "2024-06-06" });
+        Assert.Contains("保存成功", record.Message);
+        Assert.Equal("1|六号旧记录", site.Scalar($"select cast(count(*) as nvarchar(9)) from Customer_LXJL where ZT='六号新记录' and KH='{kh}' and LXR='{id}'") + "|" + site.Scalar($"select ZT from Customer_LXJL where Id={id}"));
 
         var look = Open("/CRMManger/LookContacts.aspx?Id=" + id);
         Assert.Equal("六号经理", look.Fields["ZWBM"]);

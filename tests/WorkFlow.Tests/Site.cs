@@ -152,6 +152,10 @@ public sealed class Browser
         return "[" + string.Join(",", Regex.Matches(table, "data-r=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value))) + "]";
     }
 
+    // The record ids a selection model posts: its ticked rows' checkboxes and its hidden values.
+    public static string[] Selected(string html, string name) =>
+        Regex.Matches(html, "<input type=\"(checkbox|hidden)\" name=\"" + name + "\" value=\"([^\"]*)\"( checked)?").Where(m => m.Groups[1].Value == "hidden" || m.Groups[3].Success).Select(m => m.Groups[2].Value).ToArray();
+
     public static string Text(string html) => WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")).Trim();
 
     static Dictionary<string, string> ReadForm(string html)

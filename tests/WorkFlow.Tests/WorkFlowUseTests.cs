@@ -95,13 +95,13 @@ public class WorkFlowUseTests(Site site)
         return b;
     }
 
-    // 待办流程 on Main → the list in Window4 → the instance's link → SPIsNo.
+    // 待办流程 on Main → the list in Window4 → the instance's number, its link → SPIsNo.
     Browser Approval(string acc, string order)
     {
         var b = Main(acc);
         b.Post("LinkButton1:Click");
         b.Get(Browser.Frame(b.Html, "Window4"));
-        string href = Regex.Match(b.Html, $"href=\"(SPIsNo.aspx[^\"]*{order})\"").Groups[1].Value;
+        string href = Regex.Match(b.Html, $"href=\"(SPIsNo.aspx[^\"]*{order})\"[^>]*>{order}</a>").Groups[1].Value;
         Assert.NotEqual("", href);
         b.Get(new Uri(b.Location, WebUtility.HtmlDecode(href)).ToString());
         return b;
@@ -243,6 +243,15 @@ public class WorkFlowUseTests(Site site)
         mine.Post("NodeClick", args: ["结束"]);
         Assert.Contains(order, mine.Html);
         Assert.Equal("结束", site.Scalar($"select State from User_WorkFlow_View where User_WorkFlow_Order_ID='{order}'"));
+
+        // An instance saved from the HTML-form page has no title; its number opens it.
+        var form = new Browser(site);
+        form.Get($"/FlowPage/User_Cerate_WorkFlow.aspx?Account=采购5dc&TitleInfo=x&id={flow}");
+        form.Post(set: new() { ["FCKeditor1"] = "<p>物品：笔</p>", ["rbtState"] = "开始", ["btSave"] = "保存" });
+        string untitled = Order("采购5dc");
+        Assert.Contains("发起成功", Start("采购5dc", untitled, flow));
+        Agree(Approval("d5s1", untitled));
+        Assert.Equal("d5s1", site.Scalar($"select UserId from User_WorkFlow_View_SPLog where User_WorkFlow_Order_ID='{untitled}'"));
     }
 
     [Fact]

@@ -68,7 +68,7 @@ public class AddLXJL : System.Web.UI.Page
 
             try
             {
-                List<Customer_LXREntity> list1 = Customer_LXRMethod.GetAll(Request.QueryString["Id"].ToString());
+                List<Customer_LXREntity> list1 = Customer_LXRMethod.GetAll(Request.QueryString["LXRId"].ToString());
                 foreach (Customer_LXREntity info1 in list1)
                 {
                     this.KH.SelectedItem.Value = info1.KHMC; ;

@@ -165,7 +165,7 @@ namespace WorkFlow.CRMManger
             if (e.ExtraParams["command"].ToString() == "CJLXJL")
             {
 
-                CJLXJL.AutoLoad.Url = "~/CRMManger/AddLXJL.aspx?Account=" + hidAccount.Value.ToString() + "&Id=" + e.ExtraParams["Id"].ToString();
+                CJLXJL.AutoLoad.Url = "~/CRMManger/AddLXJL.aspx?Account=" + hidAccount.Value.ToString() + "&LXRId=" + e.ExtraParams["Id"].ToString();
                 CJLXJL.Render();
                 CJLXJL.Show();
             }

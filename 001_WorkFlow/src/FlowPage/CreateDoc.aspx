@@ -16,7 +16,7 @@
         Word文档：<input name="DocContent" type="file" accept=".doc,.docx" />
         <input type="submit" value="上传模版" />
     </form>
-    <p><a href="GetDoc.aspx?WorkFlowViewXMLId=<%= Server.UrlEncode(WorkFlowViewXMLId.Value) %>">下载模版</a>
+    <p><a download="模版.doc" href="GetDoc.aspx?WorkFlowViewXMLId=<%= Server.UrlEncode(WorkFlowViewXMLId.Value) %>">下载模版</a>
        <a href="../Upload.aspx">下载 WebOffice 控件</a></p>
 </body>
 </html>

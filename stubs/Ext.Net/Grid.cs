@@ -252,10 +252,12 @@ namespace Ext.Net
             w.Write("<table class=\"x-grid-t\"><tr><th" + (check == "" ? " style=\"width:20px\"" : check) + "></th>");
             foreach (ColumnBase c in cols) w.Write("<th" + (c.Width == null ? "" : " style=\"width:" + Px(c.Width) + "\"") + ">" + c.Header + "</th>");
             w.Write("</tr>");
+            List<string> rendered = new List<string>();
             for (int i = 0; s != null && i < s.Rows.Count; i++)
             {
                 Dictionary<string, string> r = s.Rows[i], ctx = s.Ctx(r, i);
                 string id = s.IdOf(r, i);
+                rendered.Add(id);
                 bool selected = sm.SelectedRows.Any(x => x.RecordID == id);
                 w.Write("<tr" + s.RecAttrs(r, i, selected) + On("onclick", "Ext.net.row(this," + (check == "" ? "0" : "1") + ");", Ext.Net.Store.WithRecord(null, Js("RowClick", ctx), sm.Js("RowSelect", ctx), sm.Js("Select", ctx))) + ">");
                 w.Write("<td" + check + "><input type=\"checkbox\" name=\"" + sm.UniqueID + "\" value=\"" + A(id) + "\"" + (selected ? " checked" : "") + " onclick=\"event.stopPropagation();Ext.net.mark(this)\" /></td>");
@@ -264,7 +266,7 @@ namespace Ext.Net
             }
             w.Write("</table>");
             // A multi-select model keeps the selected ids that no rendered row holds (set before its store is bound).
-            if (check == "") foreach (SelectedRow x in sm.SelectedRows) if (s == null || !s.Rows.Select(s.IdOf).Contains(x.RecordID)) w.Write("<input type=\"hidden\" name=\"" + sm.UniqueID + "\" value=\"" + A(x.RecordID) + "\" />");
+            if (check == "") foreach (SelectedRow x in sm.SelectedRows) if (!rendered.Contains(x.RecordID)) w.Write("<input type=\"hidden\" name=\"" + sm.UniqueID + "\" value=\"" + A(x.RecordID) + "\" />");
             base.RenderBody(w);
         }
     }

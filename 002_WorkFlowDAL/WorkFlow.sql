@@ -50,7 +50,7 @@ CREATE TABLE UserInfo (
     Name nvarchar(50) NULL,
     DepartmentId int NULL,
     Postion int NULL,
-    PSW varchar(32) NULL,
+    PSW varchar(32) NULL DEFAULT '698d51a19d8a121ce581499d7b701668',
     state nvarchar(10) NULL DEFAULT N'是'
 )
 GO

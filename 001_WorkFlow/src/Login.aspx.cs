@@ -34,8 +34,11 @@ namespace WorkFlow
                 return;
             }
 
-            if (UserInfoMethod.CheckUser(txtAccount.Text.Trim()))
+            if (UserInfoMethod.CheckUser(txtAccount.Text.Trim(), txtPSW.Text))
+            {
+                System.Web.Security.FormsAuthentication.SetAuthCookie(CommonMather.SafetyStr(txtAccount.Text.Trim()), false);
                 Response.Redirect("~/Main.aspx?Account=" + DBHelper.SecurityEncodeBase64(CommonMather.SafetyStr(txtAccount.Text.Trim())));
+            }
             else
             Ext.Net.ExtNet.Msg.Alert("提示", "登录失败！").Show();
         }

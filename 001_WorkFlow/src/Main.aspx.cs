@@ -19,14 +19,14 @@ namespace WorkFlow
 {
     public partial class Main : System.Web.UI.Page
     {
-        public static string AccountInfo = "";
+        public string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!X.IsAjaxRequest && !IsPostBack)
             {
                 try
                 {
-                    AccountInfo = DBHelper.SecurityDecodeBase64(Request.QueryString["Account"].ToString());
+                    AccountInfo = User.Identity.Name;
                 }
                 catch (Exception ex)
                 {
@@ -68,6 +68,7 @@ namespace WorkFlow
 
         protected void Logout_Click(object sender, DirectEventArgs e)
         {
+            FormsAuthentication.SignOut();
             Response.Redirect("Login.aspx");
         }
 

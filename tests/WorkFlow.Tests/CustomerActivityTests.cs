@@ -368,7 +368,7 @@ public class CustomerActivityTests
 
         var main = new Browser(site);
         main.Get("/Login.aspx");
-        main.Post("LoginPage", new() { ["txtAccount"] = "m7" });
+        main.Post("LoginPage", new() { ["txtAccount"] = "m7", ["txtPSW"] = "111" });
         main.Post("Task1:Update");
         Assert.Contains("客户纪念日:1", main.Html);
         main.Post("LinkButton5:Click");

@@ -25,7 +25,7 @@ public class CustomerTaskTests(Site site)
     {
         var b = new Browser(site);
         b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account });
+        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
         return b;
     }
 

@@ -17,8 +17,8 @@ public class CustomerTests
         this.site = site;
         if (site.Scalar("select count(*) from UserInfo where LoginAccount='crm6'") == "0")
         {
-            site.Sql("insert into UserInfo(LoginAccount, Name, DepartmentId, Postion, PSW, state) values('crm6', '客户六', 1, 1, '', '是')");
-            site.Sql("insert into UserInfo(LoginAccount, Name, DepartmentId, Postion, PSW, state) values('crm6b', '客户六乙', 1, 1, '', '是')");
+            site.Sql("insert into UserInfo(LoginAccount, Name, DepartmentId, Postion, state) values('crm6', '客户六', 1, 1, '是')");
+            site.Sql("insert into UserInfo(LoginAccount, Name, DepartmentId, Postion, state) values('crm6b', '客户六乙', 1, 1, '是')");
             site.Sql("insert into FL(FLName, FLType) values('六号来源', '客户来源')");
             site.Sql("insert into FL(FLName, FLType) values('六号支付', '支付方式')");
         }
@@ -50,7 +50,7 @@ public class CustomerTests
     public void The_customer_window_opens_the_shell_whose_tabs_carry_the_account()
     {
         var b = Open("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = "admin" });
+        b.Post("LoginPage", new() { ["txtAccount"] = "admin", ["txtPSW"] = "111" });
         Assert.Contains("data-src=\"/CRMManger/TheCustomer.aspx?Account=admin\"", b.Html);
 
         b.Get("/CRMManger/TheCustomer.aspx?Account=admin");

@@ -74,7 +74,7 @@ public class SalesProductTests
     public void Sales_window_opens_the_shell_whose_tree_opens_the_opportunity_tab()
     {
         var main = Open("/Login.aspx");
-        main.Post("LoginPage", new() { ["txtAccount"] = "s9" });
+        main.Post("LoginPage", new() { ["txtAccount"] = "s9", ["txtPSW"] = "111" });
         var src = Regex.Match(main.Html, "id=\"Window10\".*?data-src=\"([^\"]+)\"", RegexOptions.Singleline).Groups[1].Value;
         Assert.Equal("/XSManagement/Index.aspx?Account=s9", src);
         var shell = Open(src);
@@ -221,7 +221,7 @@ public class SalesProductTests
     public void Products_window_opens_the_shell_whose_tree_opens_the_product_list()
     {
         var main = Open("/Login.aspx");
-        main.Post("LoginPage", new() { ["txtAccount"] = "admin" });
+        main.Post("LoginPage", new() { ["txtAccount"] = "admin", ["txtPSW"] = "111" });
         var src = Regex.Match(main.Html, "id=\"Window11\".*?data-src=\"([^\"]+)\"", RegexOptions.Singleline).Groups[1].Value;
         Assert.Equal("/CPManager/Index.aspx?Account=admin", src);
         var shell = Open(src);

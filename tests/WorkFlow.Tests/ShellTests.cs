@@ -10,7 +10,7 @@ public class ShellTests(Site site)
     {
         var b = new Browser(site);
         b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account });
+        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
         return b;
     }
 
@@ -19,13 +19,16 @@ public class ShellTests(Site site)
     {
         var b = new Browser(site);
         b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = " " });
+        b.Post("LoginPage", new() { ["txtAccount"] = " ", ["txtPSW"] = "111" });
         Assert.Contains("账号不能为空", b.Message);
-        b.Post("LoginPage", new() { ["txtAccount"] = "nobody" });
-        Assert.Contains("登录失败", b.Message);
-        Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
+        foreach (var (account, password) in new[] { ("nobody", "111"), ("admin", ""), ("admin", "112") })
+        {
+            b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = password });
+            Assert.Contains("登录失败", b.Message);
+            Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
+        }
 
-        b.Post("LoginPage", new() { ["txtAccount"] = "admin" });
+        b.Post("LoginPage", new() { ["txtAccount"] = "admin", ["txtPSW"] = "111" });
         Assert.Equal("/Main.aspx", b.Location.AbsolutePath);
         foreach (var menu in new[] { "新建流程", "我的流程", "待办流程", "系统设置", "客户管理", "客户任务", "转移客户任务", "销售管理", "产品管理" })
             Assert.Contains(">" + menu + "<", b.Html);
@@ -34,7 +37,7 @@ public class ShellTests(Site site)
     [Fact]
     public void Main_without_an_account_goes_back_to_login()
     {
-        var b = new Browser(site);
+        var b = new Browser(site, anonymous: true);
         b.Get("/Main.aspx");
         Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
     }
@@ -83,8 +86,11 @@ public class ShellTests(Site site)
     [Fact]
     public void Logout_returns_to_login()
     {
-        var b = LogIn();
+        var b = new Browser(site, anonymous: true);
+        b.LogIn("admin");
         b.Post("btLogout:Click");
+        Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
+        b.Get("/Main.aspx");
         Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
     }
 

@@ -81,24 +81,46 @@ public class SiteCollection : ICollectionFixture<Site> { }
 public sealed class Browser
 {
     readonly HttpClient http;
+    public readonly CookieContainer Cookies = new();
     readonly string root;
+    readonly bool anonymous;
     public string Html { get; private set; } = "";
     public Uri Location { get; private set; }
     public Dictionary<string, string> Fields { get; private set; } = new();
 
-    public Browser(Site site)
+    // Unless `anonymous`, the first page other than Login.aspx is opened after logging in as its Account parameter (admin where it has none).
+    public Browser(Site site, bool anonymous = false)
     {
         root = site.Url;
-        http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = true, UseCookies = true }) { Timeout = TimeSpan.FromMinutes(3) };
+        this.anonymous = anonymous;
+        http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = true, UseCookies = true, CookieContainer = Cookies }) { Timeout = TimeSpan.FromMinutes(3) };
+    }
+
+    public void LogIn(string account, string password = "111")
+    {
+        Get("/Login.aspx");
+        Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = password });
+    }
+
+    void LogInFor(string path)
+    {
+        if (anonymous || path.Contains("/Login.aspx") || Cookies.GetCookies(new Uri(root))[".ASPXAUTH"] != null) return;
+        var account = Regex.Match(path, "[?&]Account=([^&]*)");
+        LogIn(account.Success ? Uri.UnescapeDataString(account.Groups[1].Value) : "admin");
     }
 
     public string Get(string path)
     {
+        LogInFor(path);
         var response = http.GetAsync(path.StartsWith("http") ? path : root + path).Result;
         return Load(response);
     }
 
-    public byte[] GetBytes(string path) => http.GetByteArrayAsync(root + path).Result;
+    public byte[] GetBytes(string path)
+    {
+        LogInFor(path);
+        return http.GetByteArrayAsync(root + path).Result;
+    }
 
     // Posts the current form with `set` applied; `ext` is an event ("Button1:Click") or a DirectMethod ("LoginPage");
     // `select` posts a grid selection model's selected record ids.

@@ -12,7 +12,7 @@ public class SystemTests(Site site)
     {
         var b = new Browser(site);
         b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account });
+        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
         return b;
     }
 

@@ -26,11 +26,20 @@ public class WorkFlowDesignTests(Site site)
 
     string User(string account) => site.Scalar($"select Id from UserInfo where LoginAccount='{account}{n}'");
 
+    // Requests as admin's browser sends them from the designer and CreateDoc, with its login.
+    HttpClient AdminHttp()
+    {
+        var b = new Browser(site);
+        b.LogIn("admin");
+        return new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
+    }
+
     // Saves a flow the way index.html does: XMLCreate, the new Id from WorkFlowViewXML.ashx, the connectors' branch
     // values, the steps in order, and for an edit the old flow's removal. Values are encoded twice, as the handlers decode twice.
     string Design(string name, string ms, (string dept, string branch)[] steps, string oldId = null)
     {
-        var http = new HttpClient { BaseAddress = new Uri(site.Url + "/FlowPage/") };
+        var http = AdminHttp();
+        http.BaseAddress = new Uri(site.Url + "/FlowPage/");
         string E(string s) => Uri.EscapeDataString(s);
         string Get(string url, params (string k, string v)[] q) => http.GetStringAsync(url + "?" + string.Join("&", q.Select(p => p.k + "=" + E(E(p.v))))).Result;
         string Post(string url, params (string k, string v)[] f) => http.PostAsync(url, new FormUrlEncodedContent(f.Select(p => KeyValuePair.Create(p.k, E(p.v))))).Result.Content.ReadAsStringAsync().Result;
@@ -237,7 +246,7 @@ public class WorkFlowDesignTests(Site site)
         var form = new MultipartFormDataContent();
         foreach (var kv in fields) form.Add(new StringContent(kv.Value), kv.Key);
         if (file != null) form.Add(new ByteArrayContent(file), "DocContent", "模版.doc");
-        return new HttpClient().PostAsync(site.Url + "/FlowPage/upload.aspx", form).Result.Content.ReadAsStringAsync().Result;
+        return AdminHttp().PostAsync(site.Url + "/FlowPage/upload.aspx", form).Result.Content.ReadAsStringAsync().Result;
     }
 
     [Fact]

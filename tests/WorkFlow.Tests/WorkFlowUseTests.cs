@@ -63,7 +63,7 @@ public class WorkFlowUseTests(Site site)
         var values = new Dictionary<string, string>(b.Fields) { ["State"] = state, ["Notes"] = notes };
         foreach (var kv in values) form.Add(new StringContent(kv.Value, Encoding.UTF8), kv.Key);
         form.Add(new ByteArrayContent(doc), "WorkFlowInfo", "form.doc");
-        using var http = new HttpClient();
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
         return http.PostAsync(new Uri(b.Location, "SaveWorkFlow.aspx"), form).Result.Content.ReadAsStringAsync().Result;
     }
 
@@ -90,7 +90,7 @@ public class WorkFlowUseTests(Site site)
     {
         var b = new Browser(site);
         b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = acc });
+        b.Post("LoginPage", new() { ["txtAccount"] = acc, ["txtPSW"] = "111" });
         b.Post("Task1:Update");
         return b;
     }
@@ -183,6 +183,10 @@ public class WorkFlowUseTests(Site site)
 
         b.Post("GridPanel2:Command", extraParams: $"{{\"Id\":\"{draftId}\",\"User_WorkFlow_Order_ID1\":\"{draft}\",\"command\":\"EditWorkFlow\"}}");
         var edit = new Browser(site);
+        edit.LogIn("b5s1");
+        edit.Get(new Uri(b.Location, Browser.Frame(b.Html, "Window1")).ToString());
+        Assert.Contains("保存失败", Save(edit, "开始", [], "别人改的"));
+        edit.LogIn("报销5bc");
         edit.Get(new Uri(b.Location, Browser.Frame(b.Html, "Window1")).ToString());
         Assert.Equal("报销5bc-报销5b", edit.Fields["TitleInfo"]);
         Assert.Contains("GetUser_Cerate_WorkFlowNew.aspx?UpdateId=" + draftId, edit.Html);

@@ -23,12 +23,12 @@ public class Index : System.Web.UI.Page
     protected Ext.Net.TabPanel TabPanel1;
     protected Ext.Net.TabCloseMenu TabCloseMenu1;
 
-    public static string AccountInfo = "";
+    public string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!X.IsAjaxRequest)
         {
-            AccountInfo = Request.QueryString["Account"].ToString();
+            AccountInfo = User.Identity.Name;
             this.BuildTree(this.TreePanel1.Root);
         }
     }

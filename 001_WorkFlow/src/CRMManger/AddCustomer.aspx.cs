@@ -29,10 +29,10 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //当前登录账户
+            hidAccount.Value = User.Identity.Name;
             if (!Ext.Net.X.IsAjaxRequest && !IsPostBack)
             {
-                //当前登录账户
-                hidAccount.Value = Request.QueryString["Account"].ToString();
                 //绑定列表
                
                 NewMethod();

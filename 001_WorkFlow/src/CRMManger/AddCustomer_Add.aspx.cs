@@ -82,9 +82,9 @@ namespace WorkFlow.CRMManger
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            this.hidAccount.Value = User.Identity.Name;
             if (!IsPostBack && !Ext.Net.ExtNet.IsAjaxRequest)
             {
-                this.hidAccount.Value = Request.QueryString["Account"].ToString();
 
                 //类型
                 this.BindSLX();
@@ -174,7 +174,7 @@ namespace WorkFlow.CRMManger
                 }
                 catch (Exception)
                 {
-                    this.cbFZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                    this.cbFZR.SelectedItem.Value = User.Identity.Name;
                 }
             }
             //绑定客户查询

@@ -53,14 +53,14 @@ public class AddJNR : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        //当前账号
+        hidAccount.Value = User.Identity.Name;
         BindSKH();
 
         
 
         if (!X.IsAjaxRequest && !IsPostBack)
         {
-            //当前账号
-            hidAccount.Value = Request.QueryString["Account"].ToString();
 
 
             //增加页面      
@@ -135,7 +135,7 @@ public class AddJNR : System.Web.UI.Page
             }
             catch (Exception)
             {
-                this.FZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                this.FZR.SelectedItem.Value = User.Identity.Name;
             }
              
         }

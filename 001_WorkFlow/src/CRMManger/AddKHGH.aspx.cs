@@ -21,10 +21,10 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {          
+            hidAccount.Value = User.Identity.Name;
             BindStore2();
             if (!Ext.Net.X.IsAjaxRequest && !IsPostBack)
             {
-                hidAccount.Value = Request.QueryString["Account"].ToString();
                 BindSZXR();
                 try
                 {
@@ -49,7 +49,7 @@ namespace WorkFlow.CRMManger
                 }
                 catch (System.Exception)
                 {
-                    ZXR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                    ZXR.SelectedItem.Value = User.Identity.Name;
                 }
             }
         }

@@ -48,10 +48,10 @@ public class AddLXJL : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        hidAccount.Value = User.Identity.Name;
         this.BindStore2();
         if (!X.IsAjaxRequest && !IsPostBack)
         {
-            hidAccount.Value = Request.QueryString["Account"].ToString();
             //增加页面      
             this.BindStore1();
             this.BindSLXLX();
@@ -129,7 +129,7 @@ public class AddLXJL : System.Web.UI.Page
             }
             catch (Exception)
             {
-                this.FZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                this.FZR.SelectedItem.Value = User.Identity.Name;
             }
              
         }

@@ -19,9 +19,9 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            hidAccount.Value = User.Identity.Name;//用户帐号
             if (!ExtNet.IsAjaxRequest && !IsPostBack)
             {
-                hidAccount.Value = Request.QueryString["Account"].ToString();//用户帐号
 
                 BindStore1();
             }

@@ -149,9 +149,9 @@ namespace WorkFlow.CRMManger
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            this.hidAccount.Value = base.User.Identity.Name;
             if (!ExtNet.IsAjaxRequest && !base.IsPostBack)
             {
-                this.hidAccount.Value = base.Request.QueryString["Account"].ToString();
                 this.BindSFZR();
                 try
                 {
@@ -198,7 +198,7 @@ namespace WorkFlow.CRMManger
                 }
                 catch (Exception)
                 {
-                    this.FZR.SelectedItem.Value = base.Request.QueryString["Account"].ToString();
+                    this.FZR.SelectedItem.Value = base.User.Identity.Name;
                 }
             }
         }

@@ -33,10 +33,10 @@ namespace WorkFlow.CRMManger
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            hidAccount.Value = User.Identity.Name;
             BindSKH();
             if (!Ext.Net.X.IsAjaxRequest && !IsPostBack)
             {
-                hidAccount.Value = Request.QueryString["Account"].ToString();
                 BindStore1();
             }
         }

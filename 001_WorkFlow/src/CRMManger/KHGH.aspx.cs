@@ -16,9 +16,9 @@ public partial class KHGH : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        hidAccount.Value = User.Identity.Name;
         if (!IsPostBack && !ExtNet.IsAjaxRequest)
         {
-            hidAccount.Value = Request.QueryString["Account"].ToString();
             BindStore1();
         }
         Store2.DataSource = WorkFlowDAL.CustomerClass.CustomerMethod.GetCustomerInfo(hidAccount.Value.ToString());

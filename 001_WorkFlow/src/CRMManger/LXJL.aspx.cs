@@ -36,12 +36,12 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            hidAccount.Value = User.Identity.Name;
             BindStore4();
             if (!ExtNet.IsAjaxRequest)
             {
                 if (!IsPostBack)
                 {
-                    hidAccount.Value = Request.QueryString["Account"].ToString();
                     BindStore1();
                 }
             }

@@ -109,10 +109,10 @@ namespace WorkFlow.CRMManger
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            hidAccount.Value = User.Identity.Name;
             if (!X.IsAjaxRequest && !IsPostBack)
             {
 
-                hidAccount.Value = Request.QueryString["Account"].ToString();
                 this.NewMethod();
             }
             

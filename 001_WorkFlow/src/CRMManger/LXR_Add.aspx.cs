@@ -8,7 +8,7 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.hidAccount.Value = Request.QueryString["Account"].ToString();
+            this.hidAccount.Value = User.Identity.Name;
             BindStore2();
             if (!IsPostBack && !Ext.Net.X.IsAjaxRequest)
             {
@@ -84,7 +84,7 @@ namespace WorkFlow.CRMManger
                     catch (System.Exception)
                     { }
 
-                    this.cbFZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                    this.cbFZR.SelectedItem.Value = User.Identity.Name;
                 }
             }
         }

@@ -21,10 +21,10 @@ namespace WorkFlow.CRMManger
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //获取登录人帐号
+            hidAccount.Value = User.Identity.Name;
             if (!X.IsAjaxRequest && !IsPostBack)
             {
-                //获取登录人帐号
-                hidAccount.Value = Request.QueryString["Account"].ToString();
                 //绑定登录人的任务
                 BindStore1();
                 lblCount.Html = "<table><tr><td><img  src='../images/color6.png'/>" + "</td><td>未处理：" + Customer_KHRWJH_KHMethod.GetCount(hidAccount.Value.ToString(), "未处理").ToString() +

@@ -18,16 +18,16 @@ namespace WorkFlow.FlowPage
 {
     public partial class Index : System.Web.UI.Page
     {
-        private static string Name = "";
-        private static string WorkFlowViewXMLId = "";
-        private static string AccountInfo = "";
-        private static string WorkFlowViewXMLName = "";
+        private string Name { get { return (string)ViewState["Name"] ?? ""; } set { ViewState["Name"] = value; } }
+        private string WorkFlowViewXMLId { get { return (string)ViewState["WorkFlowViewXMLId"] ?? ""; } set { ViewState["WorkFlowViewXMLId"] = value; } }
+        private string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
+        private string WorkFlowViewXMLName { get { return (string)ViewState["WorkFlowViewXMLName"] ?? ""; } set { ViewState["WorkFlowViewXMLName"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!X.IsAjaxRequest && !IsPostBack)
             {
-                this.ViewState["AccountInfo"] = Request.QueryString["Account"].ToString();
+                this.ViewState["AccountInfo"] = User.Identity.Name;
                 AccountInfo = this.ViewState["AccountInfo"].ToString();
                 
                 Bind_Store2();

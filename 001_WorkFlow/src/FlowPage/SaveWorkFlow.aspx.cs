@@ -25,15 +25,16 @@ namespace WorkFlow.FlowPage
             SqlCommand command = new SqlCommand("", con);
             if (UpdateId != "")//如果是修改
             {
-                command.CommandText = "update User_WorkFlow_View set " + (hasFile ? "WorkFlowInfo=@FImage," : "") + "TitleInfo=@TitleInfo,Notes=@Notes,FileUploadInfo=@FileUploadInfo,State=@State where Id=@UpdateId";
+                command.CommandText = "update User_WorkFlow_View set " + (hasFile ? "WorkFlowInfo=@FImage," : "") + "TitleInfo=@TitleInfo,Notes=@Notes,FileUploadInfo=@FileUploadInfo,State=@State where Id=@UpdateId and UserId=@UserId";
                 command.Parameters.AddWithValue("@UpdateId", UpdateId);
+                command.Parameters.AddWithValue("@UserId", User.Identity.Name);
             }
             else
             {
                 command.CommandText = "insert into User_WorkFlow_View(User_WorkFlow_Order_ID,WorkFlowInfo,WorkFlowViewXMLId,TitleInfo,Notes,FileUploadInfo,State,UserId) values(@User_WorkFlow_Order_ID,@FImage,@WorkFlowViewXMLId,@TitleInfo,@Notes,@FileUploadInfo,@State,@UserId)";
                 command.Parameters.AddWithValue("@User_WorkFlow_Order_ID", "WF000" + User_WorkFlow_ViewMethod.Get_User_WorkFlow_View_User_WorkFlow_Order_ID());
                 command.Parameters.AddWithValue("@WorkFlowViewXMLId", Request.Form["WorkFlowViewXMLId"]);
-                command.Parameters.AddWithValue("@UserId", Request.Form["Account"]);
+                command.Parameters.AddWithValue("@UserId", User.Identity.Name);
             }
             if (hasFile)
             {
@@ -46,10 +47,10 @@ namespace WorkFlow.FlowPage
             command.Parameters.AddWithValue("@FileUploadInfo", Request.Form["FileUploadInfo"]);
             command.Parameters.AddWithValue("@State", Request.Form["State"]);
             con.Open();
-            command.ExecuteNonQuery();
+            int num = command.ExecuteNonQuery();
             con.Close();
             command.Dispose();
-            Response.Write("<script>alert('保存成功！');var win = parent.Ext.getCmp('Window1');if (win) {win.hide();}</script>");
+            Response.Write(num <= 0 ? "<script>alert('保存失败！');history.back();</script>" : "<script>alert('保存成功！');var win = parent.Ext.getCmp('Window1');if (win) {win.hide();}</script>");
         }
     }
 }

@@ -15,13 +15,13 @@ namespace WorkFlow.FlowPage
     public partial class User_Cerate_WorkFlow : System.Web.UI.Page
     {
         /// <summary>
-        /// 全局WorkFlowViewXMLId
+        /// 本页WorkFlowViewXMLId
         /// </summary>
-        private static string WorkFlowViewXMLId = "";
+        private string WorkFlowViewXMLId { get { return (string)ViewState["WorkFlowViewXMLId"] ?? ""; } set { ViewState["WorkFlowViewXMLId"] = value; } }
         /// <summary>
-        /// 全局用户账号
+        /// 本页用户账号
         /// </summary>
-        private static string AccountInfo = "";
+        private string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
         protected void Page_Load(object sender,EventArgs e)
         {
 
@@ -30,7 +30,7 @@ namespace WorkFlow.FlowPage
                 try
                 {
 
-                    AccountInfo = Request.QueryString["Account"].ToString();
+                    AccountInfo = User.Identity.Name;
                     txtTitleInfo.Text = AccountInfo + "-" + Server.UrlDecode(Request.QueryString["TitleInfo"].ToString());
                     FCKeditor1.Value= WorkFlow_TheFromMethod.GetTheFrom(Request.QueryString["id"].ToString());
                     WorkFlowViewXMLId = Request.QueryString["id"].ToString();

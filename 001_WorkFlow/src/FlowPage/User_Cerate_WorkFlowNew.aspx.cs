@@ -53,7 +53,7 @@ namespace WorkFlow.FlowPage
 
                 try
                 {
-                    Account.Value = Server.UrlDecode(Request.QueryString["Account"].ToString());
+                    Account.Value = User.Identity.Name;
                     TitleInfo.Value = Account.Value + "-" + Server.UrlDecode(Request.QueryString["TitleInfo"].ToString());
 
                 }

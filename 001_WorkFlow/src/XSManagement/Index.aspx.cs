@@ -21,12 +21,12 @@ namespace WorkFlow.XSManagement
         protected Ext.Net.TabPanel TabPanel1;
         protected Ext.Net.TabCloseMenu TabCloseMenu1;
 
-        public static string AccountInfo = "";
+        public string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!ExtNet.IsAjaxRequest)
             {
-                AccountInfo = Request.QueryString["Account"].ToString();
+                AccountInfo = User.Identity.Name;
                 this.BuildTree(this.TreePanel1.Root);
             }
         }

@@ -25,9 +25,9 @@ namespace WorkFlow.XSManagement
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            this.hidAccount.Value = User.Identity.Name;
             if (!X.IsAjaxRequest && !IsPostBack)
             {
-                this.hidAccount.Value = Request.QueryString["Account"].ToString();
                 this.BindStore2();
                 this.BindSKHLY();
                 this.BindSXSJD();
@@ -60,7 +60,7 @@ namespace WorkFlow.XSManagement
                 }
                 catch (Exception ex)
                 {
-                    this.FZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
+                    this.FZR.SelectedItem.Value = User.Identity.Name;
                 }
             }
         }

@@ -81,10 +81,10 @@ namespace WorkFlow.XSManagement
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            this.hidAccount.Value = User.Identity.Name;
             if (!X.IsAjaxRequest && !IsPostBack)
             {
                 
-                this.hidAccount.Value = Request.QueryString["Account"].ToString();
                 BindStore2();
                 BindSXSJD();
                 BindStore1();

@@ -21,10 +21,10 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            Hidden1.Value = User.Identity.Name;
             if (!IsPostBack && !Ext.Net.X.IsAjaxRequest)
             {
                 
-                Hidden1.Value = Request.QueryString["Account"].ToString();
 
 
                 Store2.DataSource = User_WorkFlow_ViewMethod.Get("", this.Hidden1.Value.ToString());

@@ -53,6 +53,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            hifAccount.Value = User.Identity.Name;
             //URL 动态赋值
             string url = "http://" + Request.ServerVariables["HTTP_HOST"].ToString() + Request.ServerVariables["PATH_INFO"].ToString();
             int strlen = url.LastIndexOf("/");
@@ -60,7 +61,6 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             Session["URL"] = url;
             if (!IsPostBack)
             {
-                hifAccount.Value = Request.QueryString["Account"].ToString();
 
                 User_WorkFlow_Order_ID.Value = Request.QueryString["User_WorkFlow_Order_ID"].ToString();
                 //绑定退回人
@@ -80,7 +80,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 ListItem li2 = new ListItem("发起人", "发起人");
                 ddlGTDX.Items.Insert(0, li2.Text);
                 ddlGTDX.SelectedValue = li2.Text;
-                List<WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity> list = WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogMethod.Check_SP(Request.QueryString["Account"].ToString(), User_WorkFlow_Order_ID.Value);
+                List<WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity> list = WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogMethod.Check_SP(User.Identity.Name, User_WorkFlow_Order_ID.Value);
                 foreach (WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity wfe in list)
                 {
 

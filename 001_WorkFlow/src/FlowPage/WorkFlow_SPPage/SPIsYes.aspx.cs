@@ -13,6 +13,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            hifAccount.Value = User.Identity.Name;
             string curWwwPath = "http://" + Request.ServerVariables["HTTP_HOST"].ToString() + Request.ServerVariables["PATH_INFO"].ToString();
             int pos = curWwwPath.LastIndexOf("/");
             curWwwPath = curWwwPath.Substring(0, pos);
@@ -20,9 +21,8 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             
             if (!IsPostBack)
             {
-                hifAccount.Value = Request.QueryString["Account"].ToString();
                 User_WorkFlow_Order_ID.Value = Request.QueryString["User_WorkFlow_Order_ID"].ToString();
-                List<User_WorkFlow_View_LogEntity> WorkFlowViewList = User_WorkFlow_View_LogMethod.Check_SP_yes(Request.QueryString["Account"].ToString(), User_WorkFlow_Order_ID.Value);
+                List<User_WorkFlow_View_LogEntity> WorkFlowViewList = User_WorkFlow_View_LogMethod.Check_SP_yes(User.Identity.Name, User_WorkFlow_Order_ID.Value);
                 foreach (User_WorkFlow_View_LogEntity Info in WorkFlowViewList)
                 {
                     User_WorkFlow_View_TitleInfo.InnerHtml = Info.User_WorkFlow_View_TitleInfo.ToString();

@@ -10,8 +10,8 @@
 <body>
     <table class="x-grid-t">
         <tr><th>流程编号</th><th>标题</th><th>流程名称</th><th>创建人</th><th>创建时间</th></tr>
-        <% foreach (User_WorkFlow_View_LogEntity item in User_WorkFlow_View_LogMethod.Check_SP(Request.QueryString["Account"], "")) { %>
-        <tr><td><a href="SPIsNo.aspx?Account=<%= Server.UrlEncode(Request.QueryString["Account"]) %>&amp;User_WorkFlow_Order_ID=<%= Server.UrlEncode(item.User_WorkFlow_Order_ID) %>" target="SPIsNo" onclick="Ext.getCmp('Window1').show()"><%= item.User_WorkFlow_Order_ID %></a></td>
+        <% foreach (User_WorkFlow_View_LogEntity item in User_WorkFlow_View_LogMethod.Check_SP(User.Identity.Name, "")) { %>
+        <tr><td><a href="SPIsNo.aspx?Account=<%= Server.UrlEncode(User.Identity.Name) %>&amp;User_WorkFlow_Order_ID=<%= Server.UrlEncode(item.User_WorkFlow_Order_ID) %>" target="SPIsNo" onclick="Ext.getCmp('Window1').show()"><%= item.User_WorkFlow_Order_ID %></a></td>
             <td><%= Server.HtmlEncode(item.User_WorkFlow_View_TitleInfo) %></td>
             <td><%= Server.HtmlEncode(item.WorkFlowViewXMLName) %></td><td><%= Server.HtmlEncode(item.UserInfoName) %></td><td><%= item.User_WorkFlow_View_CreateDate %></td></tr>
         <% } %>

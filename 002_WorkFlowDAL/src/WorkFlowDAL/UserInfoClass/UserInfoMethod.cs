@@ -208,10 +208,10 @@ namespace WorkFlowDAL.UserInfoClass
             return list;
         }
 
-        public static bool CheckUser(string LoginAccount)
+        public static bool CheckUser(string LoginAccount, string PSW)
         {
             bool isT = false;
-            string sql = string.Format("select top 1 Id from UserInfo where LoginAccount='{0}'", SqlStr(LoginAccount));
+            string sql = string.Format("select top 1 Id from UserInfo where LoginAccount='{0}' and PSW='{1}'", SqlStr(LoginAccount), FormsAuthentication.HashPasswordForStoringInConfigFile(PSW, "MD5").ToLower());
             SqlDataReader dr = DBHelper.GetMultipleObject(sql);
             if (dr.Read())
             {

@@ -357,5 +357,21 @@ public class SalesProductTests
         Assert.False(Row(page, "套九"));
         Assert.Equal("0", site.Scalar($"select count(*) from CPDW where Id={id}"));
     }
+
+    [Fact]
+    public void Two_users_on_the_unit_page_each_keep_their_own_row()
+    {
+        site.Sql("insert into CPDW(Name) values('甲同时九'); insert into CPDW(Name) values('乙同时九')");
+        string u1 = site.Scalar("select Id from CPDW where Name='甲同时九'"), u2 = site.Scalar("select Id from CPDW where Name='乙同时九'");
+        var a = Open("/CPManager/CPDW.aspx");
+        var b = Open("/CPManager/CPDW.aspx");
+        a.Post("GridPanel1:Command", extraParams: $"{{\"Id\":\"{u1}\",\"Name\":\"甲同时九\",\"command\":\"Edit\"}}");
+        b.Post("Button3:Click", new() { ["Name"] = "丙同时九" });
+        Assert.Equal("甲同时九|1", site.Scalar($"select Name + '|' + (select cast(count(*) as varchar) from CPDW where Name='丙同时九') from CPDW where Id={u1}"));
+        a.Post("GridPanel1:Command", extraParams: $"{{\"Id\":\"{u1}\",\"Name\":\"甲同时九\",\"command\":\"Delete\"}}");
+        b.Post("GridPanel1:Command", extraParams: $"{{\"Id\":\"{u2}\",\"Name\":\"乙同时九\",\"command\":\"Delete\"}}");
+        a.Post("DoYes");
+        Assert.Equal("0|1", site.Scalar($"select cast(count(*) as varchar) + '|' + (select cast(count(*) as varchar) from CPDW where Id={u2}) from CPDW where Id={u1}"));
+    }
     #endregion
 }

@@ -102,6 +102,31 @@ public class SystemTests(Site site)
     }
 
     [Fact]
+    public void Two_users_editing_or_deleting_positions_and_departments_each_keep_their_own_row()
+    {
+        string p1 = AddRow("Postion", "甲同时职务"), p2 = AddRow("Postion", "乙同时职务");
+        var a = Open("Postion.aspx");
+        var b = Open("Postion.aspx");
+        a.Post("GridPanel1:Command", extraParams: Command(p1, "甲同时职务", "Edit"));
+        b.Post("Save", new() { ["txtPostion"] = "丙同时职务" });
+        Assert.Equal("甲同时职务", site.Scalar($"select Name from Postion where Id={p1}"));
+        Assert.Equal("1", site.Scalar("select count(*) from Postion where Name=N'丙同时职务'"));
+        a.Post("GridPanel1:Command", extraParams: Command(p1, "甲同时职务", "Delete"));
+        b.Post("GridPanel1:Command", extraParams: Command(p2, "乙同时职务", "Delete"));
+        a.Post("DoYes");
+        Assert.Equal("0", site.Scalar($"select count(*) from Postion where Id={p1}"));
+        Assert.Equal("1", site.Scalar($"select count(*) from Postion where Id={p2}"));
+
+        string d = AddRow("Department", "甲同时部");
+        var c = Open("Department.aspx");
+        var e = Open("Department.aspx");
+        c.Post("GridPanel1:Command", extraParams: Command(d, "甲同时部", "Edit"));
+        e.Post("Save", new() { ["txtDepartment"] = "乙同时部" });
+        Assert.Equal("甲同时部", site.Scalar($"select Name from Department where Id={d}"));
+        Assert.Equal("1", site.Scalar("select count(*) from Department where Name=N'乙同时部'"));
+    }
+
+    [Fact]
     public void Department_and_position_names_are_checked_and_deletes_refused_while_employees_use_them()
     {
         var d = Open("Department.aspx");

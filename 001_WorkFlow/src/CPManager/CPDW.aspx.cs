@@ -9,8 +9,8 @@ namespace WorkFlow.CPManager
 {
     public partial class CPDW : System.Web.UI.Page
     {
-        private static string DeleteID = "";//要删除的产品单位ID
-        private static string UpdateID = "";//要更新的产品单位ID
+        private string DeleteID { get { return (string)ViewState["DeleteID"] ?? ""; } set { ViewState["DeleteID"] = value; } }//要删除的产品单位ID
+        private string UpdateID { get { return (string)ViewState["UpdateID"] ?? ""; } set { ViewState["UpdateID"] = value; } }//要更新的产品单位ID
 
 
         protected void Page_Load(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace WorkFlow.SystemPage
                 BindStore1();
             }
         }
-        private static string UpdateID = "";
+        private string UpdateID { get { return (string)ViewState["UpdateID"] ?? ""; } set { ViewState["UpdateID"] = value; } }
         [Ext.Net.DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在保存中，请稍后...</span>", Timeout = 60000)]
         public void Save()
         {

@@ -24,9 +24,9 @@ namespace WorkFlow.SystemPage
     {
 
         //部门
-        static string OldBM = "";
+        private string OldBM { get { return (string)ViewState["OldBM"] ?? ""; } set { ViewState["OldBM"] = value; } }
         //职务
-        static string OldZW = "";
+        private string OldZW { get { return (string)ViewState["OldZW"] ?? ""; } set { ViewState["OldZW"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -16,9 +16,9 @@ namespace WorkFlow.SystemPage
     #endregion  [功能]
     public partial class Postion : System.Web.UI.Page
     {
-        private static string DeleteID = "";//删除时保存当前职务Id 
+        private string DeleteID { get { return (string)ViewState["DeleteID"] ?? ""; } set { ViewState["DeleteID"] = value; } }//删除时保存当前职务Id 
 
-        private static string UpdateID = "";//修改时保存当前职务Id 
+        private string UpdateID { get { return (string)ViewState["UpdateID"] ?? ""; } set { ViewState["UpdateID"] = value; } }//修改时保存当前职务Id 
 
         /// <summary>
         /// 页面加载

@@ -245,7 +245,7 @@ namespace WorkFlow.SystemPage
                 ExtNet.Msg.Alert("提示", "没有照片可删除！").Show();
                 return;
             }
-            DeleteFile(this.hifPhoto.Value.ToString());
+            DeleteFile("~/EmployeePhoto/" + System.IO.Path.GetFileName(this.hifPhoto.Value.ToString()));
             this.ibtPhoto.ImageUrl = "";
             this.hifPhoto.Value = "";
         }

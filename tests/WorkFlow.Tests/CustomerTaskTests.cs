@@ -240,6 +240,11 @@ public class CustomerTaskTests(Site site)
         Assert.DoesNotContain(other, Grid(sun.Html, "GridPanel1"));
         sun.Post("KSCXMethod", new() { ["KSCX"] = "0" });
         Assert.Contains(plan, Grid(sun.Html, "GridPanel1"));
+
+        site.Sql($"update Customer_KHRWJH set ZT=N'<b>粗体</b>' where Rows='{plan}'");
+        sun.Post("KSCXMethod", new() { ["KSCX"] = "0", ["ZT"] = "" });
+        sun.Post("GridPanel1:Command", extraParams: Task(sun.Html, "GridPanel1", "查询客户"));
+        Assert.Contains("<b>粗体</b>", Browser.Text(Regex.Match(sun.Html, "id=\"hlZT\".*?</a>", RegexOptions.Singleline).Value));
     }
 
 

@@ -407,9 +407,9 @@ namespace WorkFlow.CRMManger
             //客户编号
             hidKHId.Value = e.ExtraParams["KHId"].ToString();
             //赋主题标题
-            Window5.Title += "任务：[" + e.ExtraParams["Rows"].ToString() + "]" + e.ExtraParams["KH"].ToString();//标题
+            Window5.Title += "任务：[" + e.ExtraParams["Rows"].ToString() + "]" + HttpUtility.HtmlEncode(e.ExtraParams["KH"].ToString());//标题
             //赋主题
-            hlZT.Html = e.ExtraParams["ZT"].ToString();
+            hlZT.Html = HttpUtility.HtmlEncode(e.ExtraParams["ZT"].ToString());
             //赋内容
             hlNR.Html = e.ExtraParams["NR"].ToString();
 
@@ -447,9 +447,9 @@ namespace WorkFlow.CRMManger
             //客户编号
             hidKHId.Value = e.ExtraParams["KHId"].ToString();
             //赋主题标题
-            Window5.Title += "任务：[" + e.ExtraParams["Rows"].ToString() + "]" + e.ExtraParams["KH"].ToString();//标题
+            Window5.Title += "任务：[" + e.ExtraParams["Rows"].ToString() + "]" + HttpUtility.HtmlEncode(e.ExtraParams["KH"].ToString());//标题
             //赋主题
-            hlZT.Html = e.ExtraParams["ZT"].ToString();
+            hlZT.Html = HttpUtility.HtmlEncode(e.ExtraParams["ZT"].ToString());
             //赋内容
             hlNR.Html = e.ExtraParams["NR"].ToString();
 

@@ -306,6 +306,8 @@ public class SalesProductTests
         Assert.Contains("导出产品九", list.Html);
 
         list = Open("/CPManager/CPList.aspx");
+        list.Post(set: new() { ["__EVENTTARGET"] = "Button33", ["GridData"] = "[]" });
+        Assert.Contains("无数据可以导出", list.Message);
         string[] header = Xls.Header(list.Download("Button32:Click"));
         Assert.Equal(new[] { "产品名称", "产品编码", "产品类别", "型号", "单位", "安全库存量", "供应商名称", "重量", "单价", "建议成交价", "成本价", "描述" }, header);
 

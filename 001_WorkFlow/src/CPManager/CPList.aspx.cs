@@ -351,6 +351,10 @@ namespace WorkFlow.CPManager
                 Response.Flush();
                 Response.End();
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
                 X.Msg.Alert("提示", "无模板可供下载！").Show();
@@ -466,10 +470,8 @@ namespace WorkFlow.CPManager
 
             if (cplist.Count > 0)
             {
-                if (((this.GridData.Value)).ToString().Replace("CPMC", "产品名称").Replace("CPBM", "产品编码").Replace("CPFL", "产品类别").Replace("XH", "型号").Replace("GYSMC", "供应商名称").Replace("DJ", "单价").Replace("AQKCL", "总库存数量").Replace("DW", "单位").Replace("ZL", "重量").Replace("CBJ", "成本价").Replace("JYCJJ", "建议成交价").Replace("MS", "描述").Trim() == "[]")
+                if (((this.GridData.Value)).ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":").Trim() == "[]")
                 {
-                    Response.Redirect("CPAdd.aspx");
-                    
                     MessageBoxButtonsConfig config = new MessageBoxButtonsConfig
                     {
                         Ok = new MessageBoxButtonConfig { Text = "<span style='font-size:12px'>确定</span>" }
@@ -480,7 +482,7 @@ namespace WorkFlow.CPManager
 
 
                 string filename = DateTime.Now.ToString("yyyy-MM-dd ") + "Products.xls";
-                StoreSubmitDataEventArgs eSubmit = new StoreSubmitDataEventArgs(((this.GridData.Value)).ToString().Replace("CPMC", "产品名称").Replace("CPBM", "产品编码").Replace("CPFL", "产品类别").Replace("XH", "型号").Replace("GYSMC", "供应商名称").Replace("DJ", "单价").Replace("AQKCL", "总库存数量").Replace("DW", "单位").Replace("ZL", "重量").Replace("CBJ", "成本价").Replace("JYCJJ", "建议成交价").Replace("MS", "描述"), null);
+                StoreSubmitDataEventArgs eSubmit = new StoreSubmitDataEventArgs(((this.GridData.Value)).ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":"), null);
                 XmlNode xml = eSubmit.Xml;
                 Response.Clear();
                 Response.ContentType = "application/vnd.ms-excel"; Response.AddHeader("Content-Disposition", "attachment; filename=" + filename);

@@ -36,8 +36,6 @@ namespace WorkFlow.XSManagement
                 {
                     if (Request.QueryString["Id"].ToString() != "")
                     {
-                        this.UpdateId.Value = Request.QueryString["Id"].ToString();
-
                         List<XSJHEntity> xsjh = XSJHMethod.GetAll(Request.QueryString["Id"].ToString());
                         foreach (XSJHEntity _xsjh in xsjh)
                         {
@@ -56,6 +54,7 @@ namespace WorkFlow.XSManagement
                             this.JDMS.Text = _xsjh.JDMS;
 
                         }
+                        this.UpdateId.Value = Request.QueryString["Id"].ToString();
                     }
                 }
                 catch (Exception ex)

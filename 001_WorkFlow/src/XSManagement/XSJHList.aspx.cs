@@ -148,10 +148,6 @@ namespace WorkFlow.XSManagement
                 {
                     i++;
                 }
-                else
-                {
-                    i--;
-                }
             }
                 if (i > 0)
                 {
@@ -373,7 +369,7 @@ namespace WorkFlow.XSManagement
             int i = 0;
             foreach (SelectedRow row in sm.SelectedRows)
             {
-                i=WorkFlowDAL.XSJHClass.XSJHMethod.Delete(row.RecordID);
+                i+=WorkFlowDAL.XSJHClass.XSJHMethod.Delete(row.RecordID);
             }
             if (i > 0)
             {
@@ -478,6 +474,10 @@ namespace WorkFlow.XSManagement
 
                 Response.End();
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
                 X.Msg.Alert("提示", "无模板可供下载！").Show();
@@ -510,24 +510,21 @@ namespace WorkFlow.XSManagement
             List < WorkFlowDAL.XSJHClass.XSJHEntity> dt = WorkFlowDAL.XSJHClass.XSJHMethod.GetList(hidAccount.Value.ToString(), COADAL.Common.CommonMather.SafetyStr(this.XSJHMC.Text.Trim()), khmcValue, xsjdValue, COADAL.Common.CommonMather.SafetyStr(this.KNX.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQEnd.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.XYB.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateEnd.Text.Trim()));
             if (dt.Count > 0)
             {
-                var reader = GridData.Value.ToString().Replace("XSJHMC", "销售机会名称").Replace("JE", "金额")
-                    .Replace("KHMC", "客户名称")
-                    .Replace("LXR", "联系人")
-                    .Replace("YJCJRQ", "预计成交日期")
-                    .Replace("LX", "类型")
-                    .Replace("XYB", "下一步")
-                    .Replace("KHLY", "客户来源")
-                    .Replace("XSJD", "销售阶段")
-                    .Replace("FZR", "负责人")
-                    .Replace("KNX", "可能性")
-                    .Replace("YXHD", "营销活动")
-                    .Replace("JDMS", "阶段描述")
-                    .Replace("CreateDate", "创建时间").Replace("GX", "是否共享");
+                var reader = GridData.Value.ToString().Replace("\"XSJHMC\":", "\"销售机会名称\":").Replace("\"JE\":", "\"金额\":")
+                    .Replace("\"KHMC\":", "\"客户名称\":")
+                    .Replace("\"LXR\":", "\"联系人\":")
+                    .Replace("\"YJCJRQ\":", "\"预计成交日期\":")
+                    .Replace("\"LX\":", "\"类型\":")
+                    .Replace("\"XYB\":", "\"下一步\":")
+                    .Replace("\"KHLY\":", "\"客户来源\":")
+                    .Replace("\"XSJD\":", "\"销售阶段\":")
+                    .Replace("\"FZR\":", "\"负责人\":")
+                    .Replace("\"KNX\":", "\"可能性\":")
+                    .Replace("\"YXHD\":", "\"营销活动\":")
+                    .Replace("\"JDMS\":", "\"阶段描述\":")
+                    .Replace("\"CreateDate\":", "\"创建时间\":").Replace("\"GX\":", "\"是否共享\":");
                 if (reader.Trim() == "[]")
                 {
-                    Response.Redirect("XSJHList.aspx");
-                    
-
                     X.Msg.Alert("提示", "无数据可以导出！", new MessageBoxButtonsConfig
                     {
                         Ok = new MessageBoxButtonConfig

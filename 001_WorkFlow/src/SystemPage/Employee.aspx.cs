@@ -24,9 +24,9 @@ namespace WorkFlow.SystemPage
     {
 
         //部门
-        static string OldBM = "";
+        private string OldBM { get { return (string)ViewState["OldBM"] ?? ""; } set { ViewState["OldBM"] = value; } }
         //职务
-        static string OldZW = "";
+        private string OldZW { get { return (string)ViewState["OldZW"] ?? ""; } set { ViewState["OldZW"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -245,7 +245,7 @@ namespace WorkFlow.SystemPage
                 ExtNet.Msg.Alert("提示", "没有照片可删除！").Show();
                 return;
             }
-            DeleteFile(this.hifPhoto.Value.ToString());
+            DeleteFile("~/EmployeePhoto/" + System.IO.Path.GetFileName(this.hifPhoto.Value.ToString()));
             this.ibtPhoto.ImageUrl = "";
             this.hifPhoto.Value = "";
         }

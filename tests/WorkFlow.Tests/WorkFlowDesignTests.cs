@@ -174,6 +174,8 @@ public class WorkFlowDesignTests(Site site)
 
         page.Post("RowSelectionModel1:RowSelect", extraParams: Step(0, a));
         Assert.Contains($">张{n}<", page.Html);
+        // Another admin opening another flow's approvers meanwhile changes nothing on this page.
+        Open().Post("GridPanel2:Command", extraParams: Params(Design($"另{n}", "", [(b, "")]), "SPUser"));
         Assert.DoesNotContain($">李{n}<", page.Html);
         page.Post("Button4:Click", new() { ["txtUserName"] = $"陈{n}" });
         Assert.DoesNotContain($">张{n}<", page.Html);

@@ -74,19 +74,19 @@ namespace WorkFlow.FlowPage
         /// <summary>
         /// 操作的流程ID
         /// </summary>
-        private static string WorkFlowViewXMLId = "";
+        private string WorkFlowViewXMLId { get { return (string)ViewState["WorkFlowViewXMLId"] ?? ""; } set { ViewState["WorkFlowViewXMLId"] = value; } }
         /// <summary>
         /// 操作的角色名字
         /// </summary>
-        private static string WorkFlowViewListName = "";
+        private string WorkFlowViewListName { get { return (string)ViewState["WorkFlowViewListName"] ?? ""; } set { ViewState["WorkFlowViewListName"] = value; } }
         /// <summary>
         /// 是否允许自由添加角色
         /// </summary>
-        private static string WorkFlowViewListOther = "";
+        private string WorkFlowViewListOther { get { return (string)ViewState["WorkFlowViewListOther"] ?? ""; } set { ViewState["WorkFlowViewListOther"] = value; } }
         /// <summary>
         /// 排序号
         /// </summary>
-        private static string WorkFlowViewListTheOrder = "";
+        private string WorkFlowViewListTheOrder { get { return (string)ViewState["WorkFlowViewListTheOrder"] ?? ""; } set { ViewState["WorkFlowViewListTheOrder"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack && !ExtNet.IsAjaxRequest)
@@ -284,7 +284,7 @@ namespace WorkFlow.FlowPage
                 return;
             }
 
-            int i = 0;
+            int i = 0, j = 0;
             RowSelectionModel sm = this.GridPanel2.SelectionModel.Primary as RowSelectionModel;
             foreach (SelectedRow row in sm.SelectedRows)
             {
@@ -293,7 +293,7 @@ namespace WorkFlow.FlowPage
                     if (WorkFlowGroup_InfoMethod.Add(this.hifId.Value.ToString(), row.RecordID.ToString()) > 0)
                         i++;
                     else
-                        i--;
+                        j++;
                 }
             }
             if (i > 0)
@@ -301,7 +301,7 @@ namespace WorkFlow.FlowPage
                 this.treePanel.Root.Add(BindTreePanel());
                 this.treePanel.Render();
                 this.hifId.Value = "";
-                ExtNet.Msg.Alert("提示", "保存成功！").Show();
+                ExtNet.Msg.Alert("提示", j > 0 ? "部分保存成功！" : "保存成功！").Show();
             }
             else
             {

@@ -194,8 +194,11 @@ public class WorkFlowUseTests(Site site)
         Assert.Equal("b5s1,b5s2", Signers(started));
 
         b = MyList("报销5bc");
+        b.Post("NodeClick", args: ["暂存"]);
+        MyList("报销5bo").Post("NodeClick", args: ["xnode-13"]);
         b.Post("Button1:Click", new() { ["CheckboxSelectionModel1"] = draft + "," + flow });
         Assert.Contains("删除成功", b.Message);
+        Assert.DoesNotContain(started, b.Html);
         Assert.Equal("0", site.Scalar($"select count(*) from User_WorkFlow_View where User_WorkFlow_Order_ID='{draft}'"));
     }
 
@@ -276,11 +279,12 @@ public class WorkFlowUseTests(Site site)
     [Fact]
     public void A_branch_choice_decides_the_signers_when_starting()
     {
-        string flow = Flow("付款5f", "f5s1", "大额=f5big", "小额=f5small");
-        string other = Create(flow, "付款5fc"), order = Create(flow, "付款5fc");
+        string flow = Flow("付款5f", "f5s1", "大额=f5big", "小额=f5small"), plain = Flow("付款5p", "p5s1");
+        string other = Create(flow, "付款5fc"), order = Create(flow, "付款5fc"), first = Create(plain, "付款5fc");
         var b = MyList("付款5fc");
-        b.Post("Button2:Click", select: ("CheckboxSelectionModel1", [other + "," + flow, order + "," + flow]));
+        b.Post("Button2:Click", select: ("CheckboxSelectionModel1", [first + "," + plain, other + "," + flow, order + "," + flow]));
         Assert.Contains("有分支条件，需要单独设置", b.Message);
+        Assert.Equal("", Signers(first));
         b.Post("Button2:Click", new() { ["CheckboxSelectionModel1"] = order + "," + flow });
         Assert.Contains("<option value=\"大额\">", b.Html);
         b.Post("Button3:Click", new() { ["cbXY"] = "大额" });

@@ -88,7 +88,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
 
 
 
-            int j = 0;
+            int j = 0, k = 0;
             foreach (Ext.Net.SelectedRow row in SelectedRows)
             {
                 string[] str = row.RecordID.Split(',');
@@ -108,7 +108,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                     }
                     else
                     {
-                        j = j - 1;
+                        k = k + 1;
                     }
                 }
                
@@ -119,7 +119,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                 this.hifLJXValues.Value = "";
                 Store2.DataSource = User_WorkFlow_ViewMethod.Get("", this.Hidden1.Value.ToString());
                 Store2.DataBind();
-                Ext.Net.X.Msg.Alert("提示", "发起成功！").Show();
+                Ext.Net.X.Msg.Alert("提示", k > 0 ? "部分发起成功！" : "发起成功！").Show();
                 return;
             }
             else
@@ -137,7 +137,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
 
             string WorkFlowNames = "";
 
-            int j = 0;
+            int j = 0, k = 0;
             //获取要发起的数据
             Ext.Net.StateManagedCollection<Ext.Net.SelectedRow> SelectedRows = (this.GridPanel2.SelectionModel.Primary as Ext.Net.RowSelectionModel).SelectedRows;
             if (SelectedRows.Count > 0)
@@ -164,29 +164,11 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                     return;
                 }
 
+                //多条流程中有分支条件的需要单独设置，在发起任何一条之前检查
                 foreach (Ext.Net.SelectedRow item in SelectedRows)
                 {
                     string[] str = item.RecordID.Split(',');
-
-
-
-                    //单条流程有分支条件时选择分支，多条流程中有分支条件的需要单独设置
-
-                    if (SelectedRows.Count == 1)
-                    {
-                        List<WorkFlowViewList_LJXValueEntity> LJXValue = WorkFlowViewList_LJXValueMethod.Get(str[1].ToString());
-                        if (LJXValue.Count > 0)
-                        {
-                            this.Store1.DataSource = LJXValue;
-                            this.Store1.DataBind();
-
-
-                            this.Window3.Show();
-
-                            return;
-                        }
-                    }
-                    else
+                    if (SelectedRows.Count > 1)
                     {
                         List<WorkFlowViewList_LJXValueEntity> LJXValue1 = WorkFlowViewList_LJXValueMethod.Get(str[1].ToString());
                         if (LJXValue1.Count > 0)
@@ -203,6 +185,30 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
 
 
 
+                    }
+                }
+
+                foreach (Ext.Net.SelectedRow item in SelectedRows)
+                {
+                    string[] str = item.RecordID.Split(',');
+
+
+
+                    //单条流程有分支条件时选择分支
+
+                    if (SelectedRows.Count == 1)
+                    {
+                        List<WorkFlowViewList_LJXValueEntity> LJXValue = WorkFlowViewList_LJXValueMethod.Get(str[1].ToString());
+                        if (LJXValue.Count > 0)
+                        {
+                            this.Store1.DataSource = LJXValue;
+                            this.Store1.DataBind();
+
+
+                            this.Window3.Show();
+
+                            return;
+                        }
                     }
 
 
@@ -227,7 +233,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                         }
                         else
                         {
-                            j = j - 1;
+                            k = k + 1;
                         }
                     }
                     #endregion
@@ -238,7 +244,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                     this.hifLJXValues.Value = "";
                     Store2.DataSource = User_WorkFlow_ViewMethod.Get("", this.Hidden1.Value.ToString());
                     Store2.DataBind();
-                    Ext.Net.X.Msg.Alert("提示", "发起成功！").Show();
+                    Ext.Net.X.Msg.Alert("提示", k > 0 ? "部分发起成功！" : "发起成功！").Show();
                     return;
                 }
                 else
@@ -262,7 +268,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
         }
 
 
-        private static string NodeIdInfo = "";
+        private string NodeIdInfo { get { return (string)ViewState["NodeIdInfo"] ?? ""; } set { ViewState["NodeIdInfo"] = value; } }
         [Ext.Net.DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在查询中，请稍后...</span>", Timeout = 60000)]
         public void NodeClick(string nodeID)
         {
@@ -348,7 +354,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
             }
             catch (Exception ex)
             {
-                Ext.Net.X.Msg.Alert("提示", "请选择要删除的数据！").Show();
+                Ext.Net.X.Msg.Alert("提示", "删除失败！").Show();
                 return;
             }
            

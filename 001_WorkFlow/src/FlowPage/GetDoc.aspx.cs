@@ -32,14 +32,20 @@ namespace WorkFlow.FlowPage
             SqlCommand cman = new SqlCommand(sql, icn);
             cman.Parameters.Add("@WorkFlowViewXMLId", SqlDbType.Int).Value = WorkFlowViewXMLId;
             icn.Open();
-            SqlDataReader sdr = cman.ExecuteReader();
-            if (sdr.Read())
+            try
             {
-                string name = sdr.GetValue(0).ToString();
-                Response.BinaryWrite((byte[])sdr["DocContent"]);
+                SqlDataReader sdr = cman.ExecuteReader();
+                if (sdr.Read())
+                {
+                    string name = sdr.GetValue(0).ToString();
+                    Response.BinaryWrite((byte[])sdr["DocContent"]);
+                }
+                sdr.Close();
             }
-            sdr.Close();
-            icn.Close();
+            finally
+            {
+                icn.Close();
+            }
 
             Response.End();
         }

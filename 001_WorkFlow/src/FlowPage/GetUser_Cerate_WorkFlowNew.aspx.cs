@@ -27,14 +27,20 @@ namespace WorkFlow.FlowPage
             SqlCommand myCmd = new SqlCommand(strTemp, myConn);
             myCmd.Parameters.Add("@UpdateId", SqlDbType.Int).Value = UpdateId;
             myConn.Open();
-            SqlDataReader dr = myCmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                string id = dr.GetValue(0).ToString();
-                Response.BinaryWrite((byte[])dr["WorkFlowInfo"]);
+                SqlDataReader dr = myCmd.ExecuteReader();
+                if (dr.Read())
+                {
+                    string id = dr.GetValue(0).ToString();
+                    Response.BinaryWrite((byte[])dr["WorkFlowInfo"]);
+                }
+                dr.Close();
             }
-            dr.Close();
-            myConn.Close();
+            finally
+            {
+                myConn.Close();
+            }
             Response.End();
         }
     }

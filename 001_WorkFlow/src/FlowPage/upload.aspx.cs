@@ -47,9 +47,15 @@ namespace WorkFlow.FlowPage
                     command.Parameters["@FImage"].Value = rawData;
                     command.Parameters.AddWithValue("@WorkFlowViewXMLId", WorkFlowViewXMLId);
                     con.Open();
-                    command.ExecuteNonQuery();//执行SQL语句
-                    con.Close();
-                    command.Dispose();
+                    try
+                    {
+                        command.ExecuteNonQuery();//执行SQL语句
+                    }
+                    finally
+                    {
+                        con.Close();
+                        command.Dispose();
+                    }
 
                 }
                 else
@@ -64,9 +70,15 @@ namespace WorkFlow.FlowPage
                     command.Parameters.AddWithValue("@DocType", DocType);
                     command.Parameters.AddWithValue("@WorkFlowViewXMLId", WorkFlowViewXMLId);
                     con.Open();
-                    command.ExecuteNonQuery();
-                    con.Close();
-                    command.Dispose();
+                    try
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        con.Close();
+                        command.Dispose();
+                    }
                 }
                 Response.Write("succeed");
                 Response.End();

@@ -28,15 +28,21 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             System.Data.SqlClient.SqlCommand myCommand = new System.Data.SqlClient.SqlCommand(s, sqlCon);
             myCommand.Parameters.Add("@User_WorkFlow_Order_ID", System.Data.SqlDbType.VarChar).Value = resId;
             sqlCon.Open();
-            System.Data.SqlClient.SqlDataReader myReader = myCommand.ExecuteReader();
-            if (myReader.Read())
+            try
             {
-                myReader.GetValue(0).ToString();
-                Response.BinaryWrite((byte[])myReader["WorkFlowInfo"]);
-            }
+                System.Data.SqlClient.SqlDataReader myReader = myCommand.ExecuteReader();
+                if (myReader.Read())
+                {
+                    myReader.GetValue(0).ToString();
+                    Response.BinaryWrite((byte[])myReader["WorkFlowInfo"]);
+                }
 
-            myReader.Close();
-            sqlCon.Close();
+                myReader.Close();
+            }
+            finally
+            {
+                sqlCon.Close();
+            }
 
             Response.End();
         }

@@ -38,21 +38,27 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             SqlCommand command = new SqlCommand(sql, myConn);
             command.Parameters.Add("@User_WorkFlow_Order_ID", System.Data.SqlDbType.VarChar).Value = Id;
             myConn.Open();
-            SqlDataReader sq = command.ExecuteReader();
-
-            if (sq.Read())
+            try
             {
-                byte[] filedata = (byte[])sq["WorkFlowInfo"];
+                SqlDataReader sq = command.ExecuteReader();
+
+                if (sq.Read())
+                {
+                    byte[] filedata = (byte[])sq["WorkFlowInfo"];
 
                
 
-                string info = sq.GetValue(0).ToString();
+                    string info = sq.GetValue(0).ToString();
 
-                Response.BinaryWrite(filedata);
+                    Response.BinaryWrite(filedata);
 
+                }
+                sq.Close();
             }
-            sq.Close();
-            myConn.Close();
+            finally
+            {
+                myConn.Close();
+            }
 
 
             Response.End();

@@ -25,16 +25,18 @@ namespace WorkFlow.FlowPage
             String LJXId = HttpUtility.UrlDecode(context.Request.QueryString["LJXId"].ToString());
             String WorkFlowViewXMLId = HttpUtility.UrlDecode(context.Request.QueryString["WorkFlowViewXMLId"].ToString());
 
+            int added = 0;
             try
             {
                 string[] str = SPPersonXY.Split('-');
-                WorkFlowViewListMethod.Add1(str[0].ToString(), "", str[1].ToString(), WorkFlowViewXMLId, LJXId);
+                added = WorkFlowViewListMethod.Add1(str[0].ToString(), "", str[1].ToString(), WorkFlowViewXMLId, LJXId);
                 WorkFlowViewListMethod.Get_WorkFlowViewList_LJXValue(LJXId, WorkFlowViewXMLId);
             }
             catch (Exception ex)
             {
 
-                WorkFlowViewListMethod.Add1(SPPersonXY, "", "", WorkFlowViewXMLId, LJXId);
+                if (added == 0)
+                    WorkFlowViewListMethod.Add1(SPPersonXY, "", "", WorkFlowViewXMLId, LJXId);
                 WorkFlowViewListMethod.Get_WorkFlowViewList_LJXValue(LJXId, WorkFlowViewXMLId);
             }
 

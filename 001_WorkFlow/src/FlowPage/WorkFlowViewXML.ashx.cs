@@ -18,7 +18,7 @@ namespace WorkFlow.FlowPage
             if (context.Request["command"] != null)
 	    {
               string command=context.Request["command"].ToString();
-	      string value=context.Request["value"].ToString();
+	      string value=context.Request["value"];
 
               switch (command)
               {

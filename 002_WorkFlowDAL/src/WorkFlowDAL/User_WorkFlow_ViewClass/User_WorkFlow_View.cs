@@ -54,7 +54,7 @@ namespace WorkFlowDAL.User_WorkFlow_ViewClass
            }
            catch
            {
-               num = 1;
+               throw;
            }
            return num;
        }

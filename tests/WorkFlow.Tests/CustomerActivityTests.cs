@@ -319,6 +319,32 @@ public class CustomerActivityTests
     }
 
     [Fact]
+    public void Anniversary_that_cannot_be_loaded_for_editing_keeps_its_owner_and_says_so()
+    {
+        site.Sql($"insert into CustomerJNR(ZT, FZR, KH, RLLX, JNR, TXRQ) values('农历编辑七', 'm7', '{kh1}', '农历', '1990年正月十五', '2025-02-12')");
+        var edit = new Browser(site);
+        edit.Get("/CRMManger/AddJNR.aspx?Account=u7&Id=" + Id("CustomerJNR", "ZT='农历编辑七'"));
+        Assert.Equal("m7", edit.Fields["FZR"]);
+        Assert.Contains("加载失败", edit.Message);
+    }
+
+    [Fact]
+    public void Anniversary_view_changes_month_and_the_search_lists_every_anniversary_date()
+    {
+        site.Sql($"insert into CustomerJNR(ZT, FZR, KH, RLLX, JNR) values('甲纪念七', 'u7', '{kh1}', '公历', '2001年3月4日')");
+        site.Sql($"insert into CustomerJNR(ZT, FZR, KH, RLLX, JNR) values('乙纪念七', 'u7', '{kh1}', '公历', '2002年5月6日')");
+        var v = new Browser(site);
+        v.Get("/CRMManger/LookJNR.aspx?Id=" + Id("CustomerJNR", "ZT='甲纪念七'"));
+        v.Post("ChangeMonth", new() { ["Year"] = "2000", ["Month"] = "2" });
+        Assert.Contains(">29日<", v.Html);
+        Assert.DoesNotContain(">30日<", v.Html);
+        var b = Open("JNR");
+        b.Post("ComboBox1:Select", new() { ["ComboBox1"] = "纪念日" });
+        string dates = Regex.Match(b.Html, "<select name=\"JNRInfomation\".*?</select>", RegexOptions.Singleline).Value;
+        Assert.True(dates.Contains("2001年3月4日") && dates.Contains("2002年5月6日"), dates);
+    }
+
+    [Fact]
     public void Anniversaries_are_searched_and_quick_filtered_by_reminder_date()
     {
         Jnr("今日提醒七", Today);

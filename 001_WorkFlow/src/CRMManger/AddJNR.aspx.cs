@@ -135,6 +135,12 @@ public class AddJNR : System.Web.UI.Page
             }
             catch (Exception)
             {
+                //修改页面加载失败时提示，不改负责人
+                if (UpdateId.Text != "")
+                {
+                    X.Msg.Alert("提示", "纪念日信息加载失败！").Show();
+                    return;
+                }
                 this.FZR.SelectedItem.Value = Request.QueryString["Account"].ToString();
             }
              
@@ -356,7 +362,7 @@ public class AddJNR : System.Web.UI.Page
         }
 
         //纪念日
-        string JNR = this.Year.SelectedItem.Text + this.Month.SelectedItem.Text + this.Month1.SelectedItem.Text + this.Day.SelectedItem.Text + this.Day1.SelectedItem.Text;
+        string JNR = RLLX == "农历" ? this.Year.SelectedItem.Text + this.Month1.SelectedItem.Text + this.Day1.SelectedItem.Text : this.Year.SelectedItem.Text + this.Month.SelectedItem.Text + this.Day.SelectedItem.Text;
 
         //判断数据是否存在
 

@@ -20,7 +20,7 @@ namespace WorkFlow.CRMManger
             BindSFZR();
             try
             {
-                if (Request.QueryString["Id"].ToString() != "")
+                if (!X.IsAjaxRequest && Request.QueryString["Id"].ToString() != "")
                 {
                     List<CustomerJNREntity> AXCRM_JNRInfo = CustomerJNRMethod.GetAll(Request.QueryString["Id"].ToString());
                     foreach (CustomerJNREntity Info in AXCRM_JNRInfo)

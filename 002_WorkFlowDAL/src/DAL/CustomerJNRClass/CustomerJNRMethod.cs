@@ -78,7 +78,7 @@ namespace WorkFlowDAL.CustomerJNRClass
                sql = sql + " where Id='" + SqlValue(Id) + "'";
            }
            System.Data.SqlClient.SqlDataReader dr = DBHelper.GetMultipleObject(sql);
-           if (dr.Read())
+           while (dr.Read())
            {
                CustomerJNREntity en = new CustomerJNREntity { BZ = dr["BZ"].ToString(), Id = dr["Id"].ToString(), ZT = dr["ZT"].ToString(), FZR = dr["FZR"].ToString(), KH = dr["KH"].ToString(), LXR = dr["LXR"].ToString(), JNRLX = dr["JNRLX"].ToString(), RLLX = dr["RLLX"].ToString(), JNR = dr["JNR"].ToString(), TXRQ = dr["TXRQ"].ToString() };
                list.Add(en);

@@ -269,7 +269,7 @@ namespace WorkFlow.CRMManger
                 return;
             }
 
-            int count = 0;
+            int count = 0, fail = 0;
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 if (Customer_GXMethod.Delete(row.RecordID, hidAccount.Value.ToString()) > 0)
@@ -278,10 +278,10 @@ namespace WorkFlow.CRMManger
                 }
                 else
                 {
-                    count--;
+                    fail++;
                 }           
             }
-            if (count > 0)
+            if (count > 0 || fail == 0)
             {
                 BindStore1();
                 ExtNet.Msg.Alert("提示", "取消共享成功！").Show();
@@ -296,7 +296,7 @@ namespace WorkFlow.CRMManger
         /// <param name="e"></param>
         protected void SaveGX_Click(object sender, DirectEventArgs e)
         {
-            int count = 0;
+            int count = 0, fail = 0;
 
             RowSelectionModel smJD = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
             RowSelectionModel smYG = this.GridPanel2.SelectionModel.Primary as RowSelectionModel;
@@ -319,12 +319,12 @@ namespace WorkFlow.CRMManger
                         }
                         else
                         {
-                            count--;
+                            fail++;
                         }
                     }                  
                 }                
             }
-            if (count > 0)
+            if (count > 0 || fail == 0)
             {
                 BindStore1();
                 this.Window2.Hidden = true;

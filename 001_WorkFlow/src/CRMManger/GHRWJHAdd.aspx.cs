@@ -198,6 +198,12 @@ namespace WorkFlow.CRMManger
                 }
                 catch (Exception)
                 {
+                    //修改页面加载失败时提示，不改负责人
+                    if (this.UpdateId.Text != "")
+                    {
+                        ExtNet.Msg.Alert("提示", "客户任务计划加载失败！").Show();
+                        return;
+                    }
                     this.FZR.SelectedItem.Value = base.Request.QueryString["Account"].ToString();
                 }
             }
@@ -596,6 +602,7 @@ namespace WorkFlow.CRMManger
                         this.cbKHLY.Hidden = true;
                         this.cbHY.Hidden = true;
                         this.cbKHZT.Hidden = true;
+                        this.cbKHJB.Hidden = true;
                     }
                     else if (searchType == "城市")
                     {
@@ -608,6 +615,7 @@ namespace WorkFlow.CRMManger
                         this.txtKHMC.Hidden = true;
                         this.cbHY.Hidden = true;
                         this.cbKHZT.Hidden = true;
+                        this.cbKHJB.Hidden = true;
                     }
                     else if (searchType == "客户来源")
                     {
@@ -620,6 +628,7 @@ namespace WorkFlow.CRMManger
                         this.cbCS.Hidden = true;
                         this.cbHY.Hidden = true;
                         this.cbKHZT.Hidden = true;
+                        this.cbKHJB.Hidden = true;
                     }
                     else if (searchType == "客户级别")
                     {
@@ -681,6 +690,7 @@ namespace WorkFlow.CRMManger
                     this.cbKHLY.Hidden = true;
                     this.cbHY.Hidden = true;
                     this.cbKHZT.Hidden = true;
+                    this.cbKHJB.Hidden = true;
                 }
             }
         }

@@ -211,7 +211,7 @@ namespace WorkFlow.CRMManger
             }
             else
             {
-                int n = 0;
+                int n = 0, f = 0;
 
                 foreach (SelectedRow row in sm.SelectedRows)
                 {
@@ -221,10 +221,10 @@ namespace WorkFlow.CRMManger
                     }
                     else
                     {
-                        n = n - 1;
+                        f = f + 1;
                     }
                 }
-                if (n > 0)
+                if (n > 0 || f == 0)
                 {
                     BindStore1();
                     Ext.Net.X.Msg.Alert("提示", "取消共享成功！").Show();
@@ -237,7 +237,7 @@ namespace WorkFlow.CRMManger
         }
         protected void SaveGX_Click(object sender, DirectEventArgs e)
         {
-            int n = 0;
+            int n = 0, f = 0;
             RowSelectionModel sm = GridPanel1.SelectionModel.Primary as RowSelectionModel;
             RowSelectionModel sm1 = GridPanel2.SelectionModel.Primary as RowSelectionModel;
             if (sm1.SelectedRows.Count <= 0)
@@ -259,13 +259,13 @@ namespace WorkFlow.CRMManger
                             }
                             else
                             {
-                                n = n - 1;
+                                f = f + 1;
                             }
                         }
                     }
                 }
             }
-            if (n > 0)
+            if (n > 0 || f == 0)
             {
                 BindStore1();
                 Window1.Hidden = true;
@@ -344,12 +344,18 @@ namespace WorkFlow.CRMManger
                 Ext.Net.X.Msg.Alert("提示", "请先选择要删除的数据！").Show();
                 return;
             }
+            int count = 0;
             foreach (SelectedRow row in sm.SelectedRows)
             {
                 if (!Customer_GXMethod.CheckAdd(row.RecordID, ""))
                 {
-                    CustomerJNRMethod.Delete(row.RecordID);
+                    count = count + CustomerJNRMethod.Delete(row.RecordID);
                 }
+            }
+            if (count <= 0)
+            {
+                Ext.Net.X.Msg.Alert("提示", "删除失败,可能所选删除纪念日中有共享纪念日！").Show();
+                return;
             }
             BindStore1();
             Ext.Net.X.Msg.Alert("提示", "删除成功！").Show();

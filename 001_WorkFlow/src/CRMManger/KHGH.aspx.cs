@@ -303,13 +303,19 @@ public partial class KHGH : System.Web.UI.Page
             ExtNet.Msg.Alert("提示", "请先选择要删除的数据！").Show();
             return;
         }
+        int count = 0;
         foreach (SelectedRow row in sm.SelectedRows)
         {
             string strId = row.RecordID;
             if (!WorkFlowDAL.Customer_GXClass.Customer_GXMethod.CheckAdd(row.RecordID, ""))
             {
-                WorkFlowDAL.Customer_GHClass.Customer_GHMethod.Delete(strId);
+                count = count + WorkFlowDAL.Customer_GHClass.Customer_GHMethod.Delete(strId);
             }
+        }
+        if (count <= 0)
+        {
+            ExtNet.Msg.Alert("提示", "删除失败,可能所选删除客户关怀中有共享客户关怀！").Show();
+            return;
         }
         BindStore1();
         ExtNet.Msg.Alert("提示", "删除成功！").Show();
@@ -471,7 +477,7 @@ public partial class KHGH : System.Web.UI.Page
             ExtNet.Msg.Alert("提示", "请选择取消共享的客户关怀！").Show();
             return;
         }
-        int intCount = 0;
+        int intCount = 0, intFail = 0;
         foreach (SelectedRow row1 in sm.SelectedRows)
         {
             int intt = WorkFlowDAL.Customer_GXClass.Customer_GXMethod.Delete(row1.RecordID, hidAccount.Value.ToString());
@@ -482,12 +488,12 @@ public partial class KHGH : System.Web.UI.Page
             }
             else
             {
-                intCount = intCount - 1;
+                intFail = intFail + 1;
             }
 
         }
 
-        if (intCount > 0)
+        if (intCount > 0 || intFail == 0)
         {
             BindStore1();
             ExtNet.Msg.Alert("提示", "取消共享成功！").Show();
@@ -501,7 +507,7 @@ public partial class KHGH : System.Web.UI.Page
     }
     protected void SaveGX_Click(object sender, DirectEventArgs e)
     {
-        int intCount = 0;
+        int intCount = 0, intFail = 0;
         RowSelectionModel sm = GridPanel1.SelectionModel.Primary as RowSelectionModel;
         RowSelectionModel sm1 = GridPanel3.SelectionModel.Primary as RowSelectionModel;
         if (sm1.SelectedRows.Count <= 0)
@@ -524,7 +530,7 @@ public partial class KHGH : System.Web.UI.Page
                     }
                     else
                     {
-                        intCount = intCount - 1;
+                        intFail = intFail + 1;
                     }
                 }
             }
@@ -532,7 +538,7 @@ public partial class KHGH : System.Web.UI.Page
 
 
 
-        if (intCount > 0)
+        if (intCount > 0 || intFail == 0)
         {
             BindStore1();
             Window1.Hidden = true;

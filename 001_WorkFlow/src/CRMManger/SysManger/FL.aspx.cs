@@ -254,7 +254,7 @@ namespace WorkFlow.CRMManger.SysManger
             int count = 0;
             foreach (SelectedRow row in sm.SelectedRows)
             {
-                count = FLMethod.Delete(row.RecordID);
+                count = count + FLMethod.Delete(row.RecordID);
             }
             if (count > 0)
             {

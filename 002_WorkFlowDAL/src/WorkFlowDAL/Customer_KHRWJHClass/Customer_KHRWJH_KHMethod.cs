@@ -26,17 +26,23 @@ namespace WorkFlowDAL.Customer_KHRWJHClass
 
             string sql = string.Format("select * from Customer_KHRWJH_KH  where KH='{0}' and Rows='{1}'", SqlStr(KH), SqlStr(Rows));
             SqlDataReader dr = DBHelper.GetMultipleObject(sql);
-            if (dr.Read())
+            try
             {
-                Customer_KHRWJH_KHEntity entity = new Customer_KHRWJH_KHEntity
+                if (dr.Read())
                 {
-                    JD = dr["JD"].ToString(),
-                    Statues = dr["Statues"].ToString()
-                };
-                list.Add(entity);
+                    Customer_KHRWJH_KHEntity entity = new Customer_KHRWJH_KHEntity
+                    {
+                        JD = dr["JD"].ToString(),
+                        Statues = dr["Statues"].ToString()
+                    };
+                    list.Add(entity);
+                }
             }
-            dr.Close();
-            dr.Dispose();
+            finally
+            {
+                dr.Close();
+                dr.Dispose();
+            }
 
             return list;
         }

@@ -40,6 +40,22 @@ public class ShellTests(Site site)
         var b = new Browser(site, anonymous: true);
         b.Get("/Main.aspx");
         Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
+        b.Get("/Main.aspx?Account=YWRtaW4");
+        Assert.EndsWith("/Login.aspx", b.Location.AbsolutePath);
+    }
+
+    [Fact]
+    public void Pages_act_as_the_signed_in_user_whatever_account_the_address_names()
+    {
+        var b = new Browser(site);
+        b.LogIn("admin");
+        foreach (var page in new[] { "CRMManger/AddCustomer", "CRMManger/LXR", "CRMManger/LXJL", "CRMManger/AddLXJL", "CRMManger/KHGH", "CRMManger/JNR", "CRMManger/GHRWJH", "CRMManger/RW", "XSManagement/XSJHList", "XSManagement/XSJHAdd" })
+        {
+            b.Get($"/{page}.aspx?Account=nobody");
+            Assert.Equal("admin", b.Fields["hidAccount"]);
+        }
+        b.Get("/XSManagement/XSJHList.aspx");
+        Assert.Equal("admin", b.Fields["hidAccount"]);
     }
 
     [Fact]

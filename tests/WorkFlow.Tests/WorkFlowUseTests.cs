@@ -45,10 +45,11 @@ public class WorkFlowUseTests(Site site)
     string Order(string creator) => site.Scalar($"select User_WorkFlow_Order_ID from User_WorkFlow_View where Id=(select max(Id) from User_WorkFlow_View where UserId='{creator}')");
 
     // 新建流程 → pick the flow → 新建 → the create page in Window1.
-    Browser OpenCreatePage(string flow, string creator)
+    Browser OpenCreatePage(string flow, string creator, string address = null)
     {
         var b = new Browser(site);
-        b.Get("/FlowPage/Index.aspx?Account=" + creator);
+        b.LogIn(creator);
+        b.Get("/FlowPage/Index.aspx?Account=" + (address ?? creator));
         string record = WebUtility.HtmlDecode(Regex.Match(b.Html, $"data-id=\"{flow}\" data-r=\"([^\"]*)\"").Groups[1].Value);
         b.Post("ImageView:Click", extraParams: "{\"Values\":" + JsonString("[" + record + "]") + "}");
         b.Post("btAdd:Click");
@@ -133,7 +134,7 @@ public class WorkFlowUseTests(Site site)
         Assert.Single(Regex.Matches(b.Html, "class=\"x-rec\""));
         Assert.Contains("请假5a", b.Html);
 
-        b = OpenCreatePage(flow, "请假5ac");
+        b = OpenCreatePage(flow, "请假5ac", "a5s1");
         Assert.Equal("请假5ac-请假5a", b.Fields["TitleInfo"]);
         Assert.Contains($"GetDoc.aspx?WorkFlowViewXMLId={flow}", b.Html);
         b.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "note.txt", Encoding.UTF8.GetBytes("说明内容")));

@@ -229,7 +229,7 @@ public class WorkFlowDesignTests(Site site)
         Assert.Contains($"GetDoc.aspx?WorkFlowViewXMLId={flow}", doc.Html);
         var fields = new Dictionary<string, string>(doc.Fields);
         Assert.Equal("No File Upload!", Upload(fields, null));
-        var anonymous = new MultipartFormDataContent { { new StringContent(flow), "WorkFlowViewXMLId" }, { new StringContent("update"), "UpdateType" }, { new ByteArrayContent([9]), "DocContent", "a.doc" } };
+        var anonymous = new MultipartFormDataContent { { new StringContent(flow), "WorkFlowViewXMLId" }, { new StringContent("update"), "UpdateType" }, { new StringContent("doc"), "DocType" }, { new ByteArrayContent([9]), "DocContent", "a.doc" } };
         Assert.NotEqual("succeed", new HttpClient().PostAsync(site.Url + "/FlowPage/upload.aspx", anonymous).Result.Content.ReadAsStringAsync().Result);
         Assert.Equal("succeed", Upload(fields, [0xD0, 0xCF, 1, 2]));
         Assert.Equal(new byte[] { 0xD0, 0xCF, 1, 2 }, doc.GetBytes($"/FlowPage/GetDoc.aspx?WorkFlowViewXMLId={flow}"));

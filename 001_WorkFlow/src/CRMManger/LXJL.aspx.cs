@@ -667,13 +667,19 @@ namespace WorkFlow.CRMManger
                 ExtNet.Msg.Alert("提示", "请先选择要删除的数据！").Show();
                 return;
             }
+            int count = 0;
             foreach (SelectedRow r in sm.SelectedRows)
             {
                 //已共享的数据无法删除
                 if (!Customer_GXMethod.CheckAdd(r.RecordID, ""))
                 {
-                    LXJLMethod.Delete(r.RecordID);
+                    count = count + LXJLMethod.Delete(r.RecordID);
                 }
+            }
+            if (count <= 0)
+            {
+                ExtNet.Msg.Alert("提示", "删除失败,可能所选删除联系记录中有共享联系记录！").Show();
+                return;
             }
             BindStore1();
             ExtNet.Msg.Alert("提示", "删除成功！").Show();

@@ -469,7 +469,7 @@ namespace WorkFlow.FlowPage
         [Ext.Net.DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在保存中，请稍后...</span>", Timeout = 60000)]
         public void ChangeInfo()
         {
-            int ik = 0;
+            int ik = 0, fail = 0;
             RowSelectionModel sm = this.GridPanel4.SelectionModel.Primary as RowSelectionModel;
 
             foreach (SelectedRow row in sm.SelectedRows)
@@ -479,7 +479,7 @@ namespace WorkFlow.FlowPage
                     if (WorkFlowQZGroupMethod.Add(WorkFlowViewXMLId, row.RecordID, this.hifWorkFlowViewListId.Value.ToString()) > 0)
                         ik++;
                     else
-                        ik--;
+                        fail++;
                 }
             }
             if (ik > 0)
@@ -494,7 +494,7 @@ namespace WorkFlow.FlowPage
                 {
                 }
                 this.hifWorkFlowViewListId.Value = "";
-                ExtNet.Msg.Alert("提示", "保存成功！").Show();
+                ExtNet.Msg.Alert("提示", fail > 0 ? "部分保存成功！" : "保存成功！").Show();
             }
             else
             {

@@ -311,7 +311,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
 
             try
             {
-                int j = 0;
+                int j = 0, k = 0;
                 //获取要删除的数据
                 Ext.Net.StateManagedCollection<Ext.Net.SelectedRow> SelectedRows = (this.GridPanel2.SelectionModel.Primary as Ext.Net.RowSelectionModel).SelectedRows;
 
@@ -324,7 +324,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                     }
                     else
                     {
-                        j = j - 1;
+                        k = k + 1;
                     }
 
 
@@ -342,7 +342,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
 
 
 
-                    Ext.Net.X.Msg.Alert("提示", "删除成功！").Show();
+                    Ext.Net.X.Msg.Alert("提示", k > 0 ? "部分删除成功！" : "删除成功！").Show();
                     return;
                 }
                 else

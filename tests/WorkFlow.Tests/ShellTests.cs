@@ -83,6 +83,8 @@ public class ShellTests(Site site)
         site.Sql("insert into User_WorkFlow_UserGT(User_WorkFlow_Order_ID, UserId, CreateUserId, Notes, States) values('WF0001', 'admin', 'admin', '请补充附件', 0)");
 
         var b = LogIn();
+        site.Sql("insert into UserInfo(LoginAccount, Name, state) values('shell2', '壳二', '是')");
+        LogIn("shell2");
         b.Post("Task1:Update");
         Assert.Contains("待办流程:0", b.Html);
         Assert.Contains("沟通信息:1", b.Html);

@@ -45,13 +45,14 @@ public class WorkFlowUseTests(Site site)
     string Order(string creator) => site.Scalar($"select User_WorkFlow_Order_ID from User_WorkFlow_View where Id=(select max(Id) from User_WorkFlow_View where UserId='{creator}')");
 
     // 新建流程 → pick the flow → 新建 → the create page in Window1.
-    Browser OpenCreatePage(string flow, string creator, string address = null)
+    Browser OpenCreatePage(string flow, string creator, string address = null, Action between = null)
     {
         var b = new Browser(site);
         b.LogIn(creator);
         b.Get("/FlowPage/Index.aspx?Account=" + (address ?? creator));
         string record = WebUtility.HtmlDecode(Regex.Match(b.Html, $"data-id=\"{flow}\" data-r=\"([^\"]*)\"").Groups[1].Value);
         b.Post("ImageView:Click", extraParams: "{\"Values\":" + JsonString("[" + record + "]") + "}");
+        between?.Invoke();
         b.Post("btAdd:Click");
         b.Get(Browser.Frame(b.Html, "Window1"));
         return b;
@@ -134,7 +135,8 @@ public class WorkFlowUseTests(Site site)
         Assert.Single(Regex.Matches(b.Html, "class=\"x-rec\""));
         Assert.Contains("请假5a", b.Html);
 
-        b = OpenCreatePage(flow, "请假5ac", "a5s1");
+        string other = Flow("病假5a");
+        b = OpenCreatePage(flow, "请假5ac", "a5s1", () => OpenCreatePage(other, "a5s1"));
         Assert.Equal("请假5ac-请假5a", b.Fields["TitleInfo"]);
         Assert.Contains($"GetDoc.aspx?WorkFlowViewXMLId={flow}", b.Html);
         b.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "note.txt", Encoding.UTF8.GetBytes("说明内容")));
@@ -364,9 +366,10 @@ public class WorkFlowUseTests(Site site)
 
         b.Get($"/FlowPage/User_Cerate_WorkFlow.aspx?Account=领用5ic&TitleInfo=%E9%A2%86%E7%94%A8&id={flow}");
         Assert.Equal("<p>物品：____</p>", b.Fields["FCKeditor1"].Trim());
+        new Browser(site).Get("/FlowPage/User_Cerate_WorkFlow.aspx?Account=i5s1&TitleInfo=x&id=0");
         b.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "list.txt", [1]));
         b.Post(set: new() { ["FCKeditor1"] = "<p>物品：笔</p>", ["rbtState"] = "暂存", ["txtNotes"] = "急用", ["btSave"] = "保存" });
         Assert.Contains("保存成功", b.Html);
-        Assert.Matches(@"^急用\|list\(上传时间.*\)\.txt↑\|暂存$", site.Scalar("select Notes + '|' + FileUploadInfo + '|' + State from User_WorkFlow_View where UserId='领用5ic'"));
+        Assert.Matches(@"^急用\|list\(上传时间.*\)\.txt↑\|暂存$", site.Scalar("select Notes + '|' + FileUploadInfo + '|' + State from User_WorkFlow_View where UserId='领用5ic' and WorkFlowViewXMLId=" + flow));
     }
 }

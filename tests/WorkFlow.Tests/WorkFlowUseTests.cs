@@ -326,12 +326,15 @@ public class WorkFlowUseTests(Site site)
     [Fact]
     public void An_instance_is_viewed_printed_and_its_document_and_attachments_download()
     {
-        string flow = Flow("培训5h", "h5s1");
+        string flow = Flow("培训5h", "h5s1", "h5s2");
         string order = Create(flow, "培训5hc", "开始", "plan.txt");
+        site.Sql($"update User_WorkFlow_View set Notes='<b>三天</b>' where User_WorkFlow_Order_ID='{order}'");
         Start("培训5hc", order, flow);
         var sp = Approval("h5s1", order);
-        sp.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "ok.txt", Encoding.UTF8.GetBytes("批复")));
+        foreach (var (file, text) in new[] { ("ok.txt", "批复"), ("a1.txt", "附一"), ("a2.txt", "附二") })
+            sp.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", file, Encoding.UTF8.GetBytes(text)));
         Agree(sp);
+        Agree(Approval("h5s2", order));
 
         var b = MyList("培训5hc");
         b.Post("GridPanel2:Command", extraParams: $"{{\"Id\":\"0\",\"User_WorkFlow_Order_ID1\":\"{order}\",\"command\":\"LookWorkFlow\"}}");
@@ -345,13 +348,22 @@ public class WorkFlowUseTests(Site site)
         string approval = Regex.Match(b.Html, @"__doPostBack\(&#39;(grvSPList[^&]*)&#39;").Groups[1].Value;
         Assert.Equal("plan.txt内容", b.Post(set: new() { ["__EVENTTARGET"] = "DataList1$ctl00$LinkButton1" }));
         b.Get("/FlowPage/WorkFlow_SPPage/SPIsYes.aspx?Account=培训5hc&User_WorkFlow_Order_ID=" + order);
+        Assert.Single(Regex.Matches(b.Html, @"a2\(时间"));
+        Assert.Contains("&lt;b&gt;三天&lt;/b&gt;", b.Html);
+        string third = Regex.Matches(b.Html, @"__doPostBack\(&#39;(grvSPList[^&]*)&#39;")[2].Groups[1].Value;
         Assert.Equal("批复", b.Post(set: new() { ["__EVENTTARGET"] = approval }));
+        b.Get("/FlowPage/WorkFlow_SPPage/SPIsYes.aspx?Account=培训5hc&User_WorkFlow_Order_ID=" + order);
+        Assert.Equal("附二", b.Post(set: new() { ["__EVENTTARGET"] = third }));
 
         var print = new Browser(site);
         print.Get("/FlowPage/WorkFlow_SPPage/PrintInfo.aspx?Number=" + order);
         Assert.Contains("培训5hc-培训5h", print.Html);
         Assert.Contains("h5s1名", print.Html);
         Assert.Matches(@"plan\(时间", print.Html);
+        Assert.Single(Regex.Matches(print.Html, @"a2\(时间"));
+        Assert.Contains("&lt;b&gt;三天&lt;/b&gt;", print.Html);
+        print.Get("/FlowPage/WorkFlow_SPPage/PrintInfo.aspx?Number=" + Uri.EscapeDataString("<b>号</b>"));
+        Assert.Contains("&lt;b&gt;号&lt;/b&gt;", print.Html);
         Assert.Equal(Doc, print.GetBytes("/FlowPage/WorkFlow_SPPage/GetPrintCenter.aspx?User_WorkFlow_Order_ID=" + order));
     }
 
@@ -367,6 +379,8 @@ public class WorkFlowUseTests(Site site)
         b.Get($"/FlowPage/User_Cerate_WorkFlow.aspx?Account=领用5ic&TitleInfo=%E9%A2%86%E7%94%A8&id={flow}");
         Assert.Equal("<p>物品：____</p>", b.Fields["FCKeditor1"].Trim());
         new Browser(site).Get("/FlowPage/User_Cerate_WorkFlow.aspx?Account=i5s1&TitleInfo=x&id=0");
+        b.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "run.aspx", [1]));
+        Assert.Contains("不允许包含", b.Html);
         b.Post(set: new() { ["btUpLoad"] = "上传" }, upload: ("fupFilePath", "list.txt", [1]));
         b.Post(set: new() { ["FCKeditor1"] = "<p>物品：笔</p>", ["rbtState"] = "暂存", ["txtNotes"] = "急用", ["btSave"] = "保存" });
         Assert.Contains("保存成功", b.Html);

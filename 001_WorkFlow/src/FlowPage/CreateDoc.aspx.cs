@@ -27,7 +27,7 @@ namespace WorkFlow.FlowPage
                 CurPageUrl = CurPageUrl.Substring(0, LastIndex);
                 Session["URL"] = CurPageUrl;
 
-                WorkFlowViewXMLId.Value = Request.QueryString["WorkFlowViewXMLId"].ToString();
+                WorkFlowViewXMLId.Value = Request.QueryString["WorkFlowViewXMLId"];
                 try
                 {
                     UpdateType.Value = Request.QueryString["UpdateInfo"].ToString();
@@ -39,7 +39,7 @@ namespace WorkFlow.FlowPage
 
                 try
                 {
-                    NameTitle.InnerHtml = HttpUtility.UrlDecode(Request.QueryString["Info"].ToString());
+                    NameTitle.InnerHtml = HttpUtility.HtmlEncode(HttpUtility.UrlDecode(Request.QueryString["Info"].ToString()));
                 }
                 catch (Exception)
                 {

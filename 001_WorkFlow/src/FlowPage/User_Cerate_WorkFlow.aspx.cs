@@ -19,6 +19,10 @@ namespace WorkFlow.FlowPage
         /// </summary>
         private string WorkFlowViewXMLId { get { return (string)ViewState["WorkFlowViewXMLId"] ?? ""; } set { ViewState["WorkFlowViewXMLId"] = value; } }
         /// <summary>
+        /// 本次请求的上传时间，保存的文件与列出的文件同名
+        /// </summary>
+        private DateTime UploadTime = DateTime.Now;
+        /// <summary>
         /// 本页用户账号
         /// </summary>
         private string AccountInfo { get { return (string)ViewState["AccountInfo"] ?? ""; } set { ViewState["AccountInfo"] = value; } }
@@ -59,7 +63,7 @@ namespace WorkFlow.FlowPage
                 {
                     lxr = strs[i].ToString();
                 }
-                string fileName = strs[0] + "(上传时间" + DateTime.Now.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
+                string fileName = strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
 
                 ArrayList arrayPostFiles;
                 HttpContext current = HttpContext.Current;
@@ -130,7 +134,12 @@ namespace WorkFlow.FlowPage
                     {
                         lxr = strs[i].ToString();
                     }
-                    string path = Server.MapPath("~/FlowPage/UpLoadFile/") + strs[0] + "(上传时间" + DateTime.Now.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
+                    if (WorkFlowDAL.Common.CheckUpLoadFile.Check(lxr.Trim().ToLower()))
+                    {
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "onclick", "alert('上传附件中不允许包含exe php htm html asp aspx bat cs dll pdb ocx js文件！');", true);
+                        return;
+                    }
+                    string path = Server.MapPath("~/FlowPage/UpLoadFile/") + strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
 
                     fupFilePath.PostedFile.SaveAs(path);
 

@@ -30,6 +30,8 @@ namespace WorkFlow.FlowPage
 {
     public partial class User_Cerate_WorkFlowNew : System.Web.UI.Page
     {
+        //本次请求的上传时间，保存的文件与列出的文件同名
+        private DateTime UploadTime = DateTime.Now;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Ext.Net.X.IsAjaxRequest && !IsPostBack)
@@ -147,7 +149,7 @@ namespace WorkFlow.FlowPage
                     postfix = p[i].ToString();
                 }
                
-                string filename =  p[0] + "(时间" + System.DateTime.Now.ToString("yyyy年MM月dd hh时mm分ss")  + ")." + postfix;
+                string filename =  p[0] + "(时间" + UploadTime.ToString("yyyy年MM月dd hh时mm分ss")  + ")." + postfix;
 
 
 
@@ -248,7 +250,7 @@ namespace WorkFlow.FlowPage
 
 
 
-                        string filename = Server.MapPath("~/FlowPage/UpLoadFile/") + p[0] + "(时间" + System.DateTime.Now.ToString("yyyy年MM月dd hh时mm分ss") + ")." + postfix;
+                        string filename = Server.MapPath("~/FlowPage/UpLoadFile/") + p[0] + "(时间" + UploadTime.ToString("yyyy年MM月dd hh时mm分ss") + ")." + postfix;
                         fupFilePath.PostedFile.SaveAs(filename);
 
 

@@ -13,6 +13,8 @@ namespace WorkFlowDAL.Common
                 case "html":
                 case "asp":
                 case "aspx":
+                case "ashx":
+                case "asmx":
                 case "bat":
                 case "cs":
                 case "dll":

@@ -40,9 +40,9 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 foreach (PrintEntity PrintTemp in PrintList)
                 {
 
-                    User_WorkFlow_View_TitleInfo.InnerHtml = PrintTemp.TitleInfo.ToString();//事由
-                    CreateInfo.InnerHtml ="创建人：" + PrintTemp.CreateName + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间：" + PrintTemp.CreateDate;//姓名  时间
-                    Notes.InnerHtml = PrintTemp.Notes.ToString();//备注
+                    User_WorkFlow_View_TitleInfo.InnerHtml = HttpUtility.HtmlEncode(PrintTemp.TitleInfo.ToString());//事由
+                    CreateInfo.InnerHtml ="创建人：" + HttpUtility.HtmlEncode(PrintTemp.CreateName) + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间：" + PrintTemp.CreateDate;//姓名  时间
+                    Notes.InnerHtml = HttpUtility.HtmlEncode(PrintTemp.Notes.ToString());//备注
 
                     //绑定附件
                     if (PrintTemp.FileUploadInfo.ToString() != "")
@@ -67,7 +67,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                     }
 
                 }
-                lblNumber.Text = Server.UrlDecode(Request.QueryString["Number"].ToString());
+                lblNumber.Text = HttpUtility.HtmlEncode(Server.UrlDecode(Request.QueryString["Number"].ToString()));
 
                 User_WorkFlow_Order_ID.Value = Server.UrlDecode(Request.QueryString["Number"].ToString());
 
@@ -127,7 +127,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
                 DataTable dtSource2 = new DataTable("Datas");
                 dtSource2.Columns.Add("UpLoadFiles", System.Type.GetType("System.String"));
-                List<SPIsNoEntity> _SPInfoList = SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
+                List<SPIsNoEntity> _SPInfoList = new List<SPIsNoEntity> { (SPIsNoEntity)e.Row.DataItem };
                 foreach (SPIsNoEntity _entity in _SPInfoList)
                 {
                     if (_entity.UpLoadFiles.ToString() != "")

@@ -18,6 +18,8 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 {
     public class SPIsNo : System.Web.UI.Page
     {
+        //本次请求的上传时间，保存的文件与列出的文件同名
+        private DateTime UploadTime = DateTime.Now;
         protected HtmlForm myform;
         protected ScriptManager ScriptManager1;
         protected UpdatePanel UpdatePanel6;
@@ -84,9 +86,9 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 foreach (WorkFlowDAL.User_WorkFlow_View_LogClass.User_WorkFlow_View_LogEntity wfe in list)
                 {
 
-                    this.User_WorkFlow_View_TitleInfo.InnerHtml = wfe.User_WorkFlow_View_TitleInfo.ToString();
-                    this.CreateInfo.InnerHtml = "创建人：" + wfe.UserInfoName + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间：" + wfe.User_WorkFlow_View_CreateDate;
-                    this.Notes.InnerHtml = wfe.Notes.ToString();
+                    this.User_WorkFlow_View_TitleInfo.InnerHtml = HttpUtility.HtmlEncode(wfe.User_WorkFlow_View_TitleInfo.ToString());
+                    this.CreateInfo.InnerHtml = "创建人：" + HttpUtility.HtmlEncode(wfe.UserInfoName) + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间：" + wfe.User_WorkFlow_View_CreateDate;
+                    this.Notes.InnerHtml = HttpUtility.HtmlEncode(wfe.Notes.ToString());
 
                     //判断上传附件是否为空和绑定相应类型的图片
                     if (wfe.FileUploadInfo.ToString() != "")
@@ -190,7 +192,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
                     }
 
-                    string filename = Server.MapPath("~/FlowPage/UpLoadFile/") + fileArray[0] + "(时间" + DateTime.Now.ToString("yyyy年MM月dd hh时mm分ss") + ")." + hz;
+                    string filename = Server.MapPath("~/FlowPage/UpLoadFile/") + fileArray[0] + "(时间" + UploadTime.ToString("yyyy年MM月dd hh时mm分ss") + ")." + hz;
 
                     fupFilePath.PostedFile.SaveAs(filename);
 
@@ -228,7 +230,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                     hz = fileArray[i].ToString();
                 }
 
-                string filename = fileArray[0] + "(时间" + DateTime.Now.ToString("yyyy年MM月dd hh时mm分ss") + ")." + hz;
+                string filename = fileArray[0] + "(时间" + UploadTime.ToString("yyyy年MM月dd hh时mm分ss") + ")." + hz;
 
                 HttpContext ct = HttpContext.Current;
                 ArrayList al;
@@ -369,7 +371,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
                 GridViewRow gvTemp = (GridViewRow)(((LinkButton)e.CommandSource).NamingContainer);//关键：找到是gridview1的第几行发生这个事件
                 int iTempRow = gvTemp.RowIndex;
-                GridViewRow row = grvSPList.Rows[iTempRow];
+                GridViewRow row = (GridViewRow)((GridView)sender).NamingContainer;
                 //为新添加进来gridview取I
                 GridView gd = (GridView)row.FindControl("GridView4");
                 try
@@ -388,8 +390,14 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                     Response.Flush();
                     Response.End();
                 }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
+                    Response.ContentType = "text/html";
+                    System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "onclick", "alert('附件不存在！');", true);
                 }
 
 
@@ -437,7 +445,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 //判断上传附件是否为空并绑定附件列表
                 DataTable dt = new System.Data.DataTable("Datas");
                 dt.Columns.Add("UpLoadFiles", System.Type.GetType("System.String"));
-                List<WorkFlowDAL.SPIsNoClass.SPIsNoEntity> list = WorkFlowDAL.SPIsNoClass.SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);
+                List<WorkFlowDAL.SPIsNoClass.SPIsNoEntity> list = new List<WorkFlowDAL.SPIsNoClass.SPIsNoEntity> { (WorkFlowDAL.SPIsNoClass.SPIsNoEntity)e.Row.DataItem };
 
                 foreach (WorkFlowDAL.SPIsNoClass.SPIsNoEntity wfe in list)
                 {

@@ -25,9 +25,9 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 List<User_WorkFlow_View_LogEntity> WorkFlowViewList = User_WorkFlow_View_LogMethod.Check_SP_yes(User.Identity.Name, User_WorkFlow_Order_ID.Value);
                 foreach (User_WorkFlow_View_LogEntity Info in WorkFlowViewList)
                 {
-                    User_WorkFlow_View_TitleInfo.InnerHtml = Info.User_WorkFlow_View_TitleInfo.ToString();
-                    CreateInfo.InnerHtml = "创建人：" + Info.UserInfoName + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间："+ Info.User_WorkFlow_View_CreateDate;
-                    Notes.InnerHtml = Info.Notes.ToString();
+                    User_WorkFlow_View_TitleInfo.InnerHtml = HttpUtility.HtmlEncode(Info.User_WorkFlow_View_TitleInfo.ToString());
+                    CreateInfo.InnerHtml = "创建人：" + HttpUtility.HtmlEncode(Info.UserInfoName) + "&nbsp;&nbsp;&nbsp;&nbsp;创建时间："+ Info.User_WorkFlow_View_CreateDate;
+                    Notes.InnerHtml = HttpUtility.HtmlEncode(Info.Notes.ToString());
                     if (Info.FileUploadInfo.ToString() != "")
                     {
                         string[] strArrayFile;
@@ -88,7 +88,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
 
                 GridViewRow gr = (GridViewRow)((LinkButton)e.CommandSource).NamingContainer;
                 int i = gr.RowIndex;
-                GridViewRow row = this.grvSPList.Rows[i];
+                GridViewRow row = (GridViewRow)((GridView)sender).NamingContainer;
                 GridView GridView4 = (GridView)row.FindControl("GridView4");
                 try
                 {
@@ -103,8 +103,14 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                     Response.Flush();
                     Response.End();
                 }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    throw;
+                }
                 catch (Exception)
                 {
+                    Response.ContentType = "text/html";
+                    System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "onclick", "alert('附件不存在！');", true);
                 }
 
             }
@@ -150,7 +156,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 DataTable dt2 = new DataTable("Datas");
                 dt2.Columns.Add("UpLoadFiles", System.Type.GetType("System.String"));
 
-                List<SPIsNoEntity> SPInfo = SPIsNoMethod.GetSPInfo(User_WorkFlow_Order_ID.Value);  //获取审批历史信息
+                List<SPIsNoEntity> SPInfo = new List<SPIsNoEntity> { (SPIsNoEntity)e.Row.DataItem };  //本行的审批历史信息
                 foreach (SPIsNoEntity Info in SPInfo)
                 {
                     if (Info.UpLoadFiles.ToString() != "")

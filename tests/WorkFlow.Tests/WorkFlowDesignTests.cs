@@ -226,7 +226,7 @@ public class WorkFlowDesignTests(Site site)
         var doc = new Browser(site);
         doc.Get(Browser.Frame(page.Html, "Window5"));
         Assert.Contains($">合同{n}<", doc.Html);
-        Assert.Contains("&lt;b&gt;合同&lt;/b&gt;", new Browser(site).Get($"/FlowPage/CreateDoc.aspx?WorkFlowViewXMLId={flow}&Info=" + Uri.EscapeDataString("<b>合同</b>")));
+        Assert.Contains("&lt;b&gt;合同&lt;/b&gt;</h3>", new Browser(site).Get($"/FlowPage/CreateDoc.aspx?WorkFlowViewXMLId={flow}&Info=" + Uri.EscapeDataString("<b>合同</b>")));
         Assert.Contains($"GetDoc.aspx?WorkFlowViewXMLId={flow}", doc.Html);
         var fields = new Dictionary<string, string>(doc.Fields);
         Assert.Equal("No File Upload!", Upload(fields, null));

@@ -12,7 +12,7 @@
         <input id="WorkFlowViewXMLId" type="text" style="display:none" runat="server" />
         <input id="UpdateType" type="text" style="display:none" runat="server" />
         <input name="DocType" type="hidden" value="doc" />
-        <input name="DocTitle" type="hidden" value="<%= Server.HtmlEncode(NameTitle.InnerHtml) %>" />
+        <input name="DocTitle" type="hidden" value="<%= NameTitle.InnerHtml %>" />
         Word文档：<input name="DocContent" type="file" accept=".doc,.docx" />
         <input type="submit" value="上传模版" />
     </form>

@@ -278,10 +278,14 @@ public class CustomerActivityTests
     [Fact]
     public void Anniversary_is_added_with_the_days_in_month_cascade_and_edited()
     {
+        site.Sql("insert into Customer(KHMC, FZR) values('别人的客户七', 'x7')");
         var list = Open("JNR");
+        Assert.Contains(">七号客户<", list.Html);
+        Assert.DoesNotContain(">别人的客户七<", list.Html);
         list.Post("Button4:Click");
         var add = Frame(list);
         Assert.Equal("u7", add.Fields["FZR"]);
+        Assert.DoesNotContain(">别人的客户七<", add.Html);
         add.Post("ChangeMonth", new() { ["Year"] = "2024", ["Month"] = "2" });
         Assert.Contains(">29日<", add.Html);
         Assert.DoesNotContain(">30日<", add.Html);

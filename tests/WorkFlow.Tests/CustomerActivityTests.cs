@@ -397,8 +397,7 @@ public class CustomerActivityTests
         Assert.Contains("保存成功", add.Message);
 
         var main = new Browser(site);
-        main.Get("/Login.aspx");
-        main.Post("LoginPage", new() { ["txtAccount"] = "m7", ["txtPSW"] = "111" });
+        main.LogIn("m7");
         main.Post("Task1:Update");
         Assert.Contains("客户纪念日:1", main.Html);
         main.Post("LinkButton5:Click");

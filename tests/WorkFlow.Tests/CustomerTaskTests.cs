@@ -24,8 +24,7 @@ public class CustomerTaskTests(Site site)
     Browser LogIn(string account)
     {
         var b = new Browser(site);
-        b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
+        b.LogIn(account);
         return b;
     }
 

@@ -9,8 +9,7 @@ public class ShellTests(Site site)
     Browser LogIn(string account = "admin")
     {
         var b = new Browser(site);
-        b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
+        b.LogIn(account);
         return b;
     }
 
@@ -18,8 +17,7 @@ public class ShellTests(Site site)
     public void Login_checks_the_account_and_admin_reaches_the_desktop()
     {
         var b = new Browser(site);
-        b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = " ", ["txtPSW"] = "111" });
+        b.LogIn(" ");
         Assert.Contains("账号不能为空", b.Message);
         foreach (var (account, password) in new[] { ("nobody", "111"), ("admin", ""), ("admin", "112") })
         {

@@ -11,8 +11,7 @@ public class SystemTests(Site site)
     Browser LogIn(string account)
     {
         var b = new Browser(site);
-        b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = account, ["txtPSW"] = "111" });
+        b.LogIn(account);
         return b;
     }
 

@@ -91,8 +91,7 @@ public class WorkFlowUseTests(Site site)
     Browser Main(string acc)
     {
         var b = new Browser(site);
-        b.Get("/Login.aspx");
-        b.Post("LoginPage", new() { ["txtAccount"] = acc, ["txtPSW"] = "111" });
+        b.LogIn(acc);
         b.Post("Task1:Update");
         return b;
     }

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using Ext.Net;
 using WorkFlowDAL.PostionClass;
-using SELRANIA.Common;
+using COADAL.Common;
 
 namespace WorkFlow.SystemPage
 {

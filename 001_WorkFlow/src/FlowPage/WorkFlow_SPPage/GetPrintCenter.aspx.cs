@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using SELRANIA.Common;
+using COADAL.Common;
 
 namespace WorkFlow.FlowPage.WorkFlow_SPPage
 {

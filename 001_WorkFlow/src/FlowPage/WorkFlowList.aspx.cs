@@ -120,7 +120,7 @@ namespace WorkFlow.FlowPage
         [Ext.Net.DirectMethod]
         public void rev(string Id)
         {
-            if (WorkFlowViewXMLMethod.GetViewXML1111(this.hifId.Value.ToString()) == "")
+            if (WorkFlowViewXMLMethod.GetId(this.hifId.Value.ToString()) == "")
             {
                 Ext.Net.ExtNet.Msg.Alert("提示", "对不起，所选项移至无效！").Show();
                 return;
@@ -230,7 +230,7 @@ namespace WorkFlow.FlowPage
         /// </summary>
         private void Bind_Store2()
         {
-            Store2.DataSource = WorkFlowViewXMLMethod.Get_list("");
+            Store2.DataSource = WorkFlowViewXMLMethod.Get("");
             Store2.DataBind();
         }
 
@@ -351,7 +351,7 @@ namespace WorkFlow.FlowPage
                     return;
                 }
 
-                if (WorkFlow_TheFromMethod.GetTheFrom1(e.ExtraParams["Id"].ToString()))
+                if (WorkFlow_TheFromMethod.CheckDoc(e.ExtraParams["Id"].ToString()))
                 {
                     this.Window5.LoadContent("CreateDoc.aspx?Info=" + HttpUtility.UrlEncode(e.ExtraParams["Name"].ToString()) + "&UpdateInfo=update&WorkFlowViewXMLId=" + e.ExtraParams["Id"].ToString());
                     this.Window5.Show();

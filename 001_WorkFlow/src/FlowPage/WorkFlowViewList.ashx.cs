@@ -29,15 +29,15 @@ namespace WorkFlow.FlowPage
             try
             {
                 string[] str = SPPersonXY.Split('-');
-                added = WorkFlowViewListMethod.Add1(str[0].ToString(), "", str[1].ToString(), WorkFlowViewXMLId, LJXId);
-                WorkFlowViewListMethod.Get_WorkFlowViewList_LJXValue(LJXId, WorkFlowViewXMLId);
+                added = WorkFlowViewListMethod.Add(str[0].ToString(), "", str[1].ToString(), WorkFlowViewXMLId, LJXId);
+                WorkFlowViewListMethod.Update_LJXValues(LJXId, WorkFlowViewXMLId);
             }
             catch (Exception ex)
             {
 
                 if (added == 0)
-                    WorkFlowViewListMethod.Add1(SPPersonXY, "", "", WorkFlowViewXMLId, LJXId);
-                WorkFlowViewListMethod.Get_WorkFlowViewList_LJXValue(LJXId, WorkFlowViewXMLId);
+                    WorkFlowViewListMethod.Add(SPPersonXY, "", "", WorkFlowViewXMLId, LJXId);
+                WorkFlowViewListMethod.Update_LJXValues(LJXId, WorkFlowViewXMLId);
             }
 
 

@@ -15,7 +15,7 @@ namespace WorkFlow.FlowPage
 
         public void ProcessRequest(HttpContext context)
         {
-            WorkFlowViewListMethod.Add(context.Request["LJXId"].ToString(), HttpUtility.UrlDecode(context.Request["LJXValues"].ToString()), HttpUtility.UrlDecode(context.Request["WorkFlowViewXMLName"].ToString()));
+            WorkFlowViewListMethod.Add_LJXValue(context.Request["LJXId"].ToString(), HttpUtility.UrlDecode(context.Request["LJXValues"].ToString()), HttpUtility.UrlDecode(context.Request["WorkFlowViewXMLName"].ToString()));
         }
 
         public bool IsReusable

@@ -108,7 +108,7 @@ namespace WorkFlow.SystemPage
             RowSelectionModel count = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
             foreach (SelectedRow row in count.SelectedRows)
             {
-                if (UserInfoMethod.Update(row.RecordID) > 0)
+                if (UserInfoMethod.Delete(row.RecordID) > 0)
                 {
                     num++;
                 }

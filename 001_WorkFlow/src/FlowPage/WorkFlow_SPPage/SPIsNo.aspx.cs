@@ -313,7 +313,7 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             }
             //ApprovedTime
             string DateDiff = "";
-            if (!WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Get(User_WorkFlow_Order_ID.Value))
+            if (!WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.Check(User_WorkFlow_Order_ID.Value))
             {
                 DateTime dateend, datestart;
                 //开始时间

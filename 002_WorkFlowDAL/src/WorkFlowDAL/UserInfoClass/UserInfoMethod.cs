@@ -38,7 +38,7 @@ namespace WorkFlowDAL.UserInfoClass
             return DBHelper.GetAnObject(sql);
         }
 
-        public static int Update(string Number)
+        public static int Delete(string Number)
         {
             string sql = string.Format("delete from  UserInfo  where LoginAccount='{0}'", SqlStr(Number));
             return DBHelper.GetAnObject(sql);

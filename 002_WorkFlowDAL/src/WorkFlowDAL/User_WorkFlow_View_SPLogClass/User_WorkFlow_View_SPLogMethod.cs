@@ -35,7 +35,7 @@ namespace WorkFlowDAL.User_WorkFlow_View_SPLogClass
         #endregion
 
         #region 是否已有人审批
-        public static bool Get(string User_WorkFlow_Order_ID)
+        public static bool Check(string User_WorkFlow_Order_ID)
         {
             return GetValue(string.Format("select top 1 Id from User_WorkFlow_View_SPLog where User_WorkFlow_Order_ID='{0}'", SqlStr(User_WorkFlow_Order_ID))) != "";
         }

@@ -57,11 +57,6 @@ namespace WorkFlowDAL.WorkFlowClass
             return list;
         }
 
-        public static List<WorkFlowViewXMLEntity> Get_list(string Id)
-        {
-            return Get(Id);
-        }
-
         public static List<WorkFlowViewXMLEntity> GetViewXML(string Id)
         {
             List<WorkFlowViewXMLEntity> list = new List<WorkFlowViewXMLEntity>();
@@ -82,7 +77,7 @@ namespace WorkFlowDAL.WorkFlowClass
             return GetValue(string.Format("select ViewXML from WorkFlowViewXML where Id='{0}'", SqlStr(Id)));
         }
 
-        public static string GetViewXML1111(string Id)
+        public static string GetId(string Id)
         {
             return GetValue(string.Format("select Id from WorkFlowViewXML where Id='{0}'", SqlStr(Id)));
         }

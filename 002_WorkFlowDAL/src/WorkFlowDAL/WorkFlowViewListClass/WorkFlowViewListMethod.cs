@@ -13,7 +13,7 @@ namespace WorkFlowDAL.WorkFlowViewListClass
         #endregion
 
         #region 保存连接线的分支条件（流程按名称取最新的一条）
-        public static int Add(string LJXId, string LJXValues, string WorkFlowViewXMLName)
+        public static int Add_LJXValue(string LJXId, string LJXValues, string WorkFlowViewXMLName)
         {
             string sql = string.Format("insert into WorkFlowViewList_LJXValue(LJXId,LJXValues,WorkFlowViewXMLId) select '{0}','{1}',max(Id) from WorkFlowViewXML where Name='{2}'", SqlStr(LJXId), SqlStr(LJXValues), SqlStr(WorkFlowViewXMLName));
             return DBHelper.GetAnObject(sql);
@@ -21,7 +21,7 @@ namespace WorkFlowDAL.WorkFlowViewListClass
         #endregion
 
         #region 保存审批步骤（名称-部门Id），排序号按保存顺序
-        public static int Add1(string Name, string Other, string DepartmentId, string WorkFlowViewXMLId, string LJXId)
+        public static int Add(string Name, string Other, string DepartmentId, string WorkFlowViewXMLId, string LJXId)
         {
             string sql = string.Format("insert into WorkFlowViewList(Name,Other,DepartmentId,WorkFlowViewXMLId,LJXId,TheOrder) select '{0}','{1}','{2}','{3}','{4}',count(Id)+1 from WorkFlowViewList where WorkFlowViewXMLId='{3}'", SqlStr(Name), SqlStr(Other), SqlStr(DepartmentId), SqlStr(WorkFlowViewXMLId), SqlStr(LJXId));
             return DBHelper.GetAnObject(sql);
@@ -29,7 +29,7 @@ namespace WorkFlowDAL.WorkFlowViewListClass
         #endregion
 
         #region 步骤取其连接线的分支条件
-        public static int Get_WorkFlowViewList_LJXValue(string LJXId, string WorkFlowViewXMLId)
+        public static int Update_LJXValues(string LJXId, string WorkFlowViewXMLId)
         {
             string sql = string.Format("update WorkFlowViewList set LJXValues=(select max(LJXValues) from WorkFlowViewList_LJXValue where LJXId='{0}' and WorkFlowViewXMLId='{1}') where LJXId='{0}' and WorkFlowViewXMLId='{1}'", SqlStr(LJXId), SqlStr(WorkFlowViewXMLId));
             return DBHelper.GetAnObject(sql);

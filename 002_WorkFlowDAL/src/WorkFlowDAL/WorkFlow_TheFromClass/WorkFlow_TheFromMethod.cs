@@ -37,7 +37,7 @@ namespace WorkFlowDAL.WorkFlow_TheFromClass
         #endregion
 
         #region 是否已有Word模版（Doc）
-        public static bool GetTheFrom1(string WorkFlowViewXMLId)
+        public static bool CheckDoc(string WorkFlowViewXMLId)
         {
             bool isT = false;
             string sql = string.Format("select top 1 DocID from Doc where WorkFlowViewXMLId='{0}'", SqlStr(WorkFlowViewXMLId));

@@ -40,16 +40,16 @@ namespace WorkFlowDAL.CPDWClass
         #region 检查是否被引用
        public static bool Check(string Id)
        {
-           bool n = false;
+           bool result = false;
            string sql = string.Format("select top 1 Id from CP where DW='{0}'",SqlValue(Id));
            System.Data.SqlClient.SqlDataReader dr = DBHelper.GetMultipleObject(sql);
            if (dr.Read())
            {
-               n = true;
+               result = true;
            }
            dr.Close();
            dr.Dispose();
-           return n;
+           return result;
        }
         #endregion
        #region 查询

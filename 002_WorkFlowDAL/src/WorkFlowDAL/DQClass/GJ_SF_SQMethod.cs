@@ -13,22 +13,19 @@ namespace WorkFlowDAL.DQClass
         }
         public static int Add(string Name,string GJ_SFId)
         {
-            string sql = "";
-            sql = string.Format("insert into GJ_SF_SQ(Name,GJ_SFId)" +
+            string sql = string.Format("insert into GJ_SF_SQ(Name,GJ_SFId)" +
                                      "values('{0}','{1}')", Escape(Name), Escape(GJ_SFId));
             return DBHelper.GetAnObject(sql);
         }
         public static int Update(string Name, string Id)
         {
-            string sql = "";
-            sql = string.Format("update GJ_SF_SQ set Name='{0}' where Id='{1}'", Escape(Name), Escape(Id));
+            string sql = string.Format("update GJ_SF_SQ set Name='{0}' where Id='{1}'", Escape(Name), Escape(Id));
 
             return DBHelper.GetAnObject(sql);
         }
         public static int Delete(string Id)
         {
-            string sql = "";
-            sql = string.Format("delete from GJ_SF_SQ where Id='{0}'", Escape(Id));
+            string sql = string.Format("delete from GJ_SF_SQ where Id='{0}'", Escape(Id));
             return DBHelper.GetAnObject(sql);
         }
         public static List<DQClass.GJ_SF_SQEntity> Get(string Name, string Id, string GJ_SFId)

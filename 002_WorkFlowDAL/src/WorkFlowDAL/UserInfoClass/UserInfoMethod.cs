@@ -21,15 +21,13 @@ namespace WorkFlowDAL.UserInfoClass
 
         public static int Add(string LoginAccount, string Name, string DepartmentId, string Postion)
         {
-            string sql = "";
-
-            string sql2 = "select top 1 Id from UserInfo where LoginAccount='{0}' and Name='{1}' and DepartmentId='{2}' and Postion='{3}'";
-            sql = string.Format(sql2, SqlStr(LoginAccount), SqlStr(Name), SqlStr(DepartmentId), SqlStr(Postion));
+            string checkSql = "select top 1 Id from UserInfo where LoginAccount='{0}' and Name='{1}' and DepartmentId='{2}' and Postion='{3}'";
+            string sql = string.Format(checkSql, SqlStr(LoginAccount), SqlStr(Name), SqlStr(DepartmentId), SqlStr(Postion));
             SqlDataReader dr = DBHelper.GetMultipleObject(sql);
             if (!dr.Read())
             {
-                string Add = "insert into UserInfo(LoginAccount, Name, DepartmentId,Postion)values('{0}','{1}','{2}','{3}')";
-                sql = string.Format(Add, SqlStr(LoginAccount), SqlStr(Name), SqlStr(DepartmentId), SqlStr(Postion));
+                string insertSql = "insert into UserInfo(LoginAccount, Name, DepartmentId,Postion)values('{0}','{1}','{2}','{3}')";
+                sql = string.Format(insertSql, SqlStr(LoginAccount), SqlStr(Name), SqlStr(DepartmentId), SqlStr(Postion));
             }
 
 

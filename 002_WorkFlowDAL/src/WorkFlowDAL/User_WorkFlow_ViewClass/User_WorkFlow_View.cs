@@ -44,8 +44,7 @@ namespace WorkFlowDAL.User_WorkFlow_ViewClass
         #endregion
        public static int Get_User_WorkFlow_View_User_WorkFlow_Order_ID()
        {
-           int num;
-           num = 1; ;
+           int num = 1;
            try
            {
                string sql = "exec SP_GetNextID 'User_WorkFlow_View','User_WorkFlow_Order_ID' ";
@@ -89,8 +88,8 @@ namespace WorkFlowDAL.User_WorkFlow_ViewClass
        #region 删除 
        public static int Delete(string Id)
        {
-           string[] aa = Id.Split(new char[] { ',' });
-           string sql = string.Format("delete from User_WorkFlow_View where User_WorkFlow_Order_ID ='{0}'  delete from User_WorkFlow_View_Log where  User_WorkFlow_Order_ID ='{1}' ", SqlValue(aa[0].ToString()), SqlValue(aa[0].ToString()));
+           string[] idParts = Id.Split(new char[] { ',' });
+           string sql = string.Format("delete from User_WorkFlow_View where User_WorkFlow_Order_ID ='{0}'  delete from User_WorkFlow_View_Log where  User_WorkFlow_Order_ID ='{1}' ", SqlValue(idParts[0]), SqlValue(idParts[0]));
            return DBHelper.GetAnObject(sql);
        }
        #endregion

@@ -35,7 +35,7 @@ namespace WorkFlow.CRMManger
             {
                 //绑定列表
                
-                NewMethod();
+                BindStore1();
                
               
                
@@ -43,7 +43,7 @@ namespace WorkFlow.CRMManger
 
         }
         #region 请求岗位的信息
-        protected void Store11_RefreshData(object sender, StoreRefreshDataEventArgs e)
+        protected void Store3_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
             BindStore3();
         }
@@ -74,7 +74,7 @@ namespace WorkFlow.CRMManger
         }
         #endregion
         #region 绑定列表方法
-        public void NewMethod()
+        public void BindStore1()
         {
             String City = "";
             try
@@ -174,7 +174,7 @@ namespace WorkFlow.CRMManger
         #region 刷新列表
         protected void Store1_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
-            NewMethod();
+            BindStore1();
 
         }
 
@@ -270,7 +270,7 @@ namespace WorkFlow.CRMManger
         [DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在关闭中，请稍后...</span>", Timeout = 60000)]
         public void Window5Close()
         {
-            NewMethod();
+            BindStore1();
             Window5.Hidden = true;
         }
         #region 下载模板
@@ -442,7 +442,7 @@ namespace WorkFlow.CRMManger
                     }
                 }
                 if(result>0)
-                { NewMethod();
+                { BindStore1();
                 X.Msg.Alert("提示", "删除成功！").Show();}
                 else
                 {
@@ -460,7 +460,7 @@ namespace WorkFlow.CRMManger
         }
         protected void btClose1_Click(object sender, DirectEventArgs e)
         {
-            NewMethod();
+            BindStore1();
             Window2.Hidden = true;
         }
         protected void btDR1_Click(object sender, DirectEventArgs e)
@@ -534,7 +534,7 @@ namespace WorkFlow.CRMManger
                 if (Success > 0)
                 {
                     this.FileUploadField1.Reset();
-                    NewMethod();
+                    BindStore1();
                     X.Msg.Alert("提示", "导入成功！").Show();
                     Window2.Hidden = true;
                 }
@@ -1074,7 +1074,7 @@ namespace WorkFlow.CRMManger
             }
             if (result > 0)
             {
-                NewMethod();
+                BindStore1();
                 X.Msg.Alert("提示", "取消共享成功！").Show();
             }
             else
@@ -1289,7 +1289,7 @@ namespace WorkFlow.CRMManger
             }
             if (result > 0)
             {
-                NewMethod();
+                BindStore1();
                 Window1.Hidden = true;
                 X.Msg.Alert("提示", "保存成功！").Show();
             }

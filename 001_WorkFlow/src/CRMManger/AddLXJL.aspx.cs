@@ -71,7 +71,7 @@ public class AddLXJL : System.Web.UI.Page
                 List<Customer_LXREntity> list1 = Customer_LXRMethod.GetAll(Request.QueryString["LXRId"].ToString());
                 foreach (Customer_LXREntity info1 in list1)
                 {
-                    this.KH.SelectedItem.Value = info1.KHMC; ;
+                    this.KH.SelectedItem.Value = info1.KHMC;
                     this.BindSLXR();
                     this.LXR.SelectedItem.Value = info1.Id;
                 }
@@ -90,7 +90,7 @@ public class AddLXJL : System.Web.UI.Page
                     foreach (LXJLEntity info in list)
                     {
                         //给定字段赋值
-                        this.KH.SelectedItem.Value = info.KH; ;
+                        this.KH.SelectedItem.Value = info.KH;
                         this.BindSLXR();
                         this.LXR.SelectedItem.Value = info.LXR;
                                      
@@ -192,7 +192,7 @@ public class AddLXJL : System.Web.UI.Page
     public void BindStore2()//获取客户名称
     {
         //检索条件
-        string key = hidAccount.Value.ToString(); ;
+        string key = hidAccount.Value.ToString();
         this.Store2.DataSource = CustomerMethod.GetCustomerInfo(key);
         this.Store2.DataBind();
 
@@ -301,9 +301,9 @@ public class AddLXJL : System.Web.UI.Page
         }
         else
         {
-            if (((object)UpdateId.Value).ToString() != "")
+            if (UpdateId.Value.ToString() != "")
             {
-                if (LXJLMethod.Update(KHId, LXR, this.ZT.Text.Trim(), LXLX, this.LXSJ.Text.Trim(), FZRId, SQJD, KHZT, CommonMather.SafetyStr(this.XCHFRQ.Text), CommonMather.SafetyStr(this.XSJH.Text), CommonMather.SafetyStr(this.NR.Text),((object)UpdateId.Value).ToString())>0)
+                if (LXJLMethod.Update(KHId, LXR, this.ZT.Text.Trim(), LXLX, this.LXSJ.Text.Trim(), FZRId, SQJD, KHZT, CommonMather.SafetyStr(this.XCHFRQ.Text), CommonMather.SafetyStr(this.XSJH.Text), CommonMather.SafetyStr(this.NR.Text),UpdateId.Value.ToString())>0)
                 {
                     X.Msg.Alert("提示", "保存成功！", " var win = parent.Ext.getCmp('Window5');if (win) {win.hide();}").Show();
                     return;
@@ -316,7 +316,7 @@ public class AddLXJL : System.Web.UI.Page
             }
             else
             {
-                if (LXJLMethod.Add(KHId, LXR, this.ZT.Text.Trim(), LXLX, this.LXSJ.Text.Trim(), FZRId, SQJD, KHZT, CommonMather.SafetyStr(this.XCHFRQ.Text), CommonMather.SafetyStr(this.XSJH.Text), CommonMather.SafetyStr(this.NR.Text), ((object)hidAccount.Value).ToString()) > 0)
+                if (LXJLMethod.Add(KHId, LXR, this.ZT.Text.Trim(), LXLX, this.LXSJ.Text.Trim(), FZRId, SQJD, KHZT, CommonMather.SafetyStr(this.XCHFRQ.Text), CommonMather.SafetyStr(this.XSJH.Text), CommonMather.SafetyStr(this.NR.Text), hidAccount.Value.ToString()) > 0)
                 {
                     X.Msg.Alert("提示", "保存成功！", " var win = parent.Ext.getCmp('Window5');if (win) {win.hide();}  var win = parent.Ext.getCmp('CJLXJL');if (win) {win.hide();}").Show();
                     return;

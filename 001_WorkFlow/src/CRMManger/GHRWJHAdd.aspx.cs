@@ -143,7 +143,7 @@ namespace WorkFlow.CRMManger
 
         protected void KHShow_Click(object sender, DirectEventArgs e)
         {
-            this.NewMethod();
+            this.BindStore1();
             this.WKH.Show();
         }
 
@@ -209,16 +209,16 @@ namespace WorkFlow.CRMManger
             }
         }
 
-        public void NewMethod()
+        public void BindStore1()
         {
-            string calueString = "";
+            string valueString = "";
             try
             {
-                calueString = this.cbCS.SelectedItem.Value.ToString();
+                valueString = this.cbCS.SelectedItem.Value.ToString();
             }
             catch (Exception)
             {
-                calueString = "";
+                valueString = "";
             }
             string sourceValue = "";
             try
@@ -277,7 +277,7 @@ namespace WorkFlow.CRMManger
                     }
                     else if (searchType == "城市")
                     {
-                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", calueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
+                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", valueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
                         this.Store1.DataBind();
                     }
                     else if (searchType == "客户来源")
@@ -398,14 +398,14 @@ namespace WorkFlow.CRMManger
 
         protected void SearchInfo_Click(object sender, DirectEventArgs e)
         {
-            string calueString = "";
+            string valueString = "";
             try
             {
-                calueString = this.cbCS.SelectedItem.Value.ToString();
+                valueString = this.cbCS.SelectedItem.Value.ToString();
             }
             catch (Exception)
             {
-                calueString = "";
+                valueString = "";
             }
             string sourceValue = "";
             try
@@ -455,7 +455,7 @@ namespace WorkFlow.CRMManger
                     }
                     else if (searchType == "城市")
                     {
-                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", calueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
+                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", valueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
                         this.Store1.DataBind();
                     }
                     else if (searchType == "客户来源")
@@ -494,14 +494,14 @@ namespace WorkFlow.CRMManger
         public void CXMethod(string Info)
         {
             this.hidInfo.Value = Info;
-            string calueString = "";
+            string valueString = "";
             try
             {
-                calueString = this.cbCS.SelectedItem.Value.ToString();
+                valueString = this.cbCS.SelectedItem.Value.ToString();
             }
             catch (Exception)
             {
-                calueString = "";
+                valueString = "";
             }
             string sourceValue = "";
             try
@@ -551,7 +551,7 @@ namespace WorkFlow.CRMManger
                     }
                     else if (searchType == "城市")
                     {
-                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", calueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
+                        this.Store1.DataSource = CustomerMethod.GetList1("", "", "", valueString, "", "", "", "", "", "", this.hidInfo.Value.ToString());
                         this.Store1.DataBind();
                     }
                     else if (searchType == "客户来源")
@@ -697,7 +697,7 @@ namespace WorkFlow.CRMManger
 
         protected void Store1_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
-            this.NewMethod();
+            this.BindStore1();
         }
     }
 }

@@ -480,9 +480,9 @@ public partial class KHGH : System.Web.UI.Page
         int intCount = 0, intFail = 0;
         foreach (SelectedRow row1 in sm.SelectedRows)
         {
-            int intt = WorkFlowDAL.Customer_GXClass.Customer_GXMethod.Delete(row1.RecordID, hidAccount.Value.ToString());
+            int intDeleted = WorkFlowDAL.Customer_GXClass.Customer_GXMethod.Delete(row1.RecordID, hidAccount.Value.ToString());
 
-            if (intt > 0)
+            if (intDeleted > 0)
             {
                 intCount = intCount + 1;
             }
@@ -523,8 +523,8 @@ public partial class KHGH : System.Web.UI.Page
             {
                 if (!WorkFlowDAL.Customer_GXClass.Customer_GXMethod.CheckAdd(row1.RecordID, row2.RecordID))
                 {
-                    int inte = WorkFlowDAL.Customer_GXClass.Customer_GXMethod.Add(row1.RecordID, row2.RecordID, hidAccount.Value.ToString(), "客户关怀");
-                    if (inte > 0)
+                    int intAdded = WorkFlowDAL.Customer_GXClass.Customer_GXMethod.Add(row1.RecordID, row2.RecordID, hidAccount.Value.ToString(), "客户关怀");
+                    if (intAdded > 0)
                     {
                         intCount = intCount + 1;
                     }

@@ -228,7 +228,7 @@
                                 </Items>
                             </ext:Toolbar>
                         </TopBar>
-                        <Store><ext:Store ID="Store3" runat="server" OnRefreshData="Store11_RefreshData"><Reader><ext:JsonReader IDProperty="LoginAccount"><Fields><ext:RecordField Name="LoginAccount" /><ext:RecordField Name="Name" /><ext:RecordField Name="DepartmentName" /><ext:RecordField Name="PostionName" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
+                        <Store><ext:Store ID="Store3" runat="server" OnRefreshData="Store3_RefreshData"><Reader><ext:JsonReader IDProperty="LoginAccount"><Fields><ext:RecordField Name="LoginAccount" /><ext:RecordField Name="Name" /><ext:RecordField Name="DepartmentName" /><ext:RecordField Name="PostionName" /></Fields></ext:JsonReader></Reader></ext:Store></Store>
                         <ColumnModel>
                             <Columns>
                                 <ext:RowNumbererColumn />

@@ -113,7 +113,7 @@ namespace WorkFlow.CRMManger
             if (!X.IsAjaxRequest && !IsPostBack)
             {
 
-                this.NewMethod();
+                this.BindStore1();
             }
             
             
@@ -140,7 +140,7 @@ namespace WorkFlow.CRMManger
             SKHLY.DataBind();
         }
 
-        public void NewMethod()
+        public void BindStore1()
         {
             Store1.DataSource = Customer_LXRMethod.GetList(hidAccount.Value.ToString(),"", "", "", "", "", "", "", "","","");
             Store1.DataBind();
@@ -148,7 +148,7 @@ namespace WorkFlow.CRMManger
 
         protected void Store1_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
-            this.NewMethod();
+            this.BindStore1();
         }
 
         protected void Command(object sender, DirectEventArgs e)
@@ -174,7 +174,7 @@ namespace WorkFlow.CRMManger
         [DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在关闭中，请稍后...</span>", Timeout = 60000)]
         public void Window5Close()
         {
-            this.NewMethod();
+            this.BindStore1();
             Window5.Hidden = true;
         }
 
@@ -205,7 +205,7 @@ namespace WorkFlow.CRMManger
 
             if (count > 0)
             {
-                this.NewMethod();
+                this.BindStore1();
                 X.Msg.Alert("提示", "删除成功！").Show();
             }
             else
@@ -258,7 +258,7 @@ namespace WorkFlow.CRMManger
                     if (count > 0)
                     {
                         this.FileUploadField1.Reset();
-                        this.NewMethod();
+                        this.BindStore1();
                         X.Msg.Alert("提示", "导入成功！").Show();
                         this.Window2.Hidden = true;
                     }
@@ -649,7 +649,7 @@ namespace WorkFlow.CRMManger
             this.Store4.DataBind();
         }
 
-        protected void Store11_RefreshData(object sender, StoreRefreshDataEventArgs e)
+        protected void Store3_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
             this.BindStore3();
         }
@@ -714,7 +714,7 @@ namespace WorkFlow.CRMManger
 
             if (count > 0)
             {
-                this.NewMethod();
+                this.BindStore1();
                 X.Msg.Alert("提示", "取消共享成功！").Show();
             }
             else
@@ -755,7 +755,7 @@ namespace WorkFlow.CRMManger
 
             if (count > 0)
             {
-                this.NewMethod();
+                this.BindStore1();
                 this.Window1.Hidden = true;
                 X.Msg.Alert("提示", "保存成功！").Show();
             }

@@ -43,7 +43,7 @@ namespace WorkFlow.CRMManger
                         DateTime dt = DateTime.Parse(Info.JNR);
                         Year.SelectedItem.Value = dt.Year.ToString();
                         Month.SelectedItem.Value = dt.Month.ToString();
-                        for (int i = 1; i < GetDays(int.Parse(dt.Year.ToString()), int.Parse(dt.Month.ToString())) + 1; i++)
+                        for (int i = 1; i < GetDays(dt.Year, dt.Month) + 1; i++)
                         {
                             string strValue = i.ToString();
                             Day.Items.Add(new Ext.Net.ListItem(strValue + "日", strValue));

@@ -278,8 +278,8 @@ namespace WorkFlow.CRMManger.SysManger
                 X.Msg.Alert("提示", "内容不能为空！").Show();
                 return;
             }
-            List<FLEntity> count = FLMethod.Get(this.Hidden1.Value.ToString(), "", this.txtFLName.Text);
-            if (count.Count > 0)
+            List<FLEntity> list = FLMethod.Get(this.Hidden1.Value.ToString(), "", this.txtFLName.Text);
+            if (list.Count > 0)
             {
                 X.Msg.Alert("提示", "所选类别下的内容信息已存在！").Show();
                 return;

@@ -58,12 +58,12 @@ namespace WorkFlow.FlowPage
             {
 
                 string[] strs = fupFilePath.FileName.Split('.');
-                string lxr = string.Empty;
+                string postfix = string.Empty;
                 for (int i = 0; i < strs.Length; i++)
                 {
-                    lxr = strs[i].ToString();
+                    postfix = strs[i].ToString();
                 }
-                string fileName = strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
+                string fileName = strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + postfix;
 
                 ArrayList arrayPostFiles;
                 HttpContext current = HttpContext.Current;
@@ -129,17 +129,17 @@ namespace WorkFlow.FlowPage
                 if (fupFilePath.PostedFile.FileName != "")
                 {
                     string[] strs = fupFilePath.FileName.Split('.');
-                    string lxr = string.Empty;
+                    string postfix = string.Empty;
                     for (int i = 0; i < strs.Length; i++)
                     {
-                        lxr = strs[i].ToString();
+                        postfix = strs[i].ToString();
                     }
-                    if (WorkFlowDAL.Common.CheckUpLoadFile.Check(lxr.Trim().ToLower()))
+                    if (WorkFlowDAL.Common.CheckUpLoadFile.Check(postfix.Trim().ToLower()))
                     {
                         ScriptManager.RegisterStartupScript(this, this.GetType(), "onclick", "alert('上传附件中不允许包含exe php htm html asp aspx bat cs dll pdb ocx js文件！');", true);
                         return;
                     }
-                    string path = Server.MapPath("~/FlowPage/UpLoadFile/") + strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + lxr;
+                    string path = Server.MapPath("~/FlowPage/UpLoadFile/") + strs[0] + "(上传时间" + UploadTime.ToString("yyyy年MM月dd日 hh时mm分ss秒") + ")." + postfix;
 
                     fupFilePath.PostedFile.SaveAs(path);
 

@@ -85,19 +85,19 @@ namespace WorkFlow.FlowPage
                                 ddlFilesView.Items.Clear();
 
 
-                                string[] TempTempValue = e1.FileUploadInfo.ToString().Substring(0, e1.FileUploadInfo.LastIndexOf('↑')).Split('↑');
+                                string[] fileNames = e1.FileUploadInfo.ToString().Substring(0, e1.FileUploadInfo.LastIndexOf('↑')).Split('↑');
                                  
 
 
-                                for (int points = 0; points < TempTempValue.Length; points++)
+                                for (int points = 0; points < fileNames.Length; points++)
                                 {
 
 
-                                    if (TempTempValue[points].ToString() != "")
+                                    if (fileNames[points].ToString() != "")
                                     {
-                                        ddlFilesView.DataTextField = TempTempValue[points].ToString();
+                                        ddlFilesView.DataTextField = fileNames[points].ToString();
 
-                                        ddlFilesView.Items.Add(TempTempValue[points].ToString());
+                                        ddlFilesView.Items.Add(fileNames[points].ToString());
 
 
                                     }

@@ -149,7 +149,7 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
                 foreach (Ext.Net.SelectedRow item in SelectedRows)
                 {
                     string[] str = item.RecordID.Split(',');
-                    if (User_WorkFlow_View_LogMethod.CheckUser_WorkFlow_Order_ID(str[0].ToString().ToString()))
+                    if (User_WorkFlow_View_LogMethod.CheckUser_WorkFlow_Order_ID(str[0].ToString()))
                     {
                         WorkFlowNames = WorkFlowNames + str[0].ToString() + "\r\n";
                     }
@@ -290,8 +290,8 @@ namespace WorkFlow.FlowPage.MyWorkFlowPage
             string WorkFlowNames = "";
 
             //是否允许删除
-            Ext.Net.StateManagedCollection<Ext.Net.SelectedRow> SelectedRowsw = (this.GridPanel2.SelectionModel.Primary as Ext.Net.RowSelectionModel).SelectedRows;
-            foreach (Ext.Net.SelectedRow item in SelectedRowsw)
+            Ext.Net.StateManagedCollection<Ext.Net.SelectedRow> RowsToCheck = (this.GridPanel2.SelectionModel.Primary as Ext.Net.RowSelectionModel).SelectedRows;
+            foreach (Ext.Net.SelectedRow item in RowsToCheck)
             {
                 string[] str = item.RecordID.Split(',');
                 if (User_WorkFlow_View_LogMethod.CheckUser_WorkFlow_Order_ID(str[0].ToString()))

@@ -141,9 +141,9 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                                 dtSource2.Rows.Add(new object[] { UploadFiles[j].ToString() });
                             }
                         }
-                        GridView GridView45 = e.Row.FindControl("GridView4") as GridView;
-                        GridView45.DataSource = dtSource2;
-                        GridView45.DataBind();
+                        GridView GridView4 = e.Row.FindControl("GridView4") as GridView;
+                        GridView4.DataSource = dtSource2;
+                        GridView4.DataBind();
                     }
                 }
             }

@@ -317,11 +317,11 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             {
                 DateTime dateend, datestart;
                 //开始时间
-                dateend = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate(User_WorkFlow_Order_ID.Value));
+                datestart = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate(User_WorkFlow_Order_ID.Value));
                 //结束时间
-                datestart = Convert.ToDateTime(DateTime.Now);
+                dateend = DateTime.Now;
                 //两个时间相减
-                TimeSpan span = datestart - dateend;
+                TimeSpan span = dateend - datestart;
                 DateDiff = span.Days + "天" + span.Hours + "小时" + span.Minutes + "分" + span.Seconds + "秒";
 
             }
@@ -329,11 +329,11 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             {
                 DateTime dateend, datestart;
                 //开始时间
-                dateend = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate1(User_WorkFlow_Order_ID.Value,hifAccount.Value));
+                datestart = Convert.ToDateTime(WorkFlowDAL.User_WorkFlow_View_SPLogClass.User_WorkFlow_View_SPLogMethod.GetDate1(User_WorkFlow_Order_ID.Value,hifAccount.Value));
                 //结束时间
-                datestart = Convert.ToDateTime(DateTime.Now);
+                dateend = DateTime.Now;
                 //两个时间相减
-                TimeSpan span = datestart - dateend;
+                TimeSpan span = dateend - datestart;
                 DateDiff = span.Days + "天" + span.Hours + "小时" + span.Minutes + "分" + span.Seconds + "秒";
 
             }
@@ -411,34 +411,34 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
                 Label lbl = e.Row.FindControl("lblWeek") as Label;
                 HiddenField sSpDate = e.Row.FindControl("hifSpDate") as HiddenField;
                 String week = DateTime.Parse(sSpDate.Value.ToString()).DayOfWeek.ToString();
-                string retu = "";
+                string weekName = "";
                 switch (week)
                 {
                     case "Monday":
-                        retu = "星期一";
+                        weekName = "星期一";
                         break;
                     case "Tuesday":
-                        retu = "星期二";
+                        weekName = "星期二";
                         break;
                     case "Wednesday":
-                        retu = "星期三";
+                        weekName = "星期三";
                         break;
                     case "Thursday":
-                        retu = "星期四";
+                        weekName = "星期四";
                         break;
                     case "Friday":
-                        retu = "星期五";
+                        weekName = "星期五";
                         break;
                     case "Saturday":
-                        retu = "星期六";
+                        weekName = "星期六";
                         break;
                     case "Sunday":
-                        retu = "星期日";
+                        weekName = "星期日";
                         break;
 
                 }
 
-                lbl.Text = retu;
+                lbl.Text = weekName;
 
 
 

@@ -122,36 +122,36 @@ namespace WorkFlow.FlowPage.WorkFlow_SPPage
             {
                 System.Web.UI.WebControls.Label lblWeek = e.Row.FindControl("lblWeek") as System.Web.UI.WebControls.Label;
                 System.Web.UI.WebControls.HiddenField hifSpDate = e.Row.FindControl("hifSpDate") as System.Web.UI.WebControls.HiddenField;
-                string SpDate = "";
+                string weekName = "";
                 DateTime dt = DateTime.Parse(hifSpDate.Value.ToString());
                 string week = dt.DayOfWeek.ToString();
                 switch (week)
                 {
                     case "Monday":
-                        SpDate = "星期一";
+                        weekName = "星期一";
                         break;
                     case "Tuesday":
-                        SpDate = "星期二";
+                        weekName = "星期二";
                         break;
                     case "Wednesday":
-                        SpDate = "星期三";
+                        weekName = "星期三";
                         break;
                     case "Thursday":
-                        SpDate = "星期四";
+                        weekName = "星期四";
                         break;
                     case "Friday":
-                        SpDate = "星期五";
+                        weekName = "星期五";
                         break;
                     case "Saturday":
-                        SpDate = "星期六";
+                        weekName = "星期六";
                         break;
                     case "Sunday":
-                        SpDate = "星期日";
+                        weekName = "星期日";
                         break;
                     default:
                         break;
                 }
-                lblWeek.Text = SpDate;
+                lblWeek.Text = weekName;
 
                 DataTable dt2 = new DataTable("Datas");
                 dt2.Columns.Add("UpLoadFiles", System.Type.GetType("System.String"));

@@ -110,12 +110,12 @@ namespace WorkFlow.CPManager
 
                 Store1.DataSource = WorkFlowDAL.CPFLClass.CPFLMathod.Get1("", "");
                 Store1.DataBind();
-                NewMethod();
+                BindStore2();
             }
         }
         protected void SearchInfo_Click(object sender, DirectEventArgs e)
         {
-            NewMethod();
+            BindStore2();
         }
 
         protected void Command(object sender, DirectEventArgs e)
@@ -135,7 +135,7 @@ namespace WorkFlow.CPManager
             Store1.DataBind();
 
         }
-        public void NewMethod()
+        public void BindStore2()
         {
 
             string CPFL = "";
@@ -181,7 +181,7 @@ namespace WorkFlow.CPManager
 
         protected void Store2_RefreshData(object sender, StoreRefreshDataEventArgs e)
         {
-            NewMethod();
+            BindStore2();
         }
 
         [DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在查询中，请稍后...</span>", Timeout = 60000)]
@@ -189,14 +189,14 @@ namespace WorkFlow.CPManager
         {
             hidInfo.Value = Info;
 
-            NewMethod();
+            BindStore2();
         }
         #endregion
 
         protected void RowSelect(object sender, DirectEventArgs e)
         {
             hifCPFL.Text = e.ExtraParams["Id"].ToString();
-            NewMethod();
+            BindStore2();
         }
 
         protected void Add_Click(object sender, DirectEventArgs e)
@@ -215,7 +215,7 @@ namespace WorkFlow.CPManager
         [DirectMethod(ShowMask = true, Msg = "<span style='font-size:12px'>正在关闭中，请稍后...</span>", Timeout = 60000)]
         public void Window5Close()
         {
-            NewMethod();
+            BindStore2();
             Window5.Hidden = true;
         }
 
@@ -306,7 +306,7 @@ namespace WorkFlow.CPManager
                 }
                 if (count > 0)
                 {
-                    NewMethod();
+                    BindStore2();
                     X.Msg.Alert("提示", "删除成功！").Show();
 
                 }
@@ -332,7 +332,7 @@ namespace WorkFlow.CPManager
         }
         protected void btClose1_Click(object sender, DirectEventArgs e)
         {
-            NewMethod();
+            BindStore2();
             Window2.Hidden = true;
         }
 
@@ -409,7 +409,7 @@ namespace WorkFlow.CPManager
                     if (i > 0)
                     {
                         this.FileUploadField1.Reset();
-                        NewMethod();
+                        BindStore2();
                         X.Msg.Alert("提示", "导入成功！").Show();
                         Window2.Hidden = true;
                     }
@@ -470,7 +470,7 @@ namespace WorkFlow.CPManager
 
             if (cplist.Count > 0)
             {
-                if (((this.GridData.Value)).ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":").Trim() == "[]")
+                if (this.GridData.Value.ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":").Trim() == "[]")
                 {
                     MessageBoxButtonsConfig config = new MessageBoxButtonsConfig
                     {
@@ -482,7 +482,7 @@ namespace WorkFlow.CPManager
 
 
                 string filename = DateTime.Now.ToString("yyyy-MM-dd ") + "Products.xls";
-                StoreSubmitDataEventArgs eSubmit = new StoreSubmitDataEventArgs(((this.GridData.Value)).ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":"), null);
+                StoreSubmitDataEventArgs eSubmit = new StoreSubmitDataEventArgs(this.GridData.Value.ToString().Replace("\"CPMC\":", "\"产品名称\":").Replace("\"CPBM\":", "\"产品编码\":").Replace("\"CPFL\":", "\"产品类别\":").Replace("\"XH\":", "\"型号\":").Replace("\"GYSMC\":", "\"供应商名称\":").Replace("\"DJ\":", "\"单价\":").Replace("\"AQKCL\":", "\"总库存数量\":").Replace("\"DW\":", "\"单位\":").Replace("\"ZL\":", "\"重量\":").Replace("\"CBJ\":", "\"成本价\":").Replace("\"JYCJJ\":", "\"建议成交价\":").Replace("\"MS\":", "\"描述\":"), null);
                 XmlNode xml = eSubmit.Xml;
                 Response.Clear();
                 Response.ContentType = "application/vnd.ms-excel"; Response.AddHeader("Content-Disposition", "attachment; filename=" + filename);

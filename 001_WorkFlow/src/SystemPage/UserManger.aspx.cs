@@ -74,8 +74,8 @@ namespace WorkFlow.SystemPage
         public void Add()
         {
             int num = 0;
-            RowSelectionModel count = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
-            foreach (SelectedRow row in count.SelectedRows)
+            RowSelectionModel sm = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
+            foreach (SelectedRow row in sm.SelectedRows)
             {
                 List<UserInfoEntity> list = UserInfoMethod.GetEmployeeToUser("", "", "", row.RecordID);
                 foreach (UserInfoEntity entity in list)
@@ -105,8 +105,8 @@ namespace WorkFlow.SystemPage
         public void Drop()
         {
             int num = 0;
-            RowSelectionModel count = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
-            foreach (SelectedRow row in count.SelectedRows)
+            RowSelectionModel sm = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
+            foreach (SelectedRow row in sm.SelectedRows)
             {
                 if (UserInfoMethod.Delete(row.RecordID) > 0)
                 {
@@ -133,8 +133,8 @@ namespace WorkFlow.SystemPage
         public void Reset()
         {
             int num = 0;
-            RowSelectionModel count = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
-            foreach (SelectedRow row in count.SelectedRows)
+            RowSelectionModel sm = this.GridPanel1.SelectionModel.Primary as RowSelectionModel;
+            foreach (SelectedRow row in sm.SelectedRows)
             {
                 if (UserInfoMethod.Reset(row.RecordID) > 0)
                 {

@@ -507,10 +507,10 @@ namespace WorkFlow.XSManagement
                 xsjdValue = "";
             }
 
-            List < WorkFlowDAL.XSJHClass.XSJHEntity> dt = WorkFlowDAL.XSJHClass.XSJHMethod.GetList(hidAccount.Value.ToString(), COADAL.Common.CommonMather.SafetyStr(this.XSJHMC.Text.Trim()), khmcValue, xsjdValue, COADAL.Common.CommonMather.SafetyStr(this.KNX.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQEnd.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.XYB.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateEnd.Text.Trim()));
-            if (dt.Count > 0)
+            List < WorkFlowDAL.XSJHClass.XSJHEntity> xsjhlist = WorkFlowDAL.XSJHClass.XSJHMethod.GetList(hidAccount.Value.ToString(), COADAL.Common.CommonMather.SafetyStr(this.XSJHMC.Text.Trim()), khmcValue, xsjdValue, COADAL.Common.CommonMather.SafetyStr(this.KNX.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.YJCJRQEnd.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.XYB.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateStart.Text.Trim()), COADAL.Common.CommonMather.SafetyStr(this.CreateDateEnd.Text.Trim()));
+            if (xsjhlist.Count > 0)
             {
-                var reader = GridData.Value.ToString().Replace("\"XSJHMC\":", "\"销售机会名称\":").Replace("\"JE\":", "\"金额\":")
+                var json = GridData.Value.ToString().Replace("\"XSJHMC\":", "\"销售机会名称\":").Replace("\"JE\":", "\"金额\":")
                     .Replace("\"KHMC\":", "\"客户名称\":")
                     .Replace("\"LXR\":", "\"联系人\":")
                     .Replace("\"YJCJRQ\":", "\"预计成交日期\":")
@@ -523,7 +523,7 @@ namespace WorkFlow.XSManagement
                     .Replace("\"YXHD\":", "\"营销活动\":")
                     .Replace("\"JDMS\":", "\"阶段描述\":")
                     .Replace("\"CreateDate\":", "\"创建时间\":").Replace("\"GX\":", "\"是否共享\":");
-                if (reader.Trim() == "[]")
+                if (json.Trim() == "[]")
                 {
                     X.Msg.Alert("提示", "无数据可以导出！", new MessageBoxButtonsConfig
                     {
@@ -535,7 +535,7 @@ namespace WorkFlow.XSManagement
                 }
                 else
                 {
-                    StoreSubmitDataEventArgs e2 = new StoreSubmitDataEventArgs(reader, null);
+                    StoreSubmitDataEventArgs e2 = new StoreSubmitDataEventArgs(json, null);
                     XmlNode xml = e2.Xml;
                     Response.Clear();
                     Response.ContentType = "application/vnd.ms-excel";

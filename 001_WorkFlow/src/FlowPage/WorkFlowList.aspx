@@ -14,7 +14,7 @@
             <ext:Panel ID="Panel2" runat="server" Title="流程分类" Region="West" Width="220">
                 <TopBar>
                     <ext:Button ID="Button2" runat="server" Text="分类管理">
-                        <DirectEvents><Click OnEvent="ReLoaFLd_Click" /></DirectEvents>
+                        <DirectEvents><Click OnEvent="ReLoadFL_Click" /></DirectEvents>
                     </ext:Button>
                     <ext:Button ID="Button10" runat="server" Text="移出分类">
                         <DirectEvents><Click OnEvent="btDeleteFL_Click" /></DirectEvents>

@@ -97,7 +97,7 @@ namespace WorkFlow.FlowPage
             }
         }
 
-        protected void ReLoaFLd_Click(object sender, DirectEventArgs e)
+        protected void ReLoadFL_Click(object sender, DirectEventArgs e)
         {
             Bind_Store1();
             this.Window1.UpdateContent();

@@ -175,11 +175,11 @@ namespace WorkFlow
             }
 
             //客户纪念日
-            List<CustomerJNREntity> JNRinfo = CustomerJNRMethod.GetJNRTX(DateTime.Now.ToString("yyyy-MM-dd"), AccountInfo);
-            if (JNRinfo.Count.ToString() != "0")
+            List<CustomerJNREntity> JNRInfo = CustomerJNRMethod.GetJNRTX(DateTime.Now.ToString("yyyy-MM-dd"), AccountInfo);
+            if (JNRInfo.Count.ToString() != "0")
             {
                 Image5.ImageUrl = "~/FlowPage/images/tishi.gif";
-                LinkButton5.Text = "客户纪念日:"+ JNRinfo.Count;
+                LinkButton5.Text = "客户纪念日:"+ JNRInfo.Count;
             }
             else
             {

@@ -17,8 +17,8 @@ namespace WorkFlow.CRMManger
             {
                 if (Request.QueryString["Id"].ToString() != "")
                 {
-                    List<Customer_GHEntity> AXCRM_GHInfo = Customer_GHMethod.GetAll(Request.QueryString["Id"].ToString());
-                    foreach (Customer_GHEntity Info in AXCRM_GHInfo)
+                    List<Customer_GHEntity> GHInfo = Customer_GHMethod.GetAll(Request.QueryString["Id"].ToString());
+                    foreach (Customer_GHEntity Info in GHInfo)
                     {
                         Store2.DataSource = WorkFlowDAL.CustomerClass.CustomerMethod.GetList("", "");
                         Store2.DataBind();

@@ -22,8 +22,8 @@ namespace WorkFlow.CRMManger
             {
                 if (!X.IsAjaxRequest && Request.QueryString["Id"].ToString() != "")
                 {
-                    List<CustomerJNREntity> AXCRM_JNRInfo = CustomerJNRMethod.GetAll(Request.QueryString["Id"].ToString());
-                    foreach (CustomerJNREntity Info in AXCRM_JNRInfo)
+                    List<CustomerJNREntity> JNRInfo = CustomerJNRMethod.GetAll(Request.QueryString["Id"].ToString());
+                    foreach (CustomerJNREntity Info in JNRInfo)
                     {
                         ZT.Text = Info.ZT;
                         FZR.SelectedItem.Value = Info.FZR;
